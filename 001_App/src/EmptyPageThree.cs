@@ -1,0 +1,28 @@
+using System; using System.Collections.Generic; using System.ComponentModel; using System.Data; using System.Drawing; using System.Text; using System.Windows.Forms;namespace App.Editors{
+	/// <summary>
+	/// Adds no behavior to BarcodeEditor beyond setting its Name.
+	/// </summary>
+	public class EmptyPageThree : BarcodeEditor
+	{
+		private IContainer components;
+
+		public EmptyPageThree()
+		{
+			InitializeComponent();
+		}
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (this.components != null))
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			this.Name = App.Resources.StringTable4.GetString(2041806240);
+			this.ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace App.Support
+{
+    internal sealed class ServiceConstants
+    {
+        internal const String WebServiceName = "PDF/Mergician WebService";
+    }
+}

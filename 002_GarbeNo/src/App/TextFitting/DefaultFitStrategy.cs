@@ -1,0 +1,6 @@
+namespace App.TextFitting
+{
+	internal sealed class DefaultFitStrategy : FitStrategyBase
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using TallComponents.PDF.Pens;
+
+namespace App.TextFitting
+{
+	sealed class ShapeFactory : FitStrategyBase
+	{
+		public ShapeFactory()
+		{
+		}
+
+		static bool IsNoPen(Pen pen)
+		{
+			return pen == null || pen.Width <= 0 || pen.Color is TallComponents.PDF.Colors.TransparentColor;
+		}
+	}
+}

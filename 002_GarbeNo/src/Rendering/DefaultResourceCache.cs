@@ -1,0 +1,12 @@
+using GarbeNo.PDFMergician.Core;
+
+namespace Rendering
+{
+    internal sealed class DefaultResourceCache : ResourceCache<DocumentResource>
+    {
+        internal DefaultResourceCache()
+            : base(false, 1)
+        {
+        }
+    }
+}
