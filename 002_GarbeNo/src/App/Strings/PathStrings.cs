@@ -377,5 +377,15 @@ namespace App.Strings
 
 			return resource;
 		}
+
+		internal static string GetString (int id)
+		{
+			return Decode (id);
+		}
+
+		internal static string DecodeString (int id)
+		{
+			return Decode (id);
+		}
 	}
 }
