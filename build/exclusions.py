@@ -37,6 +37,19 @@ def write(proj, text, out):
     open(proj, "w").write(text)
     return text
 
+def readme():
+    """The README ends with the files still out of the build, taken from the three project files."""
+    top = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..")
+    rows = []
+    for proj in ["002_GarbeNo/GarbeNo.csproj", "001_App/Designer.csproj", "003_App/Updater.csproj"]:
+        found = re.findall(r'<Compile Remove="([^"]+)" /> <!-- (.*?) -->', open(os.path.join(top, proj)).read())
+        rows.append("\n%s (%d files out):\n" % (os.path.dirname(proj), len(found)))
+        rows += ["- `%s`: %s\n" % (f, r) for f, r in found]
+    path = os.path.join(top, "README.md")
+    text = open(path).read()
+    text = re.sub(r"(<!-- out:begin -->\n).*?(<!-- out:end -->)", lambda m: m.group(1) + "".join(rows) + m.group(2), text, flags=re.S)
+    open(path, "w").write(text)
+
 for proj in sys.argv[1:]:
     base = os.path.dirname(os.path.abspath(proj))
     text = write(proj, open(proj).read(), {})
@@ -56,3 +69,4 @@ for proj in sys.argv[1:]:
     for line in other[:20]:
         print(line)
     print("%s: %d files out, %d other errors" % (proj, len(out), len(other)))
+readme()
