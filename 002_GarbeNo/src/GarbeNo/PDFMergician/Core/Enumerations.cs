@@ -128,7 +128,9 @@ namespace GarbeNo.PDFMergician.Core
 
         Server,
 
-        Runner
+        Runner,
+
+        free
     }
 
     /// <summary>
@@ -184,7 +186,9 @@ namespace GarbeNo.PDFMergician.Core
 
         VisualMerge,
 
-        PDFMergicianExpress
+        PDFMergicianExpress,
+
+        Express = PDFMergicianExpress
     }
 
     /// <summary>
