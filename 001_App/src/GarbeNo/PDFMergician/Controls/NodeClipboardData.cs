@@ -34,7 +34,7 @@ namespace GarbeNo.PDFMergician.Controls
         /// <summary>
         /// Creates and recovers an Merge Node from serialized xml
         /// </summary>
-        internal MergeNode GetNode()
+        internal MergeNode PasteNode()
         {
             return MergeNode.CreateFromXmlString(xmlData);
         }
