@@ -80,11 +80,9 @@ namespace GarbeNo.PDFMergician.Core
                 {
                     throw new System.Data.DuplicateNameException(value);
                 }
-                string oldName = name;
                 name = value;
                 if (!Loading)
                 {
-                    OnRenamed(oldName, value);
                     if (NameChanged != null)
                     {
                         NameChanged(this, new NameChangedEventArgs(value));
@@ -93,11 +91,6 @@ namespace GarbeNo.PDFMergician.Core
                 }
             }
         }
-
-        /// <summary>
-        /// Lets references to the old name follow a rename.
-        /// </summary>
-        partial void OnRenamed(string oldName, string newName);
 
         public virtual string DefaultName
         {
