@@ -8,6 +8,7 @@ using App.Core;
 using App.Packaging;
 using Compression;
 using GarbeNo.Update;
+using ArchiveEntry = GarbeNo.PDFMergician.Native.ArchiveEntry;
 
 namespace App.Configuration
 {

@@ -86,7 +86,7 @@ namespace App.Detection
                     {
                         // Versions equal to the installed one are kept, so the list can hold just
                         // the current version.
-                        if (item.Version >= currentVersion)
+                        if (item.Version() >= currentVersion)
                         {
                             newItems.Add(item);
                         }
@@ -119,7 +119,7 @@ namespace App.Detection
             {
                 // A single applicable version is an upgrade choice only if it differs from the
                 // installed version. Zero versions means no choice.
-                return GetApplicableVersions().Length == 1 && GetApplicableVersions()[0].Version != this._Reference.GetVersion();
+                return GetApplicableVersions().Length == 1 && GetApplicableVersions()[0].Version() != this._Reference.GetVersion();
             }
         }
 

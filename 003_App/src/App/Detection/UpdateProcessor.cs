@@ -95,7 +95,7 @@ namespace App.Detection
         {
             int retVal = 0;
             foreach (UpdateItem queueItem in items) {
-                if (queueItem.GetState() == ItemState.UpdateAvailable) {
+                if (queueItem.GetState() == ItemStatus.Available) {
                     retVal++;
                 }
             }

@@ -26,7 +26,9 @@ namespace GarbeNo.PDFMergician.Native
     public enum NativeLevel
     {
         None = 0,
+        Level = None,
         Level8 = 8,
+        Search = Level8,
         Level9 = 9,
         Level11 = 11,
         Level99 = 99
