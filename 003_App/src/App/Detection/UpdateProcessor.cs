@@ -60,7 +60,7 @@ namespace App.Detection
                 {
                     UpdateItem item = new UpdateItem(this, ue, queue);
                     items.Add(item);
-                    queue.Enqueue(item);
+                    item.MarkForInstall();
                 }
             }
         }
