@@ -30,7 +30,10 @@ namespace GarbeNo.Update
             {
                 XmlDocument document = new XmlDocument();
                 document.XmlResolver = null;
-                document.Load(path);
+                using (FileStream stream = File.OpenRead(path))
+                {
+                    document.Load(stream);
+                }
                 foreach (XmlNode node in document.DocumentElement.ChildNodes)
                 {
                     manifest.state.Set(node.Name, node.InnerText);
@@ -39,6 +42,9 @@ namespace GarbeNo.Update
             return manifest;
         }
 
+        /// <summary>
+        /// Writes the state file, making its folder when it is missing.
+        /// </summary>
         internal void Save()
         {
             XmlDocument document = new XmlDocument();
@@ -48,6 +54,7 @@ namespace GarbeNo.Update
             {
                 root.AppendChild(document.CreateElement(value.Key)).InnerText = value.Value;
             }
+            Directory.CreateDirectory(Path.GetDirectoryName(fileLocation));
             document.Save(fileLocation);
         }
 
