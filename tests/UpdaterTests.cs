@@ -76,7 +76,7 @@ namespace Tests
             }
             Assert.Equal(ItemStatus.NotAvailable, item.GetState());
             Assert.Equal(CheckStatus.Failed, item.GetInfo().GetStatus());
-            Assert.False(Assert.Single(checker.TakePending(true)).IsAvailable());
+            Assert.Empty(checker.TakePending(true));
             item.MarkForRemoval();
             Assert.Equal(ItemStatus.NotAvailable, item.GetState());
 

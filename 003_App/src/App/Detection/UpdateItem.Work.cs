@@ -7,7 +7,8 @@ namespace App.Detection
     internal sealed partial class UpdateItem
     {
         /// <summary>
-        /// Checks the update descriptor and reports an available update or a failure to the checker.
+        /// Checks the update descriptor. The row shows the outcome; only installs are reported to
+        /// the checker.
         /// </summary>
         private void CheckForUpdates()
         {
@@ -20,15 +21,10 @@ namespace App.Detection
             if (result.GetStatus() == CheckStatus.Failed)
             {
                 ErrorHandler(result.GetError());
-                this._checker.QueuePending(this, false);
             }
             else
             {
                 Message(string.Empty);
-                if (result.IsAvailable())
-                {
-                    this._checker.QueuePending(this, true);
-                }
             }
         }
 
