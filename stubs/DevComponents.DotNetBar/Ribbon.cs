@@ -18,14 +18,6 @@ namespace DevComponents.DotNetBar.Ribbon
         {
             quickToolbar.GripStyle = ToolStripGripStyle.Hidden;
             tabStrip.GripStyle = ToolStripGripStyle.Hidden;
-            tabStrip.ItemClicked += delegate(object sender, ToolStripItemClickedEventArgs e)
-            {
-                RibbonTabItem tab = e.ClickedItem as RibbonTabItem;
-                if (tab != null)
-                {
-                    SelectedRibbonTabItem = tab;
-                }
-            };
             Controls.Add(tabStrip);
             Controls.Add(quickToolbar);
             tabStrip.Dock = DockStyle.Top;
@@ -98,6 +90,16 @@ namespace DevComponents.DotNetBar.Ribbon
     {
         public RibbonPanel Panel { get; set; }
 
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            RibbonControl ribbon = Owner == null ? null : Owner.Parent as RibbonControl;
+            if (ribbon != null)
+            {
+                ribbon.SelectedRibbonTabItem = this;
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -122,8 +124,6 @@ namespace DevComponents.DotNetBar.Ribbon
         {
             AutoSize = false;
             GripStyle = ToolStripGripStyle.Hidden;
-            LayoutStyle = ToolStripLayoutStyle.Flow;
-            ((FlowLayoutSettings)LayoutSettings).FlowDirection = FlowDirection.TopDown;
             Padding = new Padding(2, 2, 2, 16);
         }
 
@@ -133,6 +133,9 @@ namespace DevComponents.DotNetBar.Ribbon
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            // after Dock is set, which resets the layout
+            LayoutStyle = ToolStripLayoutStyle.Flow;
+            ((FlowLayoutSettings)LayoutSettings).FlowDirection = FlowDirection.TopDown;
             BaseItem.Expand(Items);
             base.OnHandleCreated(e);
         }
