@@ -16,6 +16,8 @@ using TallComponents.PDF.Shapes;
 using TallComponents.PDF.Shapes.Barcodes;
 using Box = iTextSharp.text.Rectangle;
 using Font = TallComponents.PDF.Fonts.Font;
+using GrayColor = TallComponents.PDF.Colors.GrayColor;
+using CmykColor = TallComponents.PDF.Colors.CmykColor;
 using TextField = TallComponents.PDF.Forms.Fields.TextField;
 
 namespace TallComponents.PDF.Annotations
@@ -245,9 +247,11 @@ namespace TallComponents.PDF.Forms
                         widget.OnState = states.Keys.Select(k => PdfName.DecodeName(k.ToString())).FirstOrDefault(k => k != "Off");
                     }
                     PdfArray border = merged.GetAsDict(PdfName.Mk)?.GetAsArray(PdfName.Bc);
-                    if (border != null && border.Size == 3)
+                    if (border != null)
                     {
-                        widget.BorderColor = new RgbColor((byte)(border.GetAsNumber(0).FloatValue * 255), (byte)(border.GetAsNumber(1).FloatValue * 255), (byte)(border.GetAsNumber(2).FloatValue * 255));
+                        byte[] v = Enumerable.Range(0, border.Size).Select(n => (byte)(border.GetAsNumber(n).FloatValue * 255)).ToArray();
+                        widget.BorderColor = v.Length == 1 ? new GrayColor(v[0]) : v.Length == 3 ? new RgbColor(v[0], v[1], v[2])
+                            : v.Length == 4 ? new CmykColor(v[0], v[1], v[2], v[3]) : Color.Transparent;
                     }
                     field.Widgets.Add(widget);
                     document.Pages[item.GetPage(i) - 1].Widgets.Add(widget);

@@ -188,7 +188,7 @@ namespace TallComponents.PDF.Shapes
             get
             {
                 ColumnText column = Layout(null, AutoSize());
-                return Height - (Y - column.YLine);
+                return Y - column.YLine;
             }
         }
 

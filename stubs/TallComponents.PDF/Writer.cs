@@ -24,18 +24,19 @@ namespace TallComponents.PDF
         internal static byte[] Write(Document document)
         {
             byte[] data = WritePages(document);
-            List<SignatureField> signatures = new List<SignatureField>();
+            Dictionary<Field, List<int>> fields = CollectFields(document);
+            List<SignatureField> signatures = fields.Keys.OfType<SignatureField>().Where(f => f.SignatureHandler != null && f.Widgets.Count > 0).ToList();
             MemoryStream output = new MemoryStream();
             PdfReader reader = new PdfReader(data);
             PdfStamper stamper = new PdfStamper(reader, output);
-            foreach (KeyValuePair<Field, List<int>> entry in CollectFields(document))
+            PasswordSecurity security = document.Security as PasswordSecurity;
+            if (security != null && signatures.Count == 0)
+            {
+                security.Apply(stamper);
+            }
+            foreach (KeyValuePair<Field, List<int>> entry in fields)
             {
                 WriteField(stamper, entry.Key, entry.Value);
-                SignatureField signature = entry.Key as SignatureField;
-                if (signature != null && signature.SignatureHandler != null && signature.Widgets.Count > 0)
-                {
-                    signatures.Add(signature);
-                }
             }
             DocumentInfo info = document.DocumentInfo;
             System.util.NullValueDictionary<string, string> more = new System.util.NullValueDictionary<string, string>();
@@ -45,11 +46,6 @@ namespace TallComponents.PDF
                 more[entry.Key] = entry.Value;
             }
             stamper.MoreInfo = more;
-            PasswordSecurity security = document.Security as PasswordSecurity;
-            if (security != null && signatures.Count == 0)
-            {
-                security.Apply(stamper);
-            }
             stamper.Close();
             data = output.ToArray();
             for (int i = 0; i < signatures.Count; i++)
