@@ -1,4 +1,5 @@
-// Stand-in for the outside PDF library (printing): a plain stand-in that hands blank pages of the right size to the printer.
+// Stand-in for the outside PDF library (printing): a plain stand-in that hands blank pages of the right size to the print controller.
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using iTextSharp.text.pdf;
@@ -36,32 +37,35 @@ namespace TallComponents.PDF.ReaderControls
             reader = new PdfReader(stream, false);
         }
 
+        /// <summary>
+        /// Drives the print controller itself (Mono's PrintDocument.Print needs an installed
+        /// printer): one page of the paper size, or else the PDF page's size, per PDF page.
+        /// </summary>
         public void Print(PrintSettings settings)
         {
-            int page = 1;
+            PrintController controller = settings.PrintController ?? new StandardPrintController();
             using (PrintDocument document = new PrintDocument())
             {
                 document.PrinterSettings = settings.PrinterSettings;
                 document.PrinterSettings.Copies = (short)settings.Copies;
-                if (settings.PrintController != null)
+                controller.OnStartPrint(document, new PrintEventArgs());
+                for (int i = 1; i <= reader.NumberOfPages; i++)
                 {
-                    document.PrintController = settings.PrintController;
+                    iTextSharp.text.Rectangle size = reader.GetPageSizeWithRotation(i);
+                    int width = settings.PaperSize?.Width ?? (int)(size.Width * 100 / 72);
+                    int height = settings.PaperSize?.Height ?? (int)(size.Height * 100 / 72);
+                    if (settings.AutoRotate && (width > height) != (size.Width > size.Height))
+                    {
+                        int swap = width;
+                        width = height;
+                        height = swap;
+                    }
+                    System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(0, 0, width, height);
+                    PageSettings page = new PageSettings(settings.PrinterSettings);
+                    Graphics graphics = controller.OnStartPage(document, new PrintPageEventArgs(null, bounds, bounds, page));
+                    controller.OnEndPage(document, new PrintPageEventArgs(graphics, bounds, bounds, page));
                 }
-                if (settings.PaperSize != null)
-                {
-                    document.DefaultPageSettings.PaperSize = settings.PaperSize;
-                }
-                document.QueryPageSettings += (sender, e) =>
-                {
-                    iTextSharp.text.Rectangle size = reader.GetPageSizeWithRotation(page);
-                    e.PageSettings.Landscape = settings.AutoRotate && size.Width > size.Height;
-                };
-                document.PrintPage += (sender, e) =>
-                {
-                    page++;
-                    e.HasMorePages = page <= reader.NumberOfPages;
-                };
-                document.Print();
+                controller.OnEndPrint(document, new PrintEventArgs());
             }
         }
 

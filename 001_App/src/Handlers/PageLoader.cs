@@ -7,6 +7,7 @@ namespace Handlers
     using App.SyntaxHighlighting;
 
     using TallComponents.PDF;
+    using Page = TallComponents.PDF.Page;
 
     using GarbeNo.PDFMergician.Core;
 

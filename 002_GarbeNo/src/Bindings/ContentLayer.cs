@@ -5,6 +5,7 @@ using App.TextFitting;
 using GarbeNo.PDFMergician.Core;
 using TallComponents.PDF;
 using TallComponents.PDF.Shapes;
+using Page = TallComponents.PDF.Page;
 
 namespace Bindings
 {

@@ -8,6 +8,9 @@ using TallComponents.PDF;
 using TallComponents.PDF.Annotations.Widgets;
 using TallComponents.PDF.Forms.Fields;
 using TallComponents.PDF.Shapes;
+using Field = TallComponents.PDF.Forms.Fields.Field;
+using Page = TallComponents.PDF.Page;
+using Widget = TallComponents.PDF.Annotations.Widgets.Widget;
 
 namespace Bindings
 {

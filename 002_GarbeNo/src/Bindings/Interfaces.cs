@@ -2,6 +2,8 @@ using App.TextFitting;
 using GarbeNo.PDFMergician.Core;
 using TallComponents.PDF.Annotations.Widgets;
 using TallComponents.PDF.Forms.Fields;
+using Field = TallComponents.PDF.Forms.Fields.Field;
+using Widget = TallComponents.PDF.Annotations.Widgets.Widget;
 
 namespace Bindings
 {

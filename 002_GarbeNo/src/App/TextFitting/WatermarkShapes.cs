@@ -10,6 +10,7 @@ using TallComponents.PDF.Fonts;
 using GarbeNo.PDFMergician.Core;
 using Barcodes;
 using App.Strings;
+using Page = TallComponents.PDF.Page;
 
 namespace App.TextFitting
 {

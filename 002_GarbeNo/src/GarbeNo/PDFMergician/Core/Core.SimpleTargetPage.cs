@@ -10,12 +10,12 @@ namespace GarbeNo.PDFMergician.Core
     /// </summary>
     public sealed class SimpleTargetPage : IPageLayers
     {
-        private readonly Page _page;
+        private readonly TallComponents.PDF.Page _page;
         private readonly ContentLayer _contentLayer;
         private readonly FieldLayer _fieldLayer;
         private readonly ItemCollection _layers;
 
-        internal SimpleTargetPage(Page page)
+        internal SimpleTargetPage(TallComponents.PDF.Page page)
         {
             _page = page;
             _contentLayer = new ContentLayer(page);
@@ -76,9 +76,9 @@ namespace GarbeNo.PDFMergician.Core
             return new PdfDocument();
         }
 
-        Page IPageLayers.GetPage(PdfDocument targetDocument, bool cloneFields)
+        TallComponents.PDF.Page IPageLayers.GetPage(PdfDocument targetDocument, bool cloneFields)
         {
-            Page result;
+            TallComponents.PDF.Page result;
             // PreserveLinks is used only when fields are cloned; otherwise the page is cloned with
             // no extra settings.
             if (cloneFields)
