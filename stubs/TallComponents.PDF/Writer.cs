@@ -24,8 +24,8 @@ namespace TallComponents.PDF
         internal static byte[] Write(Document document)
         {
             byte[] data = WritePages(document);
-            Dictionary<Field, List<int>> fields = CollectFields(document);
-            List<SignatureField> signatures = fields.Keys.OfType<SignatureField>().Where(f => f.SignatureHandler != null && f.Widgets.Count > 0).ToList();
+            Dictionary<Field, List<KeyValuePair<Widget, int>>> fields = CollectFields(document);
+            List<SignatureField> signatures = fields.Keys.OfType<SignatureField>().Where(f => f.SignatureHandler != null && fields[f].Count > 0).ToList();
             MemoryStream output = new MemoryStream();
             PdfReader reader = new PdfReader(data);
             PdfStamper stamper = new PdfStamper(reader, output);
@@ -34,7 +34,12 @@ namespace TallComponents.PDF
             {
                 security.Apply(stamper);
             }
-            foreach (KeyValuePair<Field, List<int>> entry in fields)
+            // Set here rather than on the writer's page size, which would turn the drawing space too.
+            for (int i = 0; i < document.Pages.Count; i++)
+            {
+                reader.GetPageN(i + 1).Put(PdfName.Rotate, new PdfNumber((int)document.Pages[i].Orientation * 90));
+            }
+            foreach (KeyValuePair<Field, List<KeyValuePair<Widget, int>>> entry in fields)
             {
                 WriteField(stamper, entry.Key, entry.Value);
             }
@@ -66,13 +71,7 @@ namespace TallComponents.PDF
             }
             foreach (Page page in document.Pages)
             {
-                // iTextSharp writes /Rotate from the size's rotation and swaps a 90 or 270 degree size back.
-                iTextSharp.text.Rectangle size = page.MediaBox.ToBox();
-                for (int i = 0; i < (int)page.Orientation; i++)
-                {
-                    size = size.Rotate();
-                }
-                pdf.SetPageSize(size);
+                pdf.SetPageSize(page.MediaBox.ToBox());
                 writer.SetBoxSize("crop", page.CropBox.ToBox());
                 if (!pdf.IsOpen())
                 {
@@ -91,29 +90,31 @@ namespace TallComponents.PDF
         }
 
         /// <summary>
-        /// The document's fields and those of the widgets on its pages, each with the page
-        /// numbers of its widgets on those pages.
+        /// The document's fields and those of the widgets on its pages, one per full name (the
+        /// first), each with its widgets on those pages and their page numbers.
         /// </summary>
-        private static Dictionary<Field, List<int>> CollectFields(Document document)
+        private static Dictionary<Field, List<KeyValuePair<Widget, int>>> CollectFields(Document document)
         {
-            Dictionary<Field, List<int>> fields = document.Fields.ToDictionary(f => f, f => new List<int>());
-            Dictionary<Widget, int> pages = new Dictionary<Widget, int>();
+            Dictionary<string, Field> names = new Dictionary<string, Field>();
+            Dictionary<Field, List<KeyValuePair<Widget, int>>> fields = new Dictionary<Field, List<KeyValuePair<Widget, int>>>();
+            Func<Field, List<KeyValuePair<Widget, int>>> add = field =>
+            {
+                if (!names.TryGetValue(field.FullName ?? "", out Field first))
+                {
+                    names[field.FullName ?? ""] = first = field;
+                    fields[field] = new List<KeyValuePair<Widget, int>>();
+                }
+                return fields[first];
+            };
+            foreach (Field field in document.Fields)
+            {
+                add(field);
+            }
             for (int i = 0; i < document.Pages.Count; i++)
             {
-                foreach (Widget widget in document.Pages[i].Widgets)
+                foreach (Widget widget in document.Pages[i].Widgets.Where(w => w.Field != null))
                 {
-                    pages[widget] = i + 1;
-                    if (widget.Field != null && !fields.ContainsKey(widget.Field))
-                    {
-                        fields[widget.Field] = new List<int>();
-                    }
-                }
-            }
-            foreach (KeyValuePair<Field, List<int>> entry in fields)
-            {
-                foreach (Widget widget in entry.Key.Widgets)
-                {
-                    entry.Value.Add(pages.TryGetValue(widget, out int page) ? page : 0);
+                    add(widget.Field).Add(new KeyValuePair<Widget, int>(widget, i + 1));
                 }
             }
             return fields;
@@ -121,19 +122,14 @@ namespace TallComponents.PDF
 
         private static readonly PdfName[] FieldKeys = { PdfName.Ft, PdfName.Ff, PdfName.V, PdfName.Dv, PdfName.Opt, PdfName.Ti, PdfName.I, PdfName.Maxlen };
 
-        private static void WriteField(PdfStamper stamper, Field field, List<int> pages)
+        private static void WriteField(PdfStamper stamper, Field field, List<KeyValuePair<Widget, int>> widgets)
         {
             PdfWriter writer = stamper.Writer;
             PdfFormField parent = PdfFormField.CreateEmpty(writer);
             parent.FieldName = field.FullName;
-            List<Widget> widgets = field.Widgets.ToList();
-            for (int i = 0; i < widgets.Count; i++)
+            foreach (KeyValuePair<Widget, int> widget in widgets)
             {
-                if (pages[i] == 0)
-                {
-                    continue;
-                }
-                PdfFormField kid = field.CreateWidget(writer, widgets[i]);
+                PdfFormField kid = field.CreateWidget(writer, widget.Key);
                 foreach (PdfName key in FieldKeys)
                 {
                     PdfObject value = kid.Get(key);
@@ -143,8 +139,8 @@ namespace TallComponents.PDF
                         kid.Remove(key);
                     }
                 }
+                kid.PlaceInPage = widget.Value;
                 parent.AddKid(kid);
-                stamper.AddAnnotation(kid, pages[i]);
             }
             ValueField valueField = field as ValueField;
             if (valueField != null && parent.Get(PdfName.V) == null && valueField.Value != null)
