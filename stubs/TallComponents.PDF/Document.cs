@@ -135,7 +135,7 @@ namespace TallComponents.PDF
 
         private Rectangle cropBox, artBox, bleedBox, trimBox;
 
-        public Document Document { get; internal set; }
+        internal Document Document { get; set; }
 
         /// <summary>
         /// The position in its document, or -1.

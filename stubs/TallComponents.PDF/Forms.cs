@@ -85,7 +85,7 @@ namespace TallComponents.PDF.Annotations.Widgets
 
         public Field Field { get; internal set; }
 
-        public Page Page { get; internal set; }
+        internal Page Page { get; set; }
 
         public WidgetPersistency Persistency { get; set; }
 

@@ -41,6 +41,7 @@ namespace TallComponents.PDF.Shapes
     public class ShapeCollection : Shape, IEnumerable<Shape>
     {
         private readonly List<Shape> shapes = new List<Shape>();
+        private bool composed;
 
         public ShapeCollection()
         {
@@ -66,7 +67,7 @@ namespace TallComponents.PDF.Shapes
         }
 
         /// <summary>
-        /// Called just before drawing, so derived shapes can add their parts.
+        /// Called once, just before the first drawing, so derived shapes can add their parts.
         /// </summary>
         protected virtual void Compose()
         {
@@ -74,7 +75,11 @@ namespace TallComponents.PDF.Shapes
 
         internal override void Draw(PdfContentByte canvas)
         {
-            Compose();
+            if (!composed)
+            {
+                composed = true;
+                Compose();
+            }
             canvas.SaveState();
             canvas.ConcatCtm(1, 0, 0, 1, (float)X, (float)Y);
             if (Clip)
