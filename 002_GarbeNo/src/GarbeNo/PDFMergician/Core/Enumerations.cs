@@ -251,7 +251,13 @@ namespace GarbeNo.PDFMergician.Core
         /// <summary>
         /// Indicates that the resource is to be optionally flattened depending on the output option.
         /// </summary>
-        Optional
+        Optional,
+
+        Custom = Optional,
+
+        On = AlwaysFlatten,
+
+        Off = NeverFlatten
     }
 
     /// <summary>
@@ -319,7 +325,9 @@ namespace GarbeNo.PDFMergician.Core
         /// <summary>
         /// Make Read /Write
         /// </summary>
-        ReadWrite
+        ReadWrite,
+
+        NotReadOnly = ReadWrite
     }
 
     /// <summary>
@@ -373,7 +381,11 @@ namespace GarbeNo.PDFMergician.Core
         /// <summary>
         /// 128 bit encryption
         /// </summary>
-        Bit128 = 0x2
+        Bit128 = 0x2,
+
+        Rc4 = Bit40,
+
+        Aes = Bit128
     }
 
     /// <summary>

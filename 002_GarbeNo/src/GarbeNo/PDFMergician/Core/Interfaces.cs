@@ -533,7 +533,9 @@ namespace GarbeNo.PDFMergician.Core
         /// </summary>
         Table,
 
-        SQL
+        SQL,
+
+        Query = SQL
     }
 
     /// <summary>
