@@ -6,7 +6,8 @@ usage: build/exclusions.py PROJECT.csproj [...]
 Builds the project with every file of its folder in, takes out each file the compiler
 reports an error in (with the first error as its one-line reason), and builds again
 until the project compiles.  Lines between <!-- out:begin --> and <!-- out:end --> are
-rewritten; other Compile Remove lines (kept by hand, with their reasons) stay."""
+rewritten; other Compile Remove lines (kept by hand, with their reasons) stay.  Building with
+-p:AllIn=true leaves the block out, so that every file's own errors show."""
 import os, re, subprocess, sys
 
 ERR = re.compile(r"^(.*?\.cs)\((\d+),\d+\): error (CS\d+): (.*?) \[(.*)\]$")
@@ -32,7 +33,7 @@ def build(proj):
 
 def write(proj, text, out):
     lines = "".join('    <Compile Remove="%s" /> <!-- %s -->\n' % (p, r) for p, r in sorted(out.items()))
-    lines = "  <ItemGroup>\n" + lines + "  </ItemGroup>\n" if out else ""
+    lines = "  <ItemGroup Condition=\"'$(AllIn)' != 'true'\">\n" + lines + "  </ItemGroup>\n" if out else ""
     text = re.sub(r"(<!-- out:begin[^\n]*\n).*?(  <!-- out:end -->)", lambda m: m.group(1) + lines + m.group(2), text, flags=re.S)
     open(proj, "w").write(text)
     return text
