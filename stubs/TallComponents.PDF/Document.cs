@@ -24,7 +24,11 @@ namespace TallComponents.PDF
     public enum PageCloneSettings
     {
         None = 0,
-        PreserveLinks = 1
+        PreserveLinks = 1,
+        /// <summary>
+        /// The copy gets copies of the page's widgets and their fields; without it the copy has none.
+        /// </summary>
+        Widgets = 4
     }
 
     public enum HorizontalAlignment
@@ -88,6 +92,17 @@ namespace TallComponents.PDF
     public class UnsupportedPdfException : Exception
     {
         public UnsupportedPdfException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Raised when a PDF opens only with a password.
+    /// </summary>
+    public class WrongPasswordException : UnsupportedPdfException
+    {
+        public WrongPasswordException(string message, Exception inner)
             : base(message, inner)
         {
         }
@@ -186,7 +201,8 @@ namespace TallComponents.PDF
         }
 
         /// <summary>
-        /// A copy with the same content and overlay shapes, whose widgets and fields are copies too.
+        /// A copy with the same content and overlay shapes; with the Widgets setting its widgets and
+        /// fields are copies too.
         /// </summary>
         public Page Clone(PageCloneSettings settings)
         {
@@ -197,6 +213,10 @@ namespace TallComponents.PDF
             foreach (Shape shape in Overlay)
             {
                 page.Overlay.Add(shape);
+            }
+            if ((settings & PageCloneSettings.Widgets) == 0)
+            {
+                return page;
             }
             Dictionary<Field, Field> fields = new Dictionary<Field, Field>();
             foreach (Widget widget in Widgets)
@@ -275,10 +295,22 @@ namespace TallComponents.PDF
                 stream.CopyTo(data);
                 reader = new PdfReader(data.ToArray());
             }
+            catch (iTextSharp.text.exceptions.BadPasswordException exc)
+            {
+                throw new WrongPasswordException(exc.Message, exc);
+            }
             catch (Exception exc)
             {
                 throw new UnsupportedPdfException(exc.Message, exc);
             }
+            // Opened without the owner password: its pages cannot be taken into another document.
+            if (!reader.IsOpenedWithFullPermissions)
+            {
+                throw new WrongPasswordException("The document is protected by a password.", null);
+            }
+            PdfDictionary form = reader.Catalog.GetAsDict(PdfName.Acroform);
+            PdfBoolean rendering = reader.Catalog.GetAsBoolean(new PdfName("NeedsRendering"));
+            DynamicXfa = form != null && form.Get(PdfName.Xfa) != null && rendering != null && rendering.BooleanValue;
             for (int i = 1; i <= reader.NumberOfPages; i++)
             {
                 Pages.Add(new Page(reader, i));
@@ -287,6 +319,11 @@ namespace TallComponents.PDF
         }
 
         public PageCollection Pages { get; }
+
+        /// <summary>
+        /// True for a dynamic XFA form, whose pages are made by the viewer.
+        /// </summary>
+        public bool DynamicXfa { get; }
 
         public FieldCollection Fields { get; }
 

@@ -93,7 +93,7 @@ namespace Bindings
             }
         }
 
-        public void AddWidget(Widget widget)
+        public void Add(Widget widget)
         {
             if (this.clone == null)
             {
@@ -105,7 +105,7 @@ namespace Bindings
             this.fields = BuildFieldMap(this.clone);
         }
 
-        public void AddShape(Shape shape)
+        public void Add(Shape shape)
         {
             if (shape != null)
             {

@@ -42,7 +42,7 @@ namespace App.Scripts
     }
 
     /// <summary>
-    /// Handles a run of count items starting at start within the array.
+    /// Handles the run of items from index start up to and including the index passed as count.
     /// </summary>
     internal delegate void ItemHandler<TItem, TData>(TItem[] items, int start, int count, TData data);
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Barcodes;
 using GarbeNo.PDFMergician.Core;
 using TallComponents.PDF.Shapes;
+using VisualData = Barcodes.PageLayoutBase;
 
 namespace App.TextFitting
 {
@@ -27,6 +28,8 @@ namespace App.TextFitting
         TallComponents.PDF.Rectangle TrimBox { get; }
 
         VisualData VisualLayer { get; }
+
+        void ShowBoundary(PageBoundary boundary);
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using RandomCore;
 using GarbeNo.PDFMergician.Native;
+using NativeEntry = GarbeNo.PDFMergician.Native.ArchiveEntry;
 
 namespace Compression.Buffers
 {

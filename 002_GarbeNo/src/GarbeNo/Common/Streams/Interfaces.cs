@@ -1,5 +1,6 @@
 using System.IO;
 using GarbeNo.PDFMergician.Native;
+using NativeEntry = GarbeNo.PDFMergician.Native.ArchiveEntry;
 
 namespace GarbeNo.Common.Streams
 {

@@ -97,7 +97,7 @@ namespace GarbeNo.PDFMergician.Core
         /// <summary>
         /// Intentionally empty; the layers are already created in the constructor.
         /// </summary>
-        void IPageLayers.CreatePageLayers()
+        void IPageLayers.Reset()
         {
         }
     }

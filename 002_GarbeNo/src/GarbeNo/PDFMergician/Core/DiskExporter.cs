@@ -253,7 +253,7 @@ namespace GarbeNo.PDFMergician.Core
 			// that when needed.
 			using( MemoryStream buffer = new MemoryStream( data.PageCount*DefaultIncrement ) )
 			{
-				data.Write( buffer, responsive );
+				data.Write( buffer, true );
 				// The buffered bytes are copied to the file in one step after the document has
 				// been fully written.
 				buffer.WriteTo( destination );

@@ -33,9 +33,9 @@ namespace GarbeNo.PDFMergician.Core
 		/// </summary>
 		/// <param name="src">The source.</param>
 		internal FaxExporter( FaxExporter src )
+			: base( src )
 		{
-			// This constructor does not pass src to a base constructor, so only the recipient
-			// expressions are copied from the source here.
+			// The base copies the printing settings; the recipient expressions are copied here.
 			recipientName = new ComplexTextExpression( this, src.recipientName );
 			recipientNumber = new ComplexTextExpression( this, src.recipientNumber );
 		}

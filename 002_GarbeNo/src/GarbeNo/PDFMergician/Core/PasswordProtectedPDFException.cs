@@ -1,0 +1,17 @@
+namespace GarbeNo.PDFMergician.Core
+{
+	/// <summary>
+	/// Raised when a template PDF opens only with a password.
+	/// </summary>
+	public class PasswordProtectedPDFException : InvalidPDFException
+	{
+		public PasswordProtectedPDFException()
+		{
+		}
+
+		public PasswordProtectedPDFException(string path)
+			: base(path)
+		{
+		}
+	}
+}
