@@ -1,4 +1,4 @@
-// Stand-in for the outside PDF library (printing): a plain stand-in that hands blank pages of the right size to the print controller.
+// Stand-in for the outside PDF library (printing): a plain stand-in that prints blank pages of the right size through PrintDocument and the given print controller.
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -38,34 +38,31 @@ namespace TallComponents.PDF.ReaderControls
         }
 
         /// <summary>
-        /// Drives the print controller itself (Mono's PrintDocument.Print needs an installed
-        /// printer): one page of the paper size, or else the PDF page's size, per PDF page.
+        /// Prints through PrintDocument.Print with the given print controller (Mono's own
+        /// controller sends the job to the CUPS queue the printer settings name): one page of the
+        /// paper size, or else the PDF page's size, per PDF page. The pages go out blank.
         /// </summary>
         public void Print(PrintSettings settings)
         {
-            PrintController controller = settings.PrintController ?? new StandardPrintController();
             using (PrintDocument document = new PrintDocument())
             {
                 document.PrinterSettings = settings.PrinterSettings;
                 document.PrinterSettings.Copies = (short)settings.Copies;
-                controller.OnStartPrint(document, new PrintEventArgs());
-                for (int i = 1; i <= reader.NumberOfPages; i++)
+                document.PrintController = settings.PrintController ?? new StandardPrintController();
+                int number = 1;
+                document.QueryPageSettings += delegate(object sender, QueryPageSettingsEventArgs e)
                 {
-                    iTextSharp.text.Rectangle size = reader.GetPageSizeWithRotation(i);
-                    int width = settings.PaperSize?.Width ?? (int)(size.Width * 100 / 72);
-                    int height = settings.PaperSize?.Height ?? (int)(size.Height * 100 / 72);
-                    if (settings.AutoRotate && (width > height) != (size.Width > size.Height))
-                    {
-                        int swap = width;
-                        width = height;
-                        height = swap;
-                    }
-                    System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(0, 0, width, height);
-                    PageSettings page = new PageSettings(settings.PrinterSettings);
-                    Graphics graphics = controller.OnStartPage(document, new PrintPageEventArgs(null, bounds, bounds, page));
-                    controller.OnEndPage(document, new PrintPageEventArgs(graphics, bounds, bounds, page));
-                }
-                controller.OnEndPrint(document, new PrintEventArgs());
+                    iTextSharp.text.Rectangle size = reader.GetPageSizeWithRotation(number);
+                    e.PageSettings.PaperSize = settings.PaperSize ?? new PaperSize("PDF", (int)(size.Width * 100 / 72), (int)(size.Height * 100 / 72));
+                    // Turned only onto a given paper; a page sized paper already has the page's shape.
+                    e.PageSettings.Landscape = settings.AutoRotate && settings.PaperSize != null && size.Width > size.Height;
+                };
+                document.PrintPage += delegate(object sender, PrintPageEventArgs e)
+                {
+                    number++;
+                    e.HasMorePages = number <= reader.NumberOfPages;
+                };
+                document.Print();
             }
         }
 

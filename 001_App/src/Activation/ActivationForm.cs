@@ -82,9 +82,19 @@ namespace Activation
         }
 
         /// <summary>
+        /// Sets the address of the server the registration is posted to
+        /// </summary>
+        internal static void SetServerUrl(string url) { ServerUrl = url; }
+
+        /// <summary>
+        /// Sets the number of seats
+        /// </summary>
+        internal static void SetSeats(int count) { Seats = count; }
+
+        /// <summary>
         /// Outcome of the dialog
         /// </summary>
-        internal ActivationResult Result { get { return result; } }
+        internal ActivationResult Result() { return result; }
 
         /// <summary>
         /// User name
@@ -248,6 +258,15 @@ namespace Activation
         #endregion
 
         #region Constructors
+
+        /// <summary>
+        /// Creates the form and fills the entry list.
+        /// </summary>
+        internal ActivationForm()
+        {
+            InitializeComponent();
+            entryComboBox.Items.AddRange(ResourceEntry.Entries);
+        }
 
         /// <summary>
         /// Releases the unmanaged resources used by the ActivationForm and optionally releases the managed resources.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace SmtpMail {
@@ -28,6 +29,18 @@ namespace SmtpMail {
 
             fonts.Sort();
             return fonts;
+        }
+
+        /// <summary>
+        /// The registry names most font files relative to the Windows fonts folder; a rooted path is
+        /// kept as it is.
+        /// </summary>
+        private static string EnsureAbsolutePath(string fontFile) {
+            if (Path.IsPathRooted(fontFile)) {
+                return fontFile;
+            }
+
+            return Path.Combine(WindowsFontsFolderPath, fontFile);
         }
     }
 }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Activation;
+using App.Controls;
 using App.Editors;
 using App.Exporting.Paths;
 using App.Forms.Options;

@@ -49,6 +49,13 @@ namespace App.Forms.Options
             // These properties never force creation. An uncreated control reads as hidden and
             // disabled.
             get { return instance != null && instance.Visible; }
+            set
+            {
+                if (instance != null)
+                {
+                    instance.Visible = value;
+                }
+            }
         }
 
         public bool IsEnabled
