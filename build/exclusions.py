@@ -53,10 +53,17 @@ def readme():
 
 for proj in sys.argv[1:]:
     base = os.path.dirname(os.path.abspath(proj))
-    text = write(proj, open(proj).read(), {})
+    original = open(proj).read()
+    text = write(proj, original, {})
     out = {}
     while True:
         errs, other = build(proj)
+        if other and not errs:
+            # A project this one references does not build: its own errors can't be seen.
+            open(proj, "w").write(original)
+            for line in other[:5]:
+                print(line)
+            sys.exit("%s: left as it was, a reference does not build" % proj)
         if not errs:
             break
         for path, es in errs.items():

@@ -100,7 +100,7 @@ namespace TallComponents.PDF
     /// <summary>
     /// Raised when a PDF opens only with a password.
     /// </summary>
-    public class WrongPasswordException : UnsupportedPdfException
+    public class WrongPasswordException : Exception
     {
         public WrongPasswordException(string message, Exception inner)
             : base(message, inner)
@@ -295,7 +295,7 @@ namespace TallComponents.PDF
                 stream.CopyTo(data);
                 reader = new PdfReader(data.ToArray());
             }
-            catch (iTextSharp.text.exceptions.BadPasswordException exc)
+            catch (BadPasswordException exc)
             {
                 throw new WrongPasswordException(exc.Message, exc);
             }

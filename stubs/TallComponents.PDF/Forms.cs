@@ -89,6 +89,25 @@ namespace TallComponents.PDF.Annotations.Widgets
 
         public WidgetPersistency Persistency { get; set; }
 
+        /// <summary>
+        /// False hides the widget (annotation flag Hidden).
+        /// </summary>
+        public bool Visible { get; set; } = true;
+
+        /// <summary>
+        /// False keeps the widget off printed pages (annotation flag Print cleared).
+        /// </summary>
+        public bool Print { get; set; } = true;
+
+        /// <summary>
+        /// The appearance state name of the widget when on (check boxes and radio buttons).
+        /// </summary>
+        public string OnValue
+        {
+            get { return OnState; }
+            set { OnState = value; }
+        }
+
         public Color BorderColor { get; set; } = Color.Transparent;
 
         internal Box Box => new Box((float)Left, (float)Bottom, (float)(Left + Width), (float)(Bottom + Height));
@@ -232,6 +251,7 @@ namespace TallComponents.PDF.Forms
                     continue;
                 }
                 document.Fields.Add(field);
+                field.ReadOnly = ((first.GetAsNumber(PdfName.Ff)?.IntValue ?? 0) & PdfFormField.FF_READ_ONLY) != 0;
                 for (int i = 0; i < item.Size; i++)
                 {
                     PdfDictionary merged = item.GetMerged(i);
@@ -241,6 +261,9 @@ namespace TallComponents.PDF.Forms
                     widget.Bottom = box.Bottom;
                     widget.Width = box.Width;
                     widget.Height = box.Height;
+                    int flags = merged.GetAsNumber(PdfName.F)?.IntValue ?? PdfAnnotation.FLAGS_PRINT;
+                    widget.Visible = (flags & PdfAnnotation.FLAGS_HIDDEN) == 0;
+                    widget.Print = (flags & PdfAnnotation.FLAGS_PRINT) != 0;
                     PdfDictionary states = merged.GetAsDict(PdfName.Ap)?.GetAsDict(PdfName.N);
                     if (states != null)
                     {
@@ -349,6 +372,11 @@ namespace TallComponents.PDF.Forms.Fields
         }
 
         public string FullName { get; set; }
+
+        /// <summary>
+        /// The field flag ReadOnly (bit 1 of /Ff).
+        /// </summary>
+        public bool ReadOnly { get; set; }
 
         public WidgetCollection Widgets { get; private set; }
 

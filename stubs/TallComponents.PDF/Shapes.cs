@@ -357,6 +357,34 @@ namespace TallComponents.PDF.Shapes
     }
 }
 
+namespace TallComponents.PDF.Shapes
+{
+    /// <summary>
+    /// A picture read from a file, scaled into Width by Height with its bottom left at X, Y.
+    /// </summary>
+    public class ImageShape : Shape
+    {
+        public ImageShape(string path)
+        {
+            Path = path;
+        }
+
+        public string Path { get; set; }
+
+        public double Width { get; set; }
+
+        public double Height { get; set; }
+
+        internal override void Draw(PdfContentByte canvas)
+        {
+            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(Path);
+            image.ScaleAbsolute((float)Width, (float)Height);
+            image.SetAbsolutePosition((float)X, (float)Y);
+            canvas.AddImage(image);
+        }
+    }
+}
+
 namespace TallComponents.PDF.Shapes.Barcodes
 {
     /// <summary>

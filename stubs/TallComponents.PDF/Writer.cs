@@ -140,7 +140,15 @@ namespace TallComponents.PDF
                     }
                 }
                 kid.PlaceInPage = widget.Value;
+                if (!(field is SignatureField))
+                {
+                    kid.Flags = (widget.Key.Visible ? 0 : PdfAnnotation.FLAGS_HIDDEN) | (widget.Key.Print ? PdfAnnotation.FLAGS_PRINT : 0);
+                }
                 parent.AddKid(kid);
+            }
+            if (field.ReadOnly)
+            {
+                parent.SetFieldFlags(PdfFormField.FF_READ_ONLY);
             }
             ValueField valueField = field as ValueField;
             if (valueField != null && parent.Get(PdfName.V) == null && valueField.Value != null)

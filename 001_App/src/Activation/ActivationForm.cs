@@ -252,6 +252,8 @@ namespace Activation
                 result = ActivationResult.Failed;
             }
 
+            // Mono ignores Close on a disabled form, so the form disabled by OnOkClick is enabled first.
+            Enabled = true;
             Close();
         }
 

@@ -3,7 +3,7 @@ using App.Strings;
 using App.Support;
 using GarbeNo.PDFMergician.Expressions;
 
-namespace Rendering
+namespace Bindings
 {
     internal sealed class DataReference : DataReferenceBase
     {

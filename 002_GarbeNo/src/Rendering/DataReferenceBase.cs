@@ -1,4 +1,4 @@
-namespace Rendering
+namespace Bindings
 {
     internal abstract class DataReferenceBase
     {

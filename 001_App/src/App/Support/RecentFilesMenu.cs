@@ -61,8 +61,13 @@ namespace App.Support
                 entry.Dispose();
             }
             entries.Clear();
+            // The fixed items go back to the container, first, wherever a menu had put them.
             foreach (BaseItem item in fixedItems)
             {
+                if (item.Owner != null)
+                {
+                    item.Owner.Items.Remove(item);
+                }
                 container.SubItems.Add(item);
             }
 

@@ -17,14 +17,29 @@ namespace App.Layout
 		private DbConnection _connection;
 		private DbDataReader _reader;
 		private List<FieldInfo> _fields;
+		private object[] _values;
 		private int _currentRecord;
 
 		internal DbDataReaderCursor(DbConnection connection, DbDataReader reader)
+			: this(connection, reader, null)
+		{
+		}
+
+		/// <summary>
+		/// Takes the given fields where a provider reports no usable column names; null takes the
+		/// reader's own.
+		/// </summary>
+		internal DbDataReaderCursor(DbConnection connection, DbDataReader reader, FieldInfo[] fields)
 		{
 			this._connection = connection;
 			this._reader = reader;
 			// Position starts at -1 so the first successful MoveNext reports 0.
 			this._currentRecord = -1;
+			if (fields != null)
+			{
+				this._fields = new List<FieldInfo>(fields);
+				return;
+			}
 			int fieldCount = reader.FieldCount;
 			this._fields = new List<FieldInfo>(fieldCount);
 			for (int i = 0; i < fieldCount; i++)
@@ -40,6 +55,10 @@ namespace App.Layout
 			if (data)
 			{
 				this._currentRecord++;
+				// The record's values are read once, in column order, which is the only order
+				// some ODBC drivers hand them out in; GetValue then takes them in any order.
+				this._values = new object[this._reader.FieldCount];
+				this._reader.GetValues(this._values);
 			}
 			return data;
 		}
@@ -51,7 +70,9 @@ namespace App.Layout
 		{
 			if (this._reader != null)
 			{
-				this._reader.Close();
+				// Dispose rather than Close: an ODBC reader's Close fails on drivers that cannot
+				// report further results (SQLMoreResults), as MDB Tools'.
+				this._reader.Dispose();
 			}
 			if (this._connection != null)
 			{
@@ -67,12 +88,12 @@ namespace App.Layout
 		/// </summary>
 		internal override object GetValue(string field)
 		{
-			if (this._reader != null && this._fields != null)
+			if (this._reader != null && this._fields != null && this._values != null)
 			{
 				for (int i = 0; i < this._fields.Count; i++)
 				{
 					if (this._fields[i].Name == field)
-						return this._reader[i];
+						return this._values[i];
 				}
 			}
 			return null;
@@ -83,7 +104,7 @@ namespace App.Layout
 			get { return this._currentRecord; }
 		}
 
-		internal FieldInfo[] Fields
+		internal override FieldInfo[] Fields
 		{
 			get
 			{

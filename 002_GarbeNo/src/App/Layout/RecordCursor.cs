@@ -20,6 +20,14 @@ namespace App.Layout
 		internal abstract object GetValue(string field);
 
 		/// <summary>
+		/// The names and types of the record's fields.
+		/// </summary>
+		internal abstract GarbeNo.PDFMergician.Core.FieldInfo[] Fields
+		{
+			get;
+		}
+
+		/// <summary>
 		/// Dispose closes the cursor, so a using block releases the reader and connection.
 		/// </summary>
 		protected RecordCursor()

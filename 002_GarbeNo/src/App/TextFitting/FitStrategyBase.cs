@@ -4,7 +4,7 @@ using TallComponents.PDF.Pens;
 
 namespace App.TextFitting
 {
-	abstract class FitStrategyBase
+	abstract partial class FitStrategyBase
 	{
 		protected FitStrategyBase()
 		{

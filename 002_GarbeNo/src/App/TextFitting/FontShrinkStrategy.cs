@@ -2,7 +2,7 @@ namespace App.TextFitting
 {
 	using TallComponents.PDF.Shapes;
 
-	internal sealed class FontShrinkStrategy : FitStrategyBase
+	internal sealed partial class FontShrinkStrategy : FitStrategyBase
 	{
 		/// <summary>
 		/// Measures the text at 10 pt and scales by the larger overflow ratio; for example, width

@@ -4,7 +4,7 @@ namespace App.TextFitting
 
 	using TallComponents.PDF.Shapes;
 
-	internal sealed class MultilineFitStrategy : FitStrategyBase
+	internal sealed partial class MultilineFitStrategy : FitStrategyBase
 	{
 		private static void FitFontSize(List<MultilineTextShape> shapes, double maxHeight)
 		{

@@ -2,7 +2,7 @@ using TallComponents.PDF.Pens;
 
 namespace App.TextFitting
 {
-	sealed class ShapeFactory : FitStrategyBase
+	sealed partial class ShapeFactory : FitStrategyBase
 	{
 		public ShapeFactory()
 		{

@@ -11,7 +11,7 @@ namespace App.Exporting.Events {
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal sealed class LocalizedResources {
+    internal sealed partial class LocalizedResources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

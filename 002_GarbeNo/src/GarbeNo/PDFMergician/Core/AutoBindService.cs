@@ -12,7 +12,7 @@ namespace GarbeNo.PDFMergician.Core
 	public partial class AutoBindService
 	{
         /// <summary>
-        /// No. of seconds to wait between each full refresh. Resets each time there is a change.
+        /// Milliseconds to wait between each full refresh. Resets each time there is a change.
         /// </summary>
         private const int RefreshDelay = 50;
 

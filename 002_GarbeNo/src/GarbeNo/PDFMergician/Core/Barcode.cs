@@ -156,7 +156,7 @@ namespace GarbeNo.PDFMergician.Core
 			try
 			{
 				// Cache merge state
-				MergeState state = context.State;
+				NodeState state = context.State;
 
 				BarcodeField sourceBarcode = GetTemplateField(Name) as BarcodeField;
 

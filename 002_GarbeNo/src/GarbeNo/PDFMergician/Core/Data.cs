@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 
 using App.Layout;
+using GarbeNo.PDFMergician.Expressions;
 
 namespace GarbeNo.PDFMergician.Core
 {
     /// <summary>
     /// The project's data node: the data source the fields are bound to, and the pages made per record.
+    /// Its queries are the source's field names; during a merge each answers the current record's value.
     /// </summary>
-    public sealed class Data : MergeNode
+    public sealed partial class Data : MergeNode, IQueryNode
     {
         private static readonly ObjectCloner<DataSource> cloner = new ObjectCloner<DataSource>();
         private DataSource dataSource;
@@ -20,6 +23,10 @@ namespace GarbeNo.PDFMergician.Core
             : base(source)
         {
             dataSource = cloner.Clone(source.dataSource);
+            if (dataSource != null)
+            {
+                dataSource.MergeNode = this;
+            }
         }
 
         public DataSource DataSource
@@ -28,6 +35,10 @@ namespace GarbeNo.PDFMergician.Core
             set
             {
                 dataSource = value;
+                if (dataSource != null)
+                {
+                    dataSource.MergeNode = this;
+                }
                 SetDirty(DirtyReason.Property);
             }
         }
@@ -35,6 +46,42 @@ namespace GarbeNo.PDFMergician.Core
         public override bool IsChildTypeAllowed(Type type)
         {
             return IsA<PageNode>(type) || IsA<SpecificDataChild>(type);
+        }
+
+        /// <summary>
+        /// Gets the source's field names as queries; none without a source.
+        /// </summary>
+        public Query[] GetQueries(string query, bool localsOnly)
+        {
+            List<Query> queries = new List<Query>();
+            if (dataSource != null)
+            {
+                foreach (FieldInfo field in dataSource.Fields)
+                {
+                    queries.Add(new Query(field.Name));
+                }
+            }
+            return queries.ToArray();
+        }
+
+        /// <summary>
+        /// Answers a field name with the current record's value (null for an empty value); outside
+        /// a merge, or for a name the records do not have, the query cannot be resolved.
+        /// </summary>
+        public override object ResolveQuery(string query, ResolveContext context)
+        {
+            if (cursor != null)
+            {
+                foreach (FieldInfo field in cursor.Fields)
+                {
+                    if (field.Name == query)
+                    {
+                        object value = cursor.GetValue(query);
+                        return value is DBNull ? null : value;
+                    }
+                }
+            }
+            return base.ResolveQuery(query, context);
         }
     }
 }

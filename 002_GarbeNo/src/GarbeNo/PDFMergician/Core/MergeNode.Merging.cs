@@ -1,5 +1,7 @@
 using System;
 
+using GarbeNo.PDFMergician.Expressions;
+
 namespace GarbeNo.PDFMergician.Core
 {
     public abstract partial class MergeNode
@@ -27,6 +29,7 @@ namespace GarbeNo.PDFMergician.Core
         /// </summary>
         protected virtual void PreviewExpressions(PreviewContext context)
         {
+            PreviewOwnExpressions(context);
         }
 
         /// <summary>

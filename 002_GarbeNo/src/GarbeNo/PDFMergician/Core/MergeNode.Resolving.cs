@@ -7,8 +7,8 @@ using GarbeNo.PDFMergician.Expressions;
 namespace GarbeNo.PDFMergician.Core
 {
     /// <summary>
-    /// Nodes resolve the expressions they hold: names are looked up in the whole tree, queries
-    /// are answered by the named node.
+    /// Nodes resolve the expressions they hold: names are looked up up the tree, nearest first,
+    /// and queries are answered by the named node.
     /// </summary>
     public abstract partial class MergeNode : IExpressionResolver
     {
@@ -20,9 +20,28 @@ namespace GarbeNo.PDFMergician.Core
             throw new NodeCannotResolveQueryException(query, name);
         }
 
+        /// <summary>
+        /// Finds the node a reference names, nearest first: this node and its descendants, then
+        /// each ancestor with its other descendants, up to the root. A reference without a node
+        /// name is answered by this node.
+        /// </summary>
         public IExpressionResolver FindNode(string nodeName, ResolveContext context)
         {
-            return Find(Root, nodeName);
+            if (string.IsNullOrEmpty(nodeName))
+            {
+                return this;
+            }
+            MergeNode searched = null;
+            for (MergeNode node = this; node != null; node = node.parent)
+            {
+                MergeNode found = Find(node, nodeName, searched);
+                if (found != null)
+                {
+                    return found;
+                }
+                searched = node;
+            }
+            return null;
         }
 
         private MergeNode Root
@@ -38,7 +57,11 @@ namespace GarbeNo.PDFMergician.Core
             }
         }
 
-        private static MergeNode Find(MergeNode node, string nodeName)
+        /// <summary>
+        /// Finds the named node in the subtree of <paramref name="node"/>, leaving out the subtree
+        /// of <paramref name="skip"/>, which was searched already.
+        /// </summary>
+        private static MergeNode Find(MergeNode node, string nodeName, MergeNode skip)
         {
             if (string.Equals(node.name, nodeName, StringComparison.OrdinalIgnoreCase))
             {
@@ -46,7 +69,7 @@ namespace GarbeNo.PDFMergician.Core
             }
             foreach (MergeNode child in node.children)
             {
-                MergeNode found = Find(child, nodeName);
+                MergeNode found = child == skip ? null : Find(child, nodeName, null);
                 if (found != null)
                 {
                     return found;
@@ -109,6 +132,56 @@ namespace GarbeNo.PDFMergician.Core
         public virtual string[] GetAssemblyReferences()
         {
             return null;
+        }
+
+        /// <summary>
+        /// Previews the expressions of this node, each handing its text to the context.
+        /// </summary>
+        internal void PreviewOwnExpressions(PreviewContext context)
+        {
+            VisitExpressions<PreviewContext>(PreviewExpression, context);
+        }
+
+        private static void PreviewExpression(Expression expression, string name, ExpressionFlags flags, PreviewContext context)
+        {
+            if (expression != null)
+            {
+                expression.Preview(context);
+            }
+        }
+
+        /// <summary>
+        /// Rewrites the references to a renamed node in every expression of the tree.
+        /// </summary>
+        internal void RenameReferences(string oldName, string newName)
+        {
+            Root.RenameReferencesInTree(new string[] { oldName, newName });
+        }
+
+        private void RenameReferencesInTree(string[] names)
+        {
+            VisitExpressions<string[]>(RenameReference, names);
+            foreach (MergeNode child in children)
+            {
+                child.RenameReferencesInTree(names);
+            }
+        }
+
+        /// <summary>
+        /// An expression whose text does not parse is left as it is.
+        /// </summary>
+        private static void RenameReference(Expression expression, string name, ExpressionFlags flags, string[] names)
+        {
+            if (expression != null)
+            {
+                try
+                {
+                    expression.RenameNode(names[0], names[1]);
+                }
+                catch (ExpressionResolverException)
+                {
+                }
+            }
         }
     }
 }

@@ -80,9 +80,11 @@ namespace GarbeNo.PDFMergician.Core
                 {
                     throw new System.Data.DuplicateNameException(value);
                 }
+                string oldName = name;
                 name = value;
                 if (!Loading)
                 {
+                    RenameReferences(oldName, value);
                     if (NameChanged != null)
                     {
                         NameChanged(this, new NameChangedEventArgs(value));
@@ -314,7 +316,7 @@ namespace GarbeNo.PDFMergician.Core
                     foreach (Type type in typeof(MergeNode).Assembly.GetTypes())
                     {
                         if (type.IsPublic && !type.IsAbstract && !type.ContainsGenericParameters
-                            && type.IsSubclassOf(typeof(MergeNode)) && type.GetConstructor(Type.EmptyTypes) != null)
+                            && (type.IsSubclassOf(typeof(MergeNode)) || type.IsSubclassOf(typeof(Widget))) && type.GetConstructor(Type.EmptyTypes) != null)
                         {
                             types.Add(type);
                         }

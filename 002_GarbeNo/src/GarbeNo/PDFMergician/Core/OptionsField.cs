@@ -164,7 +164,7 @@ namespace GarbeNo.PDFMergician.Core
 			AddFieldMergeInfo(field, aggregatedWidget);
 		}
 
-		internal void EnsureOptions(Field field)
+		internal void EnsureOptions(TallComponents.PDF.Forms.Fields.Field field)
 		{
 			// Options are read from the PDF field only when none are defined, so user-edited lists
 			// are never replaced.
@@ -276,9 +276,9 @@ namespace GarbeNo.PDFMergician.Core
 			set;
 		}
 
-		protected abstract int GetOptionCount(Field field);
-		protected abstract bool OptionExists(Field field, string option);
-		protected abstract Option[] GetOptions(Field field);
+		protected abstract int GetOptionCount(TallComponents.PDF.Forms.Fields.Field field);
+		protected abstract bool OptionExists(TallComponents.PDF.Forms.Fields.Field field, string option);
+		protected abstract Option[] GetOptions(TallComponents.PDF.Forms.Fields.Field field);
 		
 		protected abstract ValueField CreatePdfField(string name);
 		protected abstract TallComponents.PDF.Annotations.Widgets.Widget CreatePdfWidget();

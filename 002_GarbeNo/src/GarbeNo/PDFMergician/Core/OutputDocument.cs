@@ -368,7 +368,7 @@ namespace GarbeNo.PDFMergician.Core
 			}
 		}
 
-		TargetDocument ILayerContext.TargetDocument { get; }
+		TargetDocument ILayerContext.TargetDocument => previewScope == null ? null : previewScope.Document;
 
 		public override void VisitExpressions<T>(IExpressionVisitor<T> visitor, T data)
 		{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using App.TextFitting;
 using Bindings;
 using TallComponents.PDF.Shapes;
-using Field = TallComponents.PDF.Forms.Fields.Field;
+using PdfField = TallComponents.PDF.Forms.Fields.Field;
 
 namespace GarbeNo.PDFMergician.Core
 {
@@ -14,7 +14,7 @@ namespace GarbeNo.PDFMergician.Core
 	internal sealed class TargetDocument
 	{
 		private readonly List<IPageLayers> pages = new List<IPageLayers>();
-		private readonly Dictionary<string, Field> fields = new Dictionary<string, Field>();
+		private readonly Dictionary<string, PdfField> fields = new Dictionary<string, PdfField>();
 
 		public TargetDocument()
 		{
@@ -40,7 +40,7 @@ namespace GarbeNo.PDFMergician.Core
 		/// Keeps a field whose widgets have all been flattened or removed: it has no place in the
 		/// output, but its name stays taken by it.
 		/// </summary>
-		internal void ᜀᜏ(Field field)
+		internal void ᜀᜏ(PdfField field)
 		{
 			if (!fields.ContainsKey(field.FullName))
 			{
@@ -52,9 +52,9 @@ namespace GarbeNo.PDFMergician.Core
 		/// Gets the field the document has under the full name of <paramref name="field"/>; the
 		/// first field given under a name becomes the document's field of that name.
 		/// </summary>
-		internal Field ᜁᜂ(Field field)
+		internal PdfField ᜁᜂ(PdfField field)
 		{
-			Field shared;
+			PdfField shared;
 			if (!fields.TryGetValue(field.FullName, out shared))
 			{
 				fields.Add(field.FullName, field);
@@ -66,9 +66,9 @@ namespace GarbeNo.PDFMergician.Core
 		/// <summary>
 		/// Gets the field of the document with the given full name, or null.
 		/// </summary>
-		internal Field ᜁᜄ(string fullName)
+		internal PdfField ᜁᜄ(string fullName)
 		{
-			Field field;
+			PdfField field;
 			fields.TryGetValue(fullName, out field);
 			return field;
 		}

@@ -164,12 +164,13 @@ namespace GarbeNo.PDFMergician.Core
 		}
 
 		/// <summary>
-		/// Reads a template through the cache, which keeps its bytes while the file is unchanged;
-		/// each call parses a document of its own.
+		/// Reads a template through the cache, which keeps its bytes while the file keeps its time
+		/// of last change and its length; each call parses a document of its own.
 		/// </summary>
-		private static PdfDocument Load(string fullPath)
+		internal static PdfDocument Load(string fullPath)
 		{
-			long modified = File.GetLastWriteTimeUtc(fullPath).Ticks;
+			FileInfo file = new FileInfo(fullPath);
+			long modified = file.Exists ? file.LastWriteTimeUtc.Ticks ^ (file.Length << 40) : 0;
 			DocumentResource resource;
 			if (!DocumentResourceCache.Instance.TryGetValue(fullPath, modified, out resource))
 			{

@@ -134,7 +134,7 @@ namespace GarbeNo.PDFMergician.Expressions
                     // Any part that is not a data reference is taken to be literal text and copied
                     // as it stands.
                     LiteralText textPart = part as LiteralText;
-                    sb.Append(textPart.text);
+                    sb.Append(textPart.Text);
                 }
             }
 

@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GarbeNo.PDFMergician.Core;
+using iTextSharp.text.pdf;
+using Barcode128 = GarbeNo.PDFMergician.Core.Barcode128;
+using Xunit;
+using PdfDocument = TallComponents.PDF.Document;
+using PdfPage = TallComponents.PDF.Page;
+
+namespace Tests
+{
+    /// <summary>
+    /// Field nodes merged onto a one-page template: a text field and a check box fill the
+    /// template's fields of their names, a Code 128 barcode draws at its own widget.
+    /// </summary>
+    public class FieldTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "FieldTests" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> messages = new List<string>();
+
+        public FieldTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A Letter page with a text field "Name" and a check box "Agree".
+        /// </summary>
+        private string MakeTemplate()
+        {
+            PdfDocument document = new PdfDocument();
+            PdfPage page = new PdfPage(TallComponents.PDF.PageSize.Letter);
+            document.Pages.Add(page);
+            AddField(page, new TallComponents.PDF.Forms.Fields.TextField("Name"), new TallComponents.PDF.Annotations.Widgets.Widget(), 72, 700, 200, 20);
+            AddField(page, new TallComponents.PDF.Forms.Fields.CheckBoxField("Agree"), new TallComponents.PDF.Annotations.Widgets.CheckBoxWidget(), 72, 650, 20, 20);
+            string path = Path.Combine(folder, "template.pdf");
+            using (FileStream stream = File.Create(path))
+            {
+                document.Write(stream);
+            }
+            return path;
+        }
+
+        private static void AddField(PdfPage page, TallComponents.PDF.Forms.Fields.Field field, TallComponents.PDF.Annotations.Widgets.Widget widget, double left, double bottom, double width, double height)
+        {
+            widget.Left = left;
+            widget.Bottom = bottom;
+            widget.Width = width;
+            widget.Height = height;
+            field.Widgets.Add(widget);
+            page.Widgets.Add(widget);
+        }
+
+        /// <summary>
+        /// Merges the project's one record and reads back the written PDF.
+        /// </summary>
+        private string Merge(bool flattenText)
+        {
+            Project project = ProjectCommands.CreateProject("Fields");
+            project.Message += (sender, e) => messages.Add(e.Message.Severity + ": " + e.Message.Text);
+            OutputDocument output = ProjectCommands.GetOutputDocument(project);
+            DiskExporter exporter = new DiskExporter();
+            exporter.Folder.Text = folder;
+            exporter.File.Text = "out.pdf";
+            exporter.OverwriteExistingFiles = true;
+            output.Exporter = exporter;
+
+            Page page = new Page(MakeTemplate());
+            output.Children.Add(page);
+
+            TextBox name = new TextBox("Name");
+            name.Text.Text = "Alice";
+            name.Flatten = flattenText;
+            page.Children.Add(name);
+
+            CheckBox agree = new CheckBox("Agree");
+            agree.BooleanExpression.Text = "true";
+            page.Children.Add(agree);
+
+            Barcode128 code = new Barcode128("Code");
+            code.Data.Text = "ABC123";
+            Widget widget = code.AddWidget(72, 500);
+            widget.Width = 200;
+            widget.Height = 50;
+            page.Children.Add(code);
+
+            project.Merge();
+            string path = Path.Combine(folder, "out.pdf");
+            Assert.True(File.Exists(path), string.Join("\n", messages));
+            return path;
+        }
+
+        [Fact]
+        public void FillsTextCheckBoxAndBarcode()
+        {
+            string path = Merge(false);
+
+            PdfDocument result;
+            using (FileStream stream = File.OpenRead(path))
+            {
+                result = new PdfDocument(stream);
+            }
+            Assert.Equal("Alice", ((TallComponents.PDF.Forms.Fields.ValueField)result.Fields["Name"]).Value);
+            TallComponents.PDF.Forms.Fields.CheckBoxField agree = (TallComponents.PDF.Forms.Fields.CheckBoxField)result.Fields["Agree"];
+            Assert.Equal(TallComponents.PDF.Forms.Fields.CheckState.On, agree.CheckBoxValue);
+
+            // The bars drawn on the page are those of Code 128 for the data, scaled into the widget.
+            Assert.Equal(ExpectedBars("ABC123"), ReadBars(path, 72, 500, 200, 50));
+        }
+
+        [Fact]
+        public void FlattenedTextLeavesItsTextAndNoField()
+        {
+            string path = Merge(true);
+
+            PdfDocument result;
+            using (FileStream stream = File.OpenRead(path))
+            {
+                result = new PdfDocument(stream);
+            }
+            Assert.False(result.Fields.Contains("Name"));
+            Assert.True(result.Fields.Contains("Agree"));
+            // The text is shown on the page itself.
+            PdfReader reader = new PdfReader(path);
+            string content = System.Text.Encoding.ASCII.GetString(reader.GetPageContent(1));
+            Assert.Matches(@"\(Alice\)\s*Tj", content);
+        }
+
+        /// <summary>
+        /// The widths of Code 128's bars and spaces for the text, in modules.
+        /// </summary>
+        private static List<int> ExpectedBars(string text)
+        {
+            byte[] bars = iTextSharp.text.pdf.Barcode128.GetBarsCode128Raw(iTextSharp.text.pdf.Barcode128.GetRawText(text, false));
+            // The raw array may end in unused zero widths.
+            return bars.Select(b => (int)b).Reverse().SkipWhile(b => b == 0).Reverse().ToList();
+        }
+
+        /// <summary>
+        /// Reads the filled rectangles drawn in the box and turns them into bar and space widths in
+        /// modules (the narrowest bar is one module).
+        /// </summary>
+        private static List<int> ReadBars(string path, double left, double bottom, double width, double height)
+        {
+            PdfReader reader = new PdfReader(path);
+            List<KeyValuePair<double, double>> bars = new List<KeyValuePair<double, double>>();
+            PdfDictionary page = reader.GetPageN(1);
+            ReadContent(reader.GetPageContent(1), page.GetAsDict(PdfName.Resources), new[] { 1d, 0d, 0d, 1d, 0d, 0d }, bars);
+            bars = bars.Where(b => b.Value > 0 && b.Key >= left - 0.5 && b.Key + b.Value <= left + width + 0.5).OrderBy(b => b.Key).ToList();
+            Assert.NotEmpty(bars);
+            double module = bars.Min(b => b.Value);
+            List<int> widths = new List<int>();
+            for (int i = 0; i < bars.Count; i++)
+            {
+                if (i > 0)
+                {
+                    widths.Add((int)Math.Round((bars[i].Key - bars[i - 1].Key - bars[i - 1].Value) / module));
+                }
+                widths.Add((int)Math.Round(bars[i].Value / module));
+            }
+            return widths;
+        }
+
+        /// <summary>
+        /// Follows q/Q/cm and form XObjects (Do) and notes each filled rectangle (re ... f) as its
+        /// left edge and width on the page; the drawing is only scaled and moved.
+        /// </summary>
+        private static void ReadContent(byte[] content, PdfDictionary resources, double[] start, List<KeyValuePair<double, double>> bars)
+        {
+            PdfContentParser parser = new PdfContentParser(new PrTokeniser(content));
+            List<PdfObject> operands = new List<PdfObject>();
+            Stack<double[]> saved = new Stack<double[]>();
+            double[] ctm = (double[])start.Clone();
+            List<double[]> rects = new List<double[]>();
+            while (parser.Parse(operands).Count > 0)
+            {
+                string op = operands[operands.Count - 1].ToString();
+                Func<int, double> n = k => ((PdfNumber)operands[k]).DoubleValue;
+                switch (op)
+                {
+                    case "q":
+                        saved.Push((double[])ctm.Clone());
+                        break;
+                    case "Q":
+                        ctm = saved.Pop();
+                        break;
+                    case "cm":
+                        double a = n(0), b = n(1), c = n(2), d = n(3), e = n(4), f = n(5);
+                        ctm = new[] { a * ctm[0] + b * ctm[2], a * ctm[1] + b * ctm[3], c * ctm[0] + d * ctm[2], c * ctm[1] + d * ctm[3],
+                            e * ctm[0] + f * ctm[2] + ctm[4], e * ctm[1] + f * ctm[3] + ctm[5] };
+                        break;
+                    case "re":
+                        rects.Add(new[] { ctm[0] * n(0) + ctm[4], ctm[0] * n(2) });
+                        break;
+                    case "f":
+                    case "F":
+                    case "f*":
+                        foreach (double[] rect in rects)
+                        {
+                            bars.Add(new KeyValuePair<double, double>(rect[0], rect[1]));
+                        }
+                        rects.Clear();
+                        break;
+                    case "n":
+                    case "S":
+                    case "W":
+                        rects.Clear();
+                        break;
+                    case "Do":
+                        PdfDictionary xobjects = resources == null ? null : resources.GetAsDict(PdfName.Xobject);
+                        PrStream form = xobjects == null ? null : (PrStream)PdfReader.GetPdfObject(xobjects.Get((PdfName)operands[0]));
+                        if (form != null && PdfName.Form.Equals(form.GetAsName(PdfName.Subtype)))
+                        {
+                            PdfArray matrix = form.GetAsArray(PdfName.Matrix);
+                            double[] inner = ctm;
+                            if (matrix != null)
+                            {
+                                double ma = matrix.GetAsNumber(0).DoubleValue, md = matrix.GetAsNumber(3).DoubleValue;
+                                inner = new[] { ma * ctm[0], 0d, 0d, md * ctm[3], matrix.GetAsNumber(4).DoubleValue * ctm[0] + ctm[4], matrix.GetAsNumber(5).DoubleValue * ctm[3] + ctm[5] };
+                            }
+                            ReadContent(PdfReader.GetStreamBytes(form), form.GetAsDict(PdfName.Resources) ?? resources, inner, bars);
+                        }
+                        break;
+                }
+            }
+        }
+    }
+}
