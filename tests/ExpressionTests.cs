@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Xml.Serialization;
 using GarbeNo.Common.Util;
 using GarbeNo.PDFMergician.Core;
 using GarbeNo.PDFMergician.Expressions;
@@ -54,8 +54,8 @@ namespace Tests
         [Fact]
         public void TextExpressionJoinsLiteralTextAndAnotherNodesValues()
         {
-            ComplexTextExpression text = new ComplexTextExpression(CreateLetter(), "Dear {Customer:Name}, you owe {Customer:Amount|0.00} ($[Customer:Name]).");
-            Assert.Equal("Dear Ann, you owe " + 12.5m.ToString("0.00") + " (Ann).", text.Evaluate());
+            ComplexTextExpression text = new ComplexTextExpression(CreateLetter(), "Dear {Customer:Name}, you owe ${Customer:Amount|0.00} ($[Customer:Name]).");
+            Assert.Equal("Dear Ann, you owe $" + 12.5m.ToString("0.00") + " (Ann).", text.Evaluate());
         }
 
         [Fact]
@@ -87,39 +87,50 @@ namespace Tests
             Assert.Throws<ExpressionResolverException>(() => new ComplexTextExpression(letter, "Dear {Customer:Age}").Evaluate());
         }
 
-        [Fact]
-        public void PreviewLeavesOutWhatDoesNotResolve()
+        /// <summary>An output document beside the customer, its title referring to the customer.</summary>
+        private static OutputDocument CreateDocument(string title)
         {
-            string previewed = null;
-            new ComplexTextExpression(CreateLetter(), "{Customer:Name}/{Nobody:Name}/{Customer:Age}").Preview(new PreviewContext(delegate(string result) { previewed = result; }));
-            Assert.Equal("Ann//", previewed);
+            MergeNode letter = CreateLetter();
+            OutputDocument document = MergeNode.Create<OutputDocument>();
+            letter.Children.Add(document);
+            document.Title.Text = title;
+            return document;
+        }
+
+        [Fact]
+        public void PreviewOfANodeHandsOnItsExpressionsLeavingOutWhatDoesNotResolve()
+        {
+            List<string> previewed = new List<string>();
+            CreateDocument("{Customer:Name}/{Nobody:Name}/{Customer:Age}").Preview(new PreviewContext(previewed.Add));
+            Assert.Contains("Ann//", previewed);
         }
 
         [Fact]
         public void RenamingANodeRewritesTheReferencesToIt()
         {
-            MergeNode letter = CreateLetter();
-            ComplexTextExpression text = new ComplexTextExpression(letter, "Dear {Customer:Name}, $$5 and {Other:Name}");
-            text.RenameNode("Customer", "Client");
-            Assert.Equal("Dear {Client:Name}, $$5 and {Other:Name}", text.Text);
-        }
-
-        /// <summary>An owner that saves an expression under its base type, as a project file does.</summary>
-        public sealed class Owner
-        {
-            public Expression Value { get; set; }
+            OutputDocument document = CreateDocument("Dear {Customer:Name}, $$5 or $5");
+            ((MergeNode)document.FindNode("Customer", null)).Name = "Client";
+            Assert.Equal("Dear {Client:Name}, $$5 or $$5", document.Title.Text);
+            Assert.Equal("Dear Ann, $5 or $5", document.Title.Evaluate());
         }
 
         [Fact]
-        public void ExpressionIsSavedAndLoadedThroughItsText()
+        public void ExpressionIsSavedAndLoadedThroughItsTextInTheProjectFile()
         {
-            XmlSerializer serializer = new XmlSerializer(typeof(Owner));
-            StringWriter writer = new StringWriter();
-            serializer.Serialize(writer, new Owner { Value = new ComplexTextExpression(CreateLetter(), "Dear {Customer:Name}") });
-            Owner loaded = (Owner)serializer.Deserialize(new StringReader(writer.ToString()));
-            Assert.IsType<ComplexTextExpression>(loaded.Value);
-            Assert.Equal("Dear {Customer:Name}", loaded.Value.Text);
-            Assert.Null(loaded.Value.ExpressionResolver);
+            Project project = ProjectCommands.CreateProject("Main");
+            ProjectCommands.GetOutputDocument(project).Title.Text = "Dear {Data:Name}";
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            try
+            {
+                project.SaveAs(file);
+                OutputDocument loaded = ProjectCommands.GetOutputDocument(Project.Load(file));
+                Assert.Equal("Dear {Data:Name}", loaded.Title.Text);
+                Assert.Same(loaded, loaded.Title.ExpressionResolver);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

@@ -78,6 +78,7 @@ namespace Tests
             TextBox name = new TextBox("Name");
             name.Text.Text = "Alice";
             name.Flatten = flattenText;
+            name.ReadOnlyMode = ReadOnlyMode.ReadOnly;
             page.Children.Add(name);
 
             CheckBox agree = new CheckBox("Agree");
@@ -108,6 +109,7 @@ namespace Tests
                 result = new PdfDocument(stream);
             }
             Assert.Equal("Alice", ((TallComponents.PDF.Forms.Fields.ValueField)result.Fields["Name"]).Value);
+            Assert.True(result.Fields["Name"].ReadOnly);
             TallComponents.PDF.Forms.Fields.CheckBoxField agree = (TallComponents.PDF.Forms.Fields.CheckBoxField)result.Fields["Agree"];
             Assert.Equal(TallComponents.PDF.Forms.Fields.CheckState.On, agree.CheckBoxValue);
 
@@ -131,6 +133,195 @@ namespace Tests
             PdfReader reader = new PdfReader(path);
             string content = System.Text.Encoding.ASCII.GetString(reader.GetPageContent(1));
             Assert.Matches(@"\(Alice\)\s*Tj", content);
+        }
+
+        /// <summary>
+        /// A combo box picks an option of the template's list; a radio group with widgets of its
+        /// own turns on the widget of its option.
+        /// </summary>
+        [Fact]
+        public void OptionsFieldsSetTheirChoice()
+        {
+            PdfDocument template = new PdfDocument();
+            PdfPage templatePage = new PdfPage(TallComponents.PDF.PageSize.Letter);
+            template.Pages.Add(templatePage);
+            TallComponents.PDF.Forms.Fields.DropDownListField list = new TallComponents.PDF.Forms.Fields.DropDownListField("Color");
+            list.Options.Add(new TallComponents.PDF.Forms.Fields.ListOption("r", "Red"));
+            list.Options.Add(new TallComponents.PDF.Forms.Fields.ListOption("g", "Green"));
+            AddField(templatePage, list, new TallComponents.PDF.Annotations.Widgets.Widget(), 72, 700, 100, 20);
+            string templatePath = Path.Combine(folder, "options.pdf");
+            using (FileStream stream = File.Create(templatePath))
+            {
+                template.Write(stream);
+            }
+
+            Project project = ProjectCommands.CreateProject("Options");
+            project.Message += (sender, e) => messages.Add(e.Message.Severity + ": " + e.Message.Text);
+            OutputDocument output = ProjectCommands.GetOutputDocument(project);
+            DiskExporter exporter = new DiskExporter();
+            exporter.Folder.Text = folder;
+            exporter.File.Text = "options-out.pdf";
+            output.Exporter = exporter;
+            Page page = new Page(templatePath);
+            output.Children.Add(page);
+
+            ComboBox color = new ComboBox("Color");
+            color.OptionExpression.Text = "g";
+            page.Children.Add(color);
+
+            RadioButton choice = new RadioButton("Choice");
+            choice.Children.Add(new Option("A"));
+            choice.Children.Add(new Option("B"));
+            choice.OptionExpression.Text = "B";
+            choice.AddWidget(72, 600);
+            choice.AddWidget(100, 600);
+            page.Children.Add(choice);
+
+            project.Merge();
+
+            PdfDocument result;
+            using (FileStream stream = File.OpenRead(Path.Combine(folder, "options-out.pdf")))
+            {
+                result = new PdfDocument(stream);
+            }
+            Assert.Equal("g", ((TallComponents.PDF.Forms.Fields.ValueField)result.Fields["Color"]).Value);
+            TallComponents.PDF.Forms.Fields.RadioButtonField radio = (TallComponents.PDF.Forms.Fields.RadioButtonField)result.Fields["Choice"];
+            Assert.Equal("B", radio.Value);
+            Assert.Equal(new[] { "A", "B" }, radio.Widgets.Select(w => w.OnValue).ToArray());
+        }
+
+        /// <summary>
+        /// A signature field with a widget of its own signs the document with the PKCS#12
+        /// certificate its expression names.
+        /// </summary>
+        [Fact]
+        public void SignatureSignsWithItsCertificate()
+        {
+            string certificate = MakeCertificate("secret");
+            Project project = ProjectCommands.CreateProject("Signed");
+            project.Message += (sender, e) => messages.Add(e.Message.Severity + ": " + e.Message.Text);
+            OutputDocument output = ProjectCommands.GetOutputDocument(project);
+            DiskExporter exporter = new DiskExporter();
+            exporter.Folder.Text = folder;
+            exporter.File.Text = "signed.pdf";
+            output.Exporter = exporter;
+            Page page = new Page(MakeTemplate());
+            output.Children.Add(page);
+            Signature signature = new Signature("Approval");
+            signature.Sign.Text = "true";
+            signature.KeyStore.Text = certificate;
+            signature.KeyStorePassword.Text = "secret";
+            signature.Reason.Text = "Approved";
+            signature.AddWidget(72, 400);
+            page.Children.Add(signature);
+
+            project.Merge();
+
+            string path = Path.Combine(folder, "signed.pdf");
+            Assert.True(File.Exists(path), string.Join("\n", messages));
+            AcroFields fields = new PdfReader(path).AcroFields;
+            Assert.Equal(new[] { "Approval" }, fields.GetSignatureNames().Cast<string>().ToArray());
+            PdfPkcs7 pkcs7 = fields.VerifySignature("Approval");
+            Assert.True(pkcs7.Verify());
+            Assert.Equal("Approved", pkcs7.Reason);
+        }
+
+        /// <summary>
+        /// A self-signed certificate with its RSA key in a PKCS#12 file.
+        /// </summary>
+        private string MakeCertificate(string password)
+        {
+            Org.BouncyCastle.Security.SecureRandom random = new Org.BouncyCastle.Security.SecureRandom();
+            Org.BouncyCastle.Crypto.Generators.RsaKeyPairGenerator keys = new Org.BouncyCastle.Crypto.Generators.RsaKeyPairGenerator();
+            keys.Init(new Org.BouncyCastle.Crypto.KeyGenerationParameters(random, 2048));
+            Org.BouncyCastle.Crypto.AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+            Org.BouncyCastle.X509.X509V3CertificateGenerator generator = new Org.BouncyCastle.X509.X509V3CertificateGenerator();
+            Org.BouncyCastle.Asn1.X509.X509Name name = new Org.BouncyCastle.Asn1.X509.X509Name("CN=Field Tests");
+            generator.SetSerialNumber(Org.BouncyCastle.Math.BigInteger.One);
+            generator.SetIssuerDN(name);
+            generator.SetSubjectDN(name);
+            generator.SetNotBefore(System.DateTime.UtcNow.AddDays(-1));
+            generator.SetNotAfter(System.DateTime.UtcNow.AddDays(1));
+            generator.SetPublicKey(pair.Public);
+            Org.BouncyCastle.X509.X509Certificate certificate = generator.Generate(new Org.BouncyCastle.Crypto.Operators.Asn1SignatureFactory("SHA256WITHRSA", pair.Private, random));
+            Org.BouncyCastle.Pkcs.Pkcs12Store store = new Org.BouncyCastle.Pkcs.Pkcs12StoreBuilder().Build();
+            store.SetKeyEntry("signer", new Org.BouncyCastle.Pkcs.AsymmetricKeyEntry(pair.Private), new[] { new Org.BouncyCastle.Pkcs.X509CertificateEntry(certificate) });
+            string path = Path.Combine(folder, "signer.pfx");
+            using (FileStream stream = File.Create(path))
+            {
+                store.Save(stream, password.ToCharArray(), random);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// The auto-bind service suggests the data column of an unbound field's name, and applying
+        /// the suggestion binds the field.
+        /// </summary>
+        [Fact]
+        public void AutoBindSuggestsTheColumnOfTheFieldsName()
+        {
+            string csv = Path.Combine(folder, "people.csv");
+            File.WriteAllText(csv, "Name,City\nAnna,Berlin\n");
+            Project project = ProjectCommands.CreateProject("Bind");
+            ProjectCommands.GetData(project).DataSource = DataSource.CreateFromDataFile(csv);
+            Page page = new Page(MakeTemplate());
+            ProjectCommands.GetOutputDocument(project).Children.Add(page);
+            TextBox city = new TextBox("City");
+            page.Children.Add(city);
+            TextBox bound = new TextBox("Name");
+            bound.Text.Text = "Bob";
+            page.Children.Add(bound);
+
+            BindingSuggestion[] suggestions = null;
+            using (System.Threading.ManualResetEvent found = new System.Threading.ManualResetEvent(false))
+            {
+                AutoBindService service = new AutoBindService();
+                service.BindingsFound += (sender, e) =>
+                {
+                    suggestions = e.Suggestions;
+                    found.Set();
+                };
+                service.Project = project;
+                service.Refresh();
+                Assert.True(found.WaitOne(10000));
+            }
+
+            BindingSuggestion suggestion = Assert.Single(suggestions);
+            Assert.Same(city, suggestion.Field);
+            suggestion.Apply();
+            Assert.Equal("{" + ProjectCommands.GetData(project).Name + ":City}", city.Text.Text);
+        }
+
+        [Fact]
+        public void FieldsWithWidgetsSaveAndLoad()
+        {
+            Page page = new Page("template.pdf");
+            TextBox name = new TextBox("Name");
+            name.Text.Text = "Alice";
+            name.Flatten = true;
+            name.ReadOnlyMode = ReadOnlyMode.ReadOnly;
+            Widget widget = name.AddWidget(10, 20);
+            widget.BorderWidth = 1;
+            widget.BorderColor = new TallComponents.PDF.Colors.RgbColor(255, 0, 0);
+            page.Children.Add(name);
+            Barcode128 code = new Barcode128("Code");
+            code.Data.Text = "ABC";
+            code.AddWidget(30, 40);
+            page.Children.Add(code);
+
+            Page copy = (Page)MergeNode.CreateFromXmlString(page.GetXmlString());
+
+            TextBox loaded = (TextBox)copy.Children[0];
+            Assert.Equal("Alice", loaded.Text.Text);
+            Assert.True(loaded.Flatten);
+            Assert.Equal(ReadOnlyMode.ReadOnly, loaded.ReadOnlyMode);
+            Assert.IsType<TextBoxWidget>(loaded.Widgets[0]);
+            Assert.Equal(new[] { 10f, 20f, 100f, 20f }, new[] { loaded.Widgets[0].X, loaded.Widgets[0].Y, loaded.Widgets[0].Width, loaded.Widgets[0].Height });
+            Assert.Equal(255, ((TallComponents.PDF.Colors.RgbColor)loaded.Widgets[0].BorderColor).R);
+            Barcode128 loadedCode = (Barcode128)copy.Children[1];
+            Assert.Equal("ABC", loadedCode.Data.Text);
+            Assert.IsType<Barcode128Widget>(loadedCode.Widgets[0]);
         }
 
         /// <summary>

@@ -24,6 +24,7 @@ using GarbeNo.Merge.Preferences;
 using GarbeNo.PDFMergician.Core;
 using CoreTextBox = GarbeNo.PDFMergician.Core.TextBox;
 using CoreCheckBox = GarbeNo.PDFMergician.Core.CheckBox;
+using Image = System.Drawing.Image;
 
 namespace Editor.Shell
 {

@@ -14,17 +14,17 @@ namespace GarbeNo.PDFMergician.Core
 	/// </summary>
 	public sealed class Image : StandardField
 	{
-		private ComplexTextExpression path;
+		private FilePathExpression path;
 
 		public Image()
 		{
-			path = new ComplexTextExpression(this);
+			path = new FilePathExpression(this);
 		}
 
 		internal Image(Image source)
 			: base(source)
 		{
-			path = new ComplexTextExpression(this, source.path);
+			path = new FilePathExpression(this, source.path);
 		}
 
 		public Image(string name)
@@ -47,9 +47,9 @@ namespace GarbeNo.PDFMergician.Core
 		}
 
 		/// <summary>
-		/// The path of the picture file.
+		/// The path of the picture file; a relative path is taken from the project's folder.
 		/// </summary>
-		public ComplexTextExpression Path
+		public FilePathExpression Path
 		{
 			get { return path; }
 			set
@@ -86,6 +86,16 @@ namespace GarbeNo.PDFMergician.Core
 				string file = IsFieldArrayField ? FieldArrayValue as string : Path.Evaluate();
 				if (mergeMode == FieldMergeMode.Paragraph || string.IsNullOrEmpty(file))
 				{
+					return;
+				}
+				ProjectBase project = TopProjectNode;
+				if (!System.IO.Path.IsPathRooted(file) && project != null && !string.IsNullOrEmpty(project.Path))
+				{
+					file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(project.Path), file);
+				}
+				if (!System.IO.File.Exists(file))
+				{
+					Log(Severity.Error, string.Format(ResourceStrings.ImageNotFound, Name, file));
 					return;
 				}
 				ValueField sourceField = GetSourceField(Name) as ValueField;

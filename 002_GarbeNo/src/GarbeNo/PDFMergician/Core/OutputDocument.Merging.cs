@@ -2,6 +2,7 @@ using System;
 
 using App.TextFitting;
 using Bindings;
+using GarbeNo.PDFMergician.Expressions;
 using PdfField = TallComponents.PDF.Forms.Fields.Field;
 
 namespace GarbeNo.PDFMergician.Core
@@ -12,6 +13,16 @@ namespace GarbeNo.PDFMergician.Core
 		/// True when a node failed on the document being built.
 		/// </summary>
 		private bool failed;
+
+		/// <summary>
+		/// True while the children add their pages.
+		/// </summary>
+		private bool mergingPages;
+
+		/// <summary>
+		/// True while a tag is resolved through the exporter's expressions.
+		/// </summary>
+		private bool resolvingTag;
 
 		/// <summary>
 		/// Builds and exports the document of the current record: the children add their pages to
@@ -25,7 +36,9 @@ namespace GarbeNo.PDFMergician.Core
 				failed = false;
 				using (previewScope = new PreviewScope(context))
 				{
+					mergingPages = true;
 					MergeChildren(context);
+					mergingPages = false;
 					foreach (IDocumentHandler task in previewScope.PostTasks)
 					{
 						task.Handle(this);
@@ -51,8 +64,57 @@ namespace GarbeNo.PDFMergician.Core
 			}
 			finally
 			{
+				mergingPages = false;
 				previewScope = null;
 			}
+		}
+
+		/// <summary>
+		/// Answers the tags <see cref="GetQueries"/> offers: the number of the page being merged (the
+		/// last page's once all are in), and the file name, folder and path a disk exporter
+		/// evaluates to.
+		/// </summary>
+		public override object ResolveQuery(string query, ResolveContext context)
+		{
+			// A file name or folder that names these tags itself cannot be resolved.
+			bool outer = !resolvingTag;
+			DiskExporter disk = outer ? exporter as DiskExporter : null;
+			resolvingTag = true;
+			try
+			{
+				switch (query)
+				{
+					case PageNumberTag:
+						return previewScope == null ? 1 : mergingPages ? previewScope.PageCount + 1 : previewScope.PageCount;
+					case FileNameTag:
+						if (disk != null)
+						{
+							return disk.File.Evaluate(EvaluationFlags.None) as string;
+						}
+						break;
+					case FolderTag:
+						if (disk != null)
+						{
+							return disk.Folder.Evaluate(EvaluationFlags.None) as string;
+						}
+						break;
+					case PathTag:
+						if (disk != null)
+						{
+							return System.IO.Path.Combine(disk.Folder.Evaluate(EvaluationFlags.None) as string ?? string.Empty,
+								disk.File.Evaluate(EvaluationFlags.None) as string ?? string.Empty);
+						}
+						break;
+				}
+			}
+			finally
+			{
+				if (outer)
+				{
+					resolvingTag = false;
+				}
+			}
+			return base.ResolveQuery(query, context);
 		}
 
 		/// <summary>

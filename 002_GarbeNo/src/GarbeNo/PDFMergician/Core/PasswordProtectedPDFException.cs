@@ -9,8 +9,8 @@ namespace GarbeNo.PDFMergician.Core
 		{
 		}
 
-		public PasswordProtectedPDFException(string path)
-			: base(path)
+		public PasswordProtectedPDFException(string message)
+			: base(message)
 		{
 		}
 	}

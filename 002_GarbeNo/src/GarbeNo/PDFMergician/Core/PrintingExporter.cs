@@ -14,7 +14,7 @@ namespace GarbeNo.PDFMergician.Core
 		/// <summary>
 		/// The assembly that holds the document printer; <see cref="AssemblyLoader"/> loads it.
 		/// </summary>
-		internal const string DocumentPrinterAssembly = "Designer.dll";
+		internal const string DocumentPrinterAssembly = "Designer.exe";
 
 		/// <summary>
 		/// The class that implements <see cref="IDocumentPrinter"/> in that assembly.

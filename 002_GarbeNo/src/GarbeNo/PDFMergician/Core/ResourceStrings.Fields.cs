@@ -24,6 +24,7 @@ namespace GarbeNo.PDFMergician.Core
 		internal static string Signature_DefaultNameField { get { return "Signature"; } }
 		internal static string Key_Widget_E_KeyStoreItem_Description { get { return "The certificate that signs the field"; } }
 		internal static string MultiLine { get { return "Multi-line"; } }
+		internal static string ImageNotFound { get { return "Image field {0}: the file {1} does not exist."; } }
 		internal static string ImagePath { get { return "Image file"; } }
 		internal static string TextControlNotSupported { get { return "Field {0} has no field in the template and no widgets of its own."; } }
 		internal static string TargetWidgetsOrFieldMissing { get { return "Field {0} has no field in the template and no widgets of its own."; } }

@@ -52,14 +52,14 @@ namespace GarbeNo.PDFMergician.Core
 		}
 
 		/// <summary>
-		/// True when the node is one this field's expressions resolve through: the node or one of
-		/// its ancestors.
+		/// True when the field's expressions can name the node: it is one of the field's ancestors
+		/// or a child of one (the project's data node, for a field of an output page).
 		/// </summary>
 		public bool IsBoundTo(MergeNode node)
 		{
 			for (MergeNode parent = this; parent != null; parent = parent.Parent)
 			{
-				if (parent == node)
+				if (parent == node || parent == node.Parent)
 				{
 					return true;
 				}

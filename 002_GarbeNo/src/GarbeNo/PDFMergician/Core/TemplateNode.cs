@@ -172,18 +172,19 @@ namespace GarbeNo.PDFMergician.Core
 			FileInfo file = new FileInfo(fullPath);
 			long modified = file.Exists ? file.LastWriteTimeUtc.Ticks ^ (file.Length << 40) : 0;
 			DocumentResource resource;
-			if (!DocumentResourceCache.Instance.TryGetValue(fullPath, modified, out resource))
+			if (DocumentResourceCache.Instance.TryGetValue(fullPath, modified, out resource))
 			{
-				byte[] data = File.ReadAllBytes(fullPath);
-				resource = new DocumentResource(data, data.Length);
-				Open(resource);
-				DocumentResourceCache.Instance.Add(fullPath, modified, resource);
-				resource = resource.Clone();
+				return Open(resource, fullPath);
 			}
-			return Open(resource);
+			byte[] data = File.ReadAllBytes(fullPath);
+			resource = new DocumentResource(data, data.Length);
+			// Only a template that opens is kept.
+			PdfDocument document = Open(resource.Clone(), fullPath);
+			DocumentResourceCache.Instance.Add(fullPath, modified, resource);
+			return document;
 		}
 
-		private static PdfDocument Open(DocumentResource resource)
+		private static PdfDocument Open(DocumentResource resource, string fullPath)
 		{
 			PdfDocument document;
 			try
@@ -192,7 +193,7 @@ namespace GarbeNo.PDFMergician.Core
 			}
 			catch (WrongPasswordException)
 			{
-				throw new PasswordProtectedPDFException();
+				throw new PasswordProtectedPDFException(string.Format("{0} is protected by a password.", fullPath));
 			}
 			if (document.DynamicXfa)
 			{

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Security.Cryptography.X509Certificates;
+
+using GarbeNo.PDFMergician.Core;
 
 namespace GarbeNo.PDFMergician.Expressions
 {
@@ -37,17 +40,24 @@ namespace GarbeNo.PDFMergician.Expressions
         #endregion
 
         /// <summary>
-        /// Reads the certificate, with its private key, from the key store the text names; an
+        /// Reads the certificate, with its private key, from the key store the text names; a
+        /// relative path is taken from the folder of the owner's project, like a template's. An
         /// empty path gives null.
         /// </summary>
         public X509Certificate2 Evaluate(string password)
         {
-            string path = Evaluate();
-            if (path.Trim().Length == 0)
+            string path = Evaluate().Trim();
+            if (path.Length == 0)
             {
                 return null;
             }
-            return new X509Certificate2(path.Trim(), password);
+            MergeNode node = ExpressionResolver as MergeNode;
+            ProjectBase project = node == null ? null : node.TopProjectNode;
+            if (project != null && project.Path != null && !Path.IsPathRooted(path))
+            {
+                path = Path.Combine(Path.GetDirectoryName(project.Path), path);
+            }
+            return new X509Certificate2(path, password);
         }
     }
 }

@@ -251,9 +251,12 @@ namespace GarbeNo.PDFMergician.Expressions
         }
 
         /// <summary>
-        /// Splits text into literal parts and references with the expression parsers; references
-        /// written in braces are handed to them in their own form. A brace left open or closed
-        /// without being opened, or a reference the parser refuses, is a syntax error.
+        /// Splits text into literal parts and references with the expression parsers. The text
+        /// is handed to them in their own form: a reference in braces becomes "$[...]", and a '$'
+        /// of the literal text that the parser would take as markup ("$$" escapes it, "$["
+        /// opens a reference in the parser's own form, which stays as written) is escaped. A
+        /// reference left open or closed without being opened, or one the parser refuses, is a
+        /// syntax error.
         /// </summary>
         internal static DataReferenceBase[] Parse(string text)
         {
@@ -263,14 +266,16 @@ namespace GarbeNo.PDFMergician.Expressions
             }
             StringBuilder builder = new StringBuilder(text.Length + 8);
             int depth = 0;
-            foreach (char c in text)
+            for (int i = 0; i < text.Length; i++)
             {
+                char c = text[i];
+                char next = i + 1 < text.Length ? text[i + 1] : '\0';
                 if (c == OpenCharacters[0])
                 {
+                    builder.Append(depth == 0 ? "$[" : "[");
                     depth++;
-                    builder.Append(depth == 1 ? "$[" : "[");
                 }
-                else if (c == CloseCharacters[0])
+                else if (c == CloseCharacters[0] || (c == ']' && depth > 0))
                 {
                     if (depth == 0)
                     {
@@ -278,6 +283,24 @@ namespace GarbeNo.PDFMergician.Expressions
                     }
                     depth--;
                     builder.Append(']');
+                }
+                else if (c == '[' && depth > 0)
+                {
+                    depth++;
+                    builder.Append(c);
+                }
+                else if (c == '$' && depth == 0)
+                {
+                    if (next == '$' || next == '[')
+                    {
+                        depth += next == '[' ? 1 : 0;
+                        builder.Append(c).Append(next);
+                        i++;
+                    }
+                    else
+                    {
+                        builder.Append("$$");
+                    }
                 }
                 else
                 {
