@@ -99,6 +99,10 @@ namespace Tests
             second.Synchronize(missing.ToArray(), new MergeNode[0]);
             Assert.Equal(new[] { "name", "city" }, Names(new List<MergeNode>(second.Children)));
             Assert.Equal(second, second.Children[1].Parent);
+
+            WriteTemplate(template, null, "city", "name");
+            second.Compare((ISynchronizableFieldContainerNode)second.CreateScannedNode(), missing, kept, misplaced);
+            Assert.Equal(new[] { "city", "name" }, Names(misplaced));
         }
 
         [Fact]
