@@ -105,7 +105,7 @@ namespace Tests
             string path = Path.Combine(folder, "secure", "out.pdf");
             using (FileStream stream = File.OpenRead(path))
             {
-                Assert.Throws<TallComponents.PDF.UnsupportedPdfException>(() => new PdfDocument(stream));
+                Assert.Throws<TallComponents.PDF.WrongPasswordException>(() => new PdfDocument(stream));
             }
             PdfReader reader = new PdfReader(path, Encoding.UTF8.GetBytes("secret"));
             Assert.True(reader.IsEncrypted());

@@ -293,30 +293,32 @@ namespace Tests
             Assert.Equal("{" + ProjectCommands.GetData(project).Name + ":City}", city.Text.Text);
         }
 
+        /// <summary>
+        /// A field with no template field and no widgets is logged as an error against itself, and
+        /// the document is still made.
+        /// </summary>
         [Fact]
-        public void ScratchFlat()
+        public void FieldWithNowhereToGoIsLoggedAndTheDocumentMade()
         {
-            Project project = ProjectCommands.CreateProject("B");
-            project.Message += (sender, e) => messages.Add(e.Message.Severity + ": " + e.Message.NodeName + " " + e.Message.Text);
+            Project project = ProjectCommands.CreateProject("Lost");
+            List<Message> logged = new List<Message>();
+            project.Message += (sender, e) => logged.Add(e.Message);
             OutputDocument output = ProjectCommands.GetOutputDocument(project);
             DiskExporter exporter = new DiskExporter();
             exporter.Folder.Text = folder;
-            exporter.File.Text = "b.pdf";
+            exporter.File.Text = "lost.pdf";
             output.Exporter = exporter;
             Page page = new Page(MakeTemplate());
             output.Children.Add(page);
-            TextBox t1 = new TextBox("T1"); t1.Text.Text = "Single line text"; t1.Flatten = true; Widget w1 = t1.AddWidget(50, 300); w1.BorderWidth = 1; w1.BorderColor = new TallComponents.PDF.Colors.RgbColor(255,0,0);
-            TextBox t2 = new TextBox("T2"); t2.Text.Text = "Multi line text that wraps over more lines in the box"; t2.MultiLine.Text = "true"; t2.Flatten = true; Widget w2 = t2.AddWidget(50, 200); w2.Height = 60;
-            CheckBox c1 = new CheckBox("C1"); c1.BooleanExpression.Text = "true"; c1.Flatten = true; c1.AddWidget(50, 100);
-            CheckBox c2 = new CheckBox("C2"); c2.BooleanExpression.Text = "true"; c2.AddWidget(100, 100);
-            ComboBox cb = new ComboBox("CB"); cb.Children.Add(new Option("x")); cb.Children.Add(new Option("y")); cb.OptionExpression.Text = "y"; cb.AddWidget(200, 100);
-            ListBox lb = new ListBox("LB"); lb.Children.Add(new Option("x")); lb.OptionExpression.Text = "x"; lb.Flatten = true; lb.AddWidget(300, 100);
-            PushButton pb = new PushButton("PB"); pb.AddWidget(400, 100);
-            Password pw = new Password("PW"); pw.Text.Text = "secret"; pw.Flatten = true; pw.AddWidget(400, 200);
-            foreach (MergeNode n in new MergeNode[] { t1, t2, c1, c2, cb, lb, pb, pw }) page.Children.Add(n);
+            CheckBox lost = new CheckBox("Lost");
+            lost.BooleanExpression.Text = "true";
+            page.Children.Add(lost);
+
             project.Merge();
-            Console.WriteLine(string.Join("\n", messages));
-            File.Copy(Path.Combine(folder, "b.pdf"), "/tmp/x/b.pdf", true);
+
+            Message error = Assert.Single(logged, m => m.Severity == Severity.Error);
+            Assert.Same(lost, error.MergeNode);
+            Assert.True(File.Exists(Path.Combine(folder, "lost.pdf")));
         }
 
         [Fact]

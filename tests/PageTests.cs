@@ -98,11 +98,33 @@ namespace Tests
             Assert.Empty(misplaced);
             second.Synchronize(missing.ToArray(), new MergeNode[0]);
             Assert.Equal(new[] { "name", "city" }, Names(new List<MergeNode>(second.Children)));
-            Assert.Equal(second, second.Children[1].Parent);
+            Assert.Same(second, second.Children[1].Parent);
 
             WriteTemplate(template, null, "city", "name");
             second.Compare((ISynchronizableFieldContainerNode)second.CreateScannedNode(), missing, kept, misplaced);
             Assert.Equal(new[] { "city", "name" }, Names(misplaced));
+        }
+
+        [Fact]
+        public void MissingTemplateIsLoggedAndTheDocumentIsNotExported()
+        {
+            string template = Path.Combine(folder, "template.pdf");
+            WriteTemplate(template, null, "name");
+            Project project = ProjectCommands.CreateProject("Pages");
+            OutputDocument output = ProjectCommands.GetOutputDocument(project);
+            output.Children.Add(new Page(template));
+            output.Children.Add(new Page(Path.Combine(folder, "missing.pdf")));
+            DiskExporter exporter = new DiskExporter();
+            exporter.Folder.Text = folder;
+            exporter.File.Text = "out.pdf";
+            output.Exporter = exporter;
+            List<Message> errors = new List<Message>();
+            project.Message += (sender, e) => { if (e.Message.Severity == Severity.Error) errors.Add(e.Message); };
+
+            project.Merge();
+
+            Assert.Same(output.Children[1], Assert.Single(errors).MergeNode);
+            Assert.False(File.Exists(Path.Combine(folder, "out.pdf")));
         }
 
         [Fact]
