@@ -481,6 +481,31 @@ namespace TallComponents.PDF.Forms.Fields
             : base(name)
         {
         }
+
+        /// <summary>
+        /// The field flag Password: the value shows as one asterisk per character.
+        /// </summary>
+        public bool Password { get; set; }
+
+        internal override void DrawValue(Widget widget, ShapeCollection shapes)
+        {
+            DrawText(Password && Value != null ? new string('*', Value.Length) : Value, widget, shapes);
+        }
+
+        internal override PdfFormField CreateWidget(PdfWriter writer, Widget widget)
+        {
+            iTextSharp.text.pdf.TextField text = TextWidget(writer, widget, Value);
+            if (Password)
+            {
+                text.Options = BaseField.PASSWORD;
+            }
+            PdfFormField field = text.GetTextField();
+            if (Password)
+            {
+                field.SetFieldFlags(PdfFormField.FF_PASSWORD);
+            }
+            return field;
+        }
     }
 
     public class NumericField : TextField

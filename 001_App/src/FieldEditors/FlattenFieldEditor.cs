@@ -354,9 +354,6 @@ namespace FieldEditors
 			m_readOnlyPanel.Visible = visibleState;
 			mReadOnlyModeList.Visible = visibleState;
 			mReadOnlyModeList.Enabled = visibleState;
-
-		    m_readOnlyPanel.Visible = false;
-		    mReadOnlyModeList.Visible = false;
 		}
 
 		#endregion
@@ -406,6 +403,10 @@ namespace FieldEditors
 
         private void mReadOnlyModeList_SelectedValueChanged(object sender, EventArgs e)
         {
+            if (mNode != null)
+            {
+                mNode.ReadOnlyMode = mReadOnlyModeList.SelectedMode;
+            }
         }
 
 	    #endregion

@@ -144,7 +144,7 @@ namespace Handlers
 
         #endregion
 
-        private class WidgetBoundsProvider : LayoutProvider
+        private partial class WidgetBoundsProvider : LayoutProvider
         {
             private readonly DesignSurface _surface;
 

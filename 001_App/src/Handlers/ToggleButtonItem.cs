@@ -140,7 +140,7 @@ namespace Handlers
 		/// <summary>
 		/// Retrieves the fixed size of the item, which is 24 x 24.
 		/// </summary>
-		public override Size KeyUp
+		public Size Size
 		{
 			get
 			{
@@ -152,6 +152,19 @@ namespace Handlers
 			}
 		}
 		#endregion // Public Properties
+
+		/// <summary>
+		/// Paints the item's background in the pin shape and its number.
+		/// </summary>
+		public override void OnPaint(PaintArgs e)
+		{
+			using(GraphicsPath path = CreateArrowPath())
+			{
+				ItemRenderer.PaintBackground(e.Graphics, path, isChecked, pressed, hot);
+			}
+			ItemRenderer.PaintText(e.Graphics, new Rectangle(0, 0, 20, 22), index.ToString(), isChecked, pressed, hot);
+			base.OnPaint(e);
+		}
 
 		#region Protected Event Dispatchers
 		/// <summary>

@@ -64,15 +64,18 @@ namespace Editor.Shell
 			}
 		}
 	}
+}
 
+namespace App.Exporting.Paths
+{
 	/// <summary>
 	/// Gives the size of an element: its default size, its current size, and a size brought
 	/// into the range it allows.
 	/// </summary>
 	internal interface ISizeProvider
 	{
-		Size GetDefaultSize();
-		Size GetCurrentSize();
-		Size Normalize(Size size);
+		System.Drawing.Size GetDefaultSize();
+		System.Drawing.Size GetCurrentSize();
+		System.Drawing.Size Normalize(System.Drawing.Size size);
 	}
 }

@@ -69,7 +69,8 @@ namespace App.TextFitting
 		private const double Padding = 2d;
 
 		/// <summary>
-		/// One line of text sized to fill the box less its padding, centred vertically.
+		/// One line of text sized to fill the box less its padding, centred across the line and
+		/// turned by the widget's quarter turns.
 		/// </summary>
 		internal static TextShape Fit(WidgetContext context, string text, double width, double height)
 		{
@@ -77,9 +78,32 @@ namespace App.TextFitting
 			shape.Text = text;
 			shape.Font = context.Font;
 			shape.TextColor = context.Widget.FontColor;
-			FitFontSize(shape, width - 2d * Padding, height - 2d * Padding);
-			shape.X = Padding;
-			shape.Y = (height + shape.MeasuredHeight) / 2d;
+			int turns = context.QuarterTurns;
+			bool upright = turns == 0 || turns == 180;
+			FitFontSize(shape, (upright ? width : height) - 2d * Padding, (upright ? height : width) - 2d * Padding);
+			double across = shape.MeasuredHeight;
+			// The shape turns clockwise about its top left corner, so a counter-clockwise turn is
+			// negative; the corner is placed so that the turned line lies in the box.
+			shape.Rotation = -turns;
+			switch (turns)
+			{
+				case 90:
+					shape.X = (width - across) / 2d;
+					shape.Y = Padding;
+					break;
+				case 180:
+					shape.X = width - Padding;
+					shape.Y = (height - across) / 2d;
+					break;
+				case 270:
+					shape.X = (width + across) / 2d;
+					shape.Y = height - Padding;
+					break;
+				default:
+					shape.X = Padding;
+					shape.Y = (height + across) / 2d;
+					break;
+			}
 			return shape;
 		}
 	}

@@ -5,7 +5,7 @@ namespace App.Exporting.Events
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
 
-    internal static class SharedEdgeDrawer
+    internal static partial class SharedEdgeDrawer
     {
         private static void DrawSharedEdges(Graphics graphics, Pen pen, Rectangle first, Rectangle second)
         {

@@ -29,7 +29,8 @@ namespace GarbeNo.PDFMergician.Core
 
 		/// <summary>
 		/// Takes the requests from the queue in order. A search runs only once no request has come
-		/// for <see cref="RefreshDelay"/>; the worker ends when the queue stays empty that long.
+		/// for <see cref="RefreshDelay"/>. With the queue empty the worker sleeps until Enqueue
+		/// wakes it (so a request never waits on a worker that is just ending); Stop ends it.
 		/// </summary>
 		private void OnDoWork(object sender, DoWorkEventArgs e)
 		{
@@ -38,12 +39,9 @@ namespace GarbeNo.PDFMergician.Core
 				CacheEntry<AutoBindAction, MergeNode> request;
 				lock (requests)
 				{
-					if (requests.Count == 0 && !Monitor.Wait(requests, RefreshDelay))
-					{
-						return;
-					}
 					if (requests.Count == 0)
 					{
+						Monitor.Wait(requests);
 						continue;
 					}
 					request = requests[0];

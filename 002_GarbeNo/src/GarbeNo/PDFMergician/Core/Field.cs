@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Globalization;
-using System.Xml.Serialization;
 using App.Layout;
 using Bindings;
 using GarbeNo.Common.Util;

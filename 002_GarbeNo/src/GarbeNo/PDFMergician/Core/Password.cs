@@ -31,6 +31,16 @@ namespace GarbeNo.PDFMergician.Core
 			return value == null ? null : new string('*', value.Length);
 		}
 
+		/// <summary>
+		/// A text field with the password flag, so viewers hide what is typed.
+		/// </summary>
+		internal override TallComponents.PDF.Forms.Fields.ValueField CreatePdfField(string name)
+		{
+			TallComponents.PDF.Forms.Fields.TextField field = new TallComponents.PDF.Forms.Fields.TextField(name);
+			field.Password = true;
+			return field;
+		}
+
 		protected override Widget CreateWidget()
 		{
 			return new TextBoxWidget();

@@ -44,6 +44,20 @@ namespace GarbeNo.PDFMergician.Core
 			get { return widget.Height; }
 		}
 
+		/// <summary>
+		/// The widget's rotation as the nearest quarter turn, counter-clockwise: 0, 90, 180 or 270.
+		/// </summary>
+		internal int QuarterTurns
+		{
+			get { return ToQuarterTurns(widget.Orientation); }
+		}
+
+		internal static int ToQuarterTurns(int degrees)
+		{
+			int turns = (int)Math.Round(degrees / 90d) % 4;
+			return (turns < 0 ? turns + 4 : turns) * 90;
+		}
+
 		internal Font Font
 		{
 			get
