@@ -41,5 +41,21 @@ namespace App.Support
         {
             AdjustLayout(owner, table);
         }
+
+        /// <summary>
+        /// The same as <see cref="AdjustLayout"/>.
+        /// </summary>
+        internal static void FitToContent(Control owner, TableLayoutPanel table)
+        {
+            AdjustLayout(owner, table);
+        }
+
+        /// <summary>
+        /// The same as <see cref="AdjustLayout"/>.
+        /// </summary>
+        internal static void Layout(Control owner, TableLayoutPanel table)
+        {
+            AdjustLayout(owner, table);
+        }
     }
 }
