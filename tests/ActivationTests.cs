@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Activation;
 using App.Forms.Options;
 using App.Resources;
 using Downloader;
+using Editor.Shell;
+using GarbeNo.Merge.Preferences;
 using Xunit;
 
 namespace Tests
@@ -35,6 +38,42 @@ namespace Tests
             Assert.Equal(ActivationResult.None, form.Result());
         }
 
+        [Fact]
+        public void FailedSubmitLeavesTheProductUnregisteredAndCancelStopsThePrompt()
+        {
+            // The registration MainForm runs two seconds after its first load, with the outcome
+            // kept in the user preferences. Their file name is a hidden string, so the file is the
+            // local data folder itself: the test points that folder at a file of its own.
+            string folder = Path.Combine(Path.GetTempPath(), "activation-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            UserPreferences preferences = UserPreferences.Preferences;
+            try
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(folder, "preferences"));
+                preferences.Registered = false;
+                preferences.NeverRegister = false;
+                using (MainForm form = new MainForm(new string[0], null))
+                {
+                    MethodInfo updateRegistration = typeof(MainForm).GetMethod("UpdateRegistration", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Drive(delegate(ActivationForm shown) { Submit(shown); }, delegate { updateRegistration.Invoke(form, null); });
+                    Assert.False(preferences.Registered);
+                    Assert.False(preferences.NeverRegister);
+                    Drive(delegate(ActivationForm shown) { Field<ActionButton>(shown, "closeButton").PerformClick(); }, delegate { updateRegistration.Invoke(form, null); });
+                    Assert.False(preferences.Registered);
+                    Assert.True(preferences.NeverRegister);
+                }
+                Assert.Contains("<NeverRegister>true</NeverRegister>", File.ReadAllText(Path.Combine(folder, "preferences")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+                preferences.Registered = false;
+                preferences.NeverRegister = false;
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>
         /// Shows the prompt, acts once it is up and answers the message boxes it shows (the entry
         /// list that can't load, the outcome) as a user would.
@@ -42,6 +81,22 @@ namespace Tests
         private static ActivationForm Show(Action<ActivationForm> act)
         {
             ActivationForm form = null;
+            Drive(act, delegate
+            {
+                using (form = new ActivationForm())
+                {
+                    form.ShowDialog();
+                }
+            });
+            return form;
+        }
+
+        /// <summary>
+        /// Runs the code that shows the prompt, acts on the prompt once it is up and answers the
+        /// message boxes it shows (the entry list that can't load, the outcome) as a user would.
+        /// </summary>
+        private static void Drive(Action<ActivationForm> act, Action show)
+        {
             bool acted = false;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
@@ -55,25 +110,22 @@ namespace Tests
                     }
                     foreach (Form each in open)
                     {
-                        if (each != form && each.Modal)
+                        ActivationForm prompt = each as ActivationForm;
+                        if (prompt == null && each.Modal)
                         {
                             each.Close();
                         }
-                    }
-                    if (form != null && form.Visible && !acted)
-                    {
-                        acted = true;
-                        act(form);
+                        else if (prompt != null && prompt.Visible && !acted)
+                        {
+                            acted = true;
+                            act(prompt);
+                        }
                     }
                 };
                 timer.Start();
-                using (form = new ActivationForm())
-                {
-                    form.ShowDialog();
-                }
+                show();
             }
             Assert.True(acted);
-            return form;
         }
 
         /// <summary>

@@ -109,6 +109,8 @@ namespace Tests
             }
             PdfReader reader = new PdfReader(path, Encoding.UTF8.GetBytes("secret"));
             Assert.True(reader.IsEncrypted());
+            // SecurityMode.Aes (Bit128) gives 128-bit AES; the other modes give 40-bit RC4.
+            Assert.Equal(iTextSharp.text.pdf.PdfWriter.ENCRYPTION_AES_128, reader.GetCryptoMode() & 7);
             Assert.Equal(2, reader.NumberOfPages);
         }
 

@@ -2,7 +2,7 @@ using System; using System.Collections.Generic; using System.Text; using GarbeNo
 	/// <summary>
 	/// File selection for the Access database, used inside MdbSourcePage.
 	/// </summary>
-	public class MdbOptionsPage : App.Controls.ObservableControl
+	public partial class MdbOptionsPage : App.Controls.ObservableControl
 	{
 		private MDBDataSource dataSource;
 

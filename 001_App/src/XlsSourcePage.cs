@@ -1,5 +1,5 @@
 using System; using System.Collections.Generic; using System.Text; using GarbeNo.PDFMergician.Core;namespace DataSourceControls{
-	public class XlsSourcePage : App.Controls.ObservableControl
+	public partial class XlsSourcePage : App.Controls.ObservableControl
 	{
 		private System.Windows.Forms.Label fileLabel;
 

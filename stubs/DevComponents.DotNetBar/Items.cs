@@ -57,6 +57,12 @@ namespace DevComponents.DotNetBar
 
         public void PopupMenu(Point screenLocation)
         {
+            // An item that stands on no bar (a context menu) shows its drop-down on its own:
+            // WinForms would place it against the bar of its owner item.
+            if (GetCurrentParent() == null)
+            {
+                DropDown.OwnerItem = null;
+            }
             DropDown.Show(screenLocation);
         }
 

@@ -2,19 +2,24 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
+using ActiproSoftware.SyntaxEditor;
+
 using App.Forms.Options;
 using App.SyntaxHighlighting;
 
 namespace Dialogs
 {
     /// <summary>
-    /// Edits the text of an expression in a larger box. The window that opens it keeps its size
+    /// Edits the text of an expression in a larger box, its references coloured by the styled
+    /// language of <see cref="SyntaxLanguageProvider"/>. The window that opens it keeps its size
     /// between uses when it is an <see cref="IExpressionHost"/>.
     /// </summary>
     internal sealed class ExpressionDialog : Activation.ThemedForm
     {
         private InfoBar infoBar;
-        private TextBox expressionText;
+        private RichTextBox expressionText;
+        private readonly SyntaxLanguage language = new SyntaxLanguageProvider().StyledLanguage();
+        private bool highlighting;
         private FlowLayoutPanel buttonPanel;
         private ActionButton okButton;
         private ActionButton cancelButton;
@@ -44,6 +49,7 @@ namespace Dialogs
             {
                 Size = host.Size;
             }
+            Highlight();
         }
 
         /// <summary>
@@ -59,10 +65,78 @@ namespace Dialogs
             base.OnFormClosed(e);
         }
 
+        private void OnExpressionTextChanged(object sender, EventArgs e)
+        {
+            if (!highlighting)
+            {
+                Highlight();
+            }
+        }
+
+        /// <summary>
+        /// Colours the text: each scope of the language's states (from its start pattern to its end
+        /// pattern) in the colour of its start, then the state's own patterns inside it.
+        /// </summary>
+        private void Highlight()
+        {
+            highlighting = true;
+            int selectionStart = expressionText.SelectionStart;
+            int selectionLength = expressionText.SelectionLength;
+            try
+            {
+                string text = expressionText.Text;
+                expressionText.SelectAll();
+                expressionText.SelectionColor = expressionText.ForeColor;
+                foreach (LexicalState state in language.LexicalStates)
+                {
+                    foreach (LexicalScope scope in state.LexicalScopes)
+                    {
+                        if (scope.StartLexicalPatternGroup == null || scope.EndLexicalPatternGroup == null)
+                        {
+                            continue;
+                        }
+                        string start = scope.StartLexicalPatternGroup.Pattern;
+                        string end = scope.EndLexicalPatternGroup.Pattern;
+                        int from = text.IndexOf(start, StringComparison.Ordinal);
+                        while (from >= 0)
+                        {
+                            int to = text.IndexOf(end, from + start.Length, StringComparison.Ordinal);
+                            int length = (to < 0 ? text.Length : to + end.Length) - from;
+                            Colour(from, length, scope.StartLexicalPatternGroup.Style);
+                            foreach (LexicalPatternGroup group in state.LexicalPatternGroups)
+                            {
+                                int at = text.IndexOf(group.Pattern, from, length, StringComparison.Ordinal);
+                                while (at >= 0)
+                                {
+                                    Colour(at, group.Pattern.Length, group.Style);
+                                    at = text.IndexOf(group.Pattern, at + group.Pattern.Length, from + length - at - group.Pattern.Length, StringComparison.Ordinal);
+                                }
+                            }
+                            from = text.IndexOf(start, from + length, StringComparison.Ordinal);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                expressionText.Select(selectionStart, selectionLength);
+                highlighting = false;
+            }
+        }
+
+        private void Colour(int start, int length, HighlightingStyle style)
+        {
+            if (style != null && length > 0)
+            {
+                expressionText.Select(start, length);
+                expressionText.SelectionColor = style.ForeColor;
+            }
+        }
+
         private void InitializeComponent()
         {
             this.infoBar = new InfoBar();
-            this.expressionText = new TextBox();
+            this.expressionText = new RichTextBox();
             this.buttonPanel = new FlowLayoutPanel();
             this.okButton = new ActionButton();
             this.cancelButton = new ActionButton();
@@ -77,12 +151,14 @@ namespace Dialogs
             // 
             // expressionText
             // 
-            this.expressionText.AcceptsReturn = true;
+            this.expressionText.AcceptsTab = false;
+            this.expressionText.DetectUrls = false;
             this.expressionText.Dock = DockStyle.Fill;
             this.expressionText.Font = new Font(FontFamily.GenericMonospace, 9F);
             this.expressionText.Multiline = true;
             this.expressionText.Name = "expressionText";
-            this.expressionText.ScrollBars = ScrollBars.Both;
+            this.expressionText.ScrollBars = RichTextBoxScrollBars.Both;
+            this.expressionText.TextChanged += new EventHandler(this.OnExpressionTextChanged);
             this.expressionText.TabIndex = 0;
             this.expressionText.WordWrap = false;
             // 

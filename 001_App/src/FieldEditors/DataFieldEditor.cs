@@ -9,7 +9,7 @@ using GarbeNo.PDFMergician.Core;
 namespace FieldEditors
 {
     /// <summary>
-    /// Edits the data node: its name and, when a data source is set, the source's command.
+    /// Edits the data node: its name and, through the data source pages, its data source.
     /// </summary>
     public sealed class DataFieldEditor : MergeNodeControl
     {
@@ -17,11 +17,10 @@ namespace FieldEditors
         private TableLayoutPanel table;
         private FieldLabel nameLabel;
         private CaptionEditor nameEditor;
-        private FieldLabel commandLabel;
-        private CaptionEditor commandEditor;
+        private FieldLabel sourceLabel;
+        private DataSourceControls.SourcePageHost sourceHost;
         private Data data;
         private NameBinder nameBinder;
-        private ExpressionBinder commandBinder;
 
         public DataFieldEditor()
         {
@@ -39,7 +38,7 @@ namespace FieldEditors
             {
                 data = value as Data;
                 nameBinder.Node = data;
-                commandBinder.Expression = data == null || data.DataSource == null ? null : data.DataSource.Command;
+                sourceHost.Data = data;
             }
         }
 
@@ -63,8 +62,8 @@ namespace FieldEditors
             this.table = new TableLayoutPanel();
             this.nameLabel = new FieldLabel();
             this.nameEditor = new CaptionEditor();
-            this.commandLabel = new FieldLabel();
-            this.commandEditor = new CaptionEditor();
+            this.sourceLabel = new FieldLabel();
+            this.sourceHost = new DataSourceControls.SourcePageHost();
             this.table.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -75,8 +74,8 @@ namespace FieldEditors
             this.table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.table.Controls.Add(this.nameLabel, 0, 0);
             this.table.Controls.Add(this.nameEditor, 0, 1);
-            this.table.Controls.Add(this.commandLabel, 0, 2);
-            this.table.Controls.Add(this.commandEditor, 0, 3);
+            this.table.Controls.Add(this.sourceLabel, 0, 2);
+            this.table.Controls.Add(this.sourceHost, 0, 3);
             this.table.Dock = DockStyle.Top;
             this.table.Name = "table";
             this.table.RowCount = 4;
@@ -100,20 +99,19 @@ namespace FieldEditors
             this.nameEditor.Name = "nameEditor";
             this.nameEditor.TabIndex = 1;
             // 
-            // commandLabel
+            // sourceLabel
             // 
-            this.commandLabel.Dock = DockStyle.Top;
-            this.commandLabel.Name = "commandLabel";
-            this.commandLabel.TabIndex = 2;
-            this.commandLabel.Text = "Command";
+            this.sourceLabel.Dock = DockStyle.Top;
+            this.sourceLabel.Name = "sourceLabel";
+            this.sourceLabel.TabIndex = 2;
+            this.sourceLabel.Text = "Data source";
             // 
-            // commandEditor
+            // sourceHost
             // 
-            this.commandEditor.Dock = DockStyle.Top;
-            this.commandEditor.Name = "commandEditor";
-            this.commandEditor.TabIndex = 3;
+            this.sourceHost.Dock = DockStyle.Top;
+            this.sourceHost.Name = "sourceHost";
+            this.sourceHost.TabIndex = 3;
             this.nameBinder = new NameBinder(this.nameEditor);
-            this.commandBinder = new ExpressionBinder(this.commandEditor);
             // 
             // DataFieldEditor
             // 

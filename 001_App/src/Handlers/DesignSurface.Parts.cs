@@ -47,11 +47,6 @@ namespace Handlers
             PerformLayout();
         }
 
-        protected override void OnEndUpdate()
-        {
-            PerformLayout();
-        }
-
         private void OnItemsChanged(object sender, EventArgs e)
         {
             Invalidate();

@@ -43,6 +43,7 @@ namespace App.Controls
 		private readonly List<PageNode> pages = new List<PageNode>();
 		private Project project;
 		private PageNode currentPage;
+		private string shownKey;
 		private EventHandler undoRequested;
 		private EventHandler redoRequested;
 		private EventHandler editFieldsRequested;
@@ -199,6 +200,16 @@ namespace App.Controls
 			get { return pageHost; }
 		}
 
+		internal PageThumbnailStrip Strip
+		{
+			get { return strip; }
+		}
+
+		internal FieldDropTarget DropTarget
+		{
+			get { return dropTarget; }
+		}
+
 		#endregion
 
 		#region Project
@@ -304,6 +315,8 @@ namespace App.Controls
 				return;
 			}
 			dropTarget.CancelCreate();
+			FieldBox selected = canvas.PointerTool.Selected;
+			string selectedPath = selected != null && selected.Field != null ? NodePath(selected.Field) : null;
 			currentPage = page;
 			dropTarget.Node = page;
 			if (index >= 0 && index < pages.Count && strip.CurrentPage != index)
@@ -312,16 +325,46 @@ namespace App.Controls
 			}
 			canvas.Template = null;
 			canvas.Template = page;
-			if (page != null)
+			canvas.PointerTool.Selected = FindBox(selectedPath);
+			string key = page != null ? NodePath(page) + "|" + page.Path.Text + "|" + page.PageIndex : null;
+			if (page != null && (key != shownKey || canvas.Page == null))
 			{
+				shownKey = key;
 				loader.RenderPage(new PageRenderRequest(page, page.PageIndex));
+			}
+			else if (page != null)
+			{
+				// The same template page is shown again (after a change to the project): only
+				// the boxes are laid out anew.
+				canvas.Refresh();
 			}
 			else
 			{
+				shownKey = null;
 				canvas.Page = null;
 				pageHost.PageImage = null;
 				canvas.Refresh();
 			}
+		}
+
+		/// <summary>
+		/// Finds the box of the field at a path in the tree; the field may be another node after
+		/// undo.
+		/// </summary>
+		private FieldBox FindBox(string path)
+		{
+			if (path != null)
+			{
+				foreach (ControlBase child in canvas.Children)
+				{
+					FieldBox box = child as FieldBox;
+					if (box != null && box.Field != null && NodePath(box.Field) == path)
+					{
+						return box;
+					}
+				}
+			}
+			return null;
 		}
 
 		private void OnPageRendered(object sender, NodeChangedEventArgs e)

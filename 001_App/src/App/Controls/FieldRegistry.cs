@@ -856,6 +856,18 @@ namespace App.Controls
             readonly System.Drawing.Image _comboBoxOption16x16;
             #endregion
 
+            /// <summary>
+            /// Instantiates a new option definition
+            /// </summary>
+            public OptionFieldDefinition() :
+                base(LocalizedResources.OptionFormField,
+                LocalizedResources.Option16x16,
+                LocalizedResources.Option32x32)
+            {
+                _radioButtonOption16x16 = LocalizedResources.RadioButtonOption16x16;
+                _comboBoxOption16x16 = LocalizedResources.ComboBoxOption16x16;
+            }
+
             protected override MergeNodeControl CreateDescriptor()
             {
                 return new OptionEditor();

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using App.Exporting.Paths;
+using App.Forms.Pickers;
 using Controls;
 using DevComponents.DotNetBar;
 using GarbeNo.PDFMergician.Core;
@@ -30,6 +31,7 @@ namespace App.Controls
 		private string xmlBeforeEdit;
 		private MergeNodeControl editor;
 		private EventHandler editingEnded;
+		private DotNetBarManager menuManager;
 
 		#endregion
 
@@ -42,6 +44,7 @@ namespace App.Controls
 			tree.AfterSelect += OnTreeAfterSelect;
 			tree.BeforeLabelEdit += OnTreeBeforeLabelEdit;
 			tree.AfterLabelEdit += OnTreeAfterLabelEdit;
+			tree.NodeMouseClick += OnTreeNodeMouseClick;
 			editorPane = new Panel();
 			editorPane.Dock = DockStyle.Fill;
 			editorPane.AutoScroll = true;
@@ -296,6 +299,45 @@ namespace App.Controls
 		}
 
 		/// <summary>
+		/// The right button opens the commands of the node clicked.
+		/// </summary>
+		private void OnTreeNodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+		{
+			if (e.Button != MouseButtons.Right || e.Node == null)
+			{
+				return;
+			}
+			tree.SelectedNode = e.Node;
+			PopupMenuItem menu = new PopupMenuItem();
+			AddNodeCommands(menu, (MergeNode)e.Node.Tag);
+			if (menu.ItemCount > 0)
+			{
+				if (menuManager == null)
+				{
+					menuManager = new DotNetBarManager();
+				}
+				menu.ShowAt(tree.PointToScreen(e.Location), menuManager);
+			}
+		}
+
+		/// <summary>
+		/// Shows the node's editor again, with the node's present settings.
+		/// </summary>
+		internal void UpdateEditor(MergeNode node)
+		{
+			if (editor != null && editor.Node == node)
+			{
+				editor.Node = null;
+				editor.Node = node;
+			}
+		}
+
+		/// <summary>
+		/// Puts the commands the node's definition offers into the menu.
+		/// </summary>
+		partial void AddNodeCommands(PopupMenuItem menu, MergeNode node);
+
+		/// <summary>
 		/// Gives the editor control of the node's definition in the field registry.
 		/// </summary>
 		partial void FindEditor(MergeNode node, ref MergeNodeControl editor);
@@ -330,9 +372,16 @@ namespace App.Controls
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && project != null)
+			if (disposing)
 			{
-				project.Dirty -= OnProjectDirty;
+				if (project != null)
+				{
+					project.Dirty -= OnProjectDirty;
+				}
+				if (menuManager != null)
+				{
+					menuManager.Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}

@@ -120,6 +120,14 @@ namespace Controls
 		}
 
 		/// <summary>
+		/// Children added during an update are placed when it ends.
+		/// </summary>
+		protected override void OnEndUpdate()
+		{
+			PerformLayout();
+		}
+
+		/// <summary>
 		/// Paints the visible children, each moved to its place, then this control's filter and
 		/// observer.
 		/// </summary>

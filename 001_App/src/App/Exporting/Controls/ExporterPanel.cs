@@ -83,7 +83,7 @@ namespace App.Exporting.Controls
                 // one, so picking the same type again keeps its settings.
                 if (exporter == null || exporter.GetType() != e.ExporterType)
                 {
-                    document.Exporter = FieldRegistry.OutputDocumentFieldDefinition.ExporterRegistry().GetFactory(document).CreateExporter(e.ExporterType);
+                    document.Exporter = FieldRegistry.OutputDocumentFieldDefinition.ExporterRegistry.GetFactory(document).CreateExporter(e.ExporterType);
                 }
             }
         }
@@ -98,7 +98,7 @@ namespace App.Exporting.Controls
                 if (exporter != null)
                 {
                     OutputDocument document = (OutputDocument)Node;
-                    FieldRegistry.OutputDocumentFieldDefinition.ExporterRegistry().GetFactory(document).InitializeExporter(exporter);
+                    FieldRegistry.OutputDocumentFieldDefinition.ExporterRegistry.GetFactory(document).InitializeExporter(exporter);
                 }
                 bool supportsSecurity = exporter != null && exporter.SupportsSecurity;
                 // The security label is visible only when an exporter exists and reports

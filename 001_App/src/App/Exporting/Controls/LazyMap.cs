@@ -7,7 +7,7 @@ namespace App.Exporting.Controls
     /// Dictionary that creates the value for a key on its first request
     /// </summary>
     /// <typeparam name="TKey">Type of key</typeparam>
-    internal sealed class LazyMap<TKey>
+    internal sealed partial class LazyMap<TKey>
     {
         /// <summary>
         /// Keys that have been requested stay in the map. Entries are never removed.

@@ -15,5 +15,13 @@ namespace App.Forms.Wrappers
             Margin = new Padding(3, 6, 3, 3);
             Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
         }
+
+        /// <summary>
+        /// Draws the heading as active (the usual text colour) or inactive (grayed).
+        /// </summary>
+        internal void SetActive(bool active)
+        {
+            ForeColor = active ? SystemColors.ControlText : SystemColors.GrayText;
+        }
     }
 }

@@ -30,6 +30,7 @@ namespace GarbeNo.PDFMergician.Core
 		public OutputDocument()
 		{
 			security = new Security();
+			security.AttachToDocument(this);
 			title = new ComplexTextExpression(this);
 			author = new ComplexTextExpression(this);
 			subject = new ComplexTextExpression(this);
@@ -39,6 +40,7 @@ namespace GarbeNo.PDFMergician.Core
 		internal OutputDocument(OutputDocument source): base(source)
 		{
 			security = new Security(source.Security);
+			security.AttachToDocument(this);
 			title = new ComplexTextExpression(this, source.title);
 			author = new ComplexTextExpression(this, source.author);
 			subject = new ComplexTextExpression(this, source.subject);

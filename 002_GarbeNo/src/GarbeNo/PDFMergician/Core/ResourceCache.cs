@@ -65,20 +65,6 @@ namespace GarbeNo.PDFMergician.Core
 			entries.Insert(0, TupleFactory.MakeTriple(key, value, modified));
 		}
 
-		public virtual void Remove(string key)
-		{
-			int index = IndexOf(key);
-			if (index >= 0)
-			{
-				entries.RemoveAt(index);
-			}
-		}
-
-		public virtual void Clear()
-		{
-			entries.Clear();
-		}
-
 		private int IndexOf(string key)
 		{
 			for (int i = 0; i < entries.Count; i++)
@@ -131,22 +117,6 @@ namespace GarbeNo.PDFMergician.Core
 			lock (sync)
 			{
 				base.Add(key, modified, value);
-			}
-		}
-
-		public override void Remove(string key)
-		{
-			lock (sync)
-			{
-				base.Remove(key);
-			}
-		}
-
-		public override void Clear()
-		{
-			lock (sync)
-			{
-				base.Clear();
 			}
 		}
 	}

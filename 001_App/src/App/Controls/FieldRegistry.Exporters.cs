@@ -1,0 +1,44 @@
+using System;
+using System.Drawing;
+using App.Exporting.Events;
+using GarbeNo.PDFMergician.Core;
+using PageMaps;
+using Image = System.Drawing.Image;
+
+namespace App.Controls
+{
+    public static partial class FieldRegistry
+    {
+        public sealed partial class OutputDocumentFieldDefinition
+        {
+            /// <summary>
+            /// Puts one command per output format under <paramref name="parent"/>: save to disk,
+            /// print, fax and mail. A command sets the document's exporter to its format.
+            /// </summary>
+            static void AddExporterButtons(CommandMenu menu, TMergeContext context, CommandItem parent, OutputDocument document)
+            {
+                parent.AddItems(new CommandItem[]
+                {
+                    CreateExporterButton(menu, context, document, typeof(DiskExporter), Title(LocalizedResources.DiskExportTitle, "Save to disk"), LocalizedResources.DiskExportImage),
+                    CreateExporterButton(menu, context, document, typeof(PrintExporter), "Print", null),
+                    CreateExporterButton(menu, context, document, typeof(FaxExporter), "Fax", null),
+                    CreateExporterButton(menu, context, document, typeof(MailExporter), Title(LocalizedResources.MailExportTitle, "Send by mail"), LocalizedResources.MailExportImage)
+                });
+            }
+
+            private static CommandItem CreateExporterButton(CommandMenu menu, TMergeContext context, OutputDocument document, Type exporterType, string text, Image image)
+            {
+                return menu.CreateButton(exporterType.Name, text, image, delegate(object sender, EventArgs e)
+                {
+                    SetExporter(document, exporterType);
+                    context.UpdateEditor(document);
+                });
+            }
+
+            private static string Title(string resource, string plain)
+            {
+                return string.IsNullOrEmpty(resource) ? plain : resource;
+            }
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using App.Forms.Editors;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using GarbeNo.PDFMergician.Core;
+
+namespace App.Exporting.Controls
+{
+    public partial class PrintingOptionsPanel
+    {
+        private ExpressionBinder printerBinder;
+        private ExpressionBinder copiesBinder;
+        private ExpressionBinder paperSizeBinder;
+
+        /// <summary>
+        /// Shows the printing exporter given: printer, copies, paper size and the three page flags.
+        /// </summary>
+        protected override void OnExporterChanged()
+        {
+            exporter = base.Changed as PrintingExporter;
+            if (exporter == null)
+            {
+                return;
+            }
+            printerBinder.Expression = exporter.Printer;
+            copiesBinder.Expression = exporter.Copies;
+            paperSizeBinder.Expression = exporter.PaperSize;
+            rotatePagesCheckBox.Checked = GetFlag(exporter.AutoRotate);
+            fitPagesCheckBox.Checked = GetFlag(exporter.ScaleToFit);
+            centerOnPageCheckBox.Checked = GetFlag(exporter.CenterOnPage);
+        }
+
+        private static bool GetFlag(GarbeNo.PDFMergician.Expressions.BooleanExpression expression)
+        {
+            return string.Equals(expression.Text, bool.TrueString, StringComparison.InvariantCultureIgnoreCase);
+        }
+
+        private void OnPrinterPicked(string printer)
+        {
+            printerEditor.Text = printer;
+            if (exporter != null && exporter.Printer.Text != printer)
+            {
+                exporter.Printer.Text = printer;
+                RaiseChanged();
+            }
+        }
+
+        private void OnPrinterPopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            ChoiceList.Fill(buttonItem, GetPrinterChoices(), OnPrinterPicked);
+        }
+
+        private void OnEditorClosing(object sender, CancelEventArgs e)
+        {
+            RaiseChanged();
+        }
+
+        private static Label CreateLabel(string name, string text)
+        {
+            Label label = new Label();
+            label.AutoSize = true;
+            label.Margin = new Padding(3, 7, 3, 0);
+            label.Name = name;
+            label.Text = text;
+            return label;
+        }
+
+        private static CaptionEditor CreateEditor(string name, int tabIndex)
+        {
+            CaptionEditor editor = new CaptionEditor();
+            editor.Dock = DockStyle.Fill;
+            editor.Name = name;
+            editor.TabIndex = tabIndex;
+            return editor;
+        }
+
+        private static CheckBoxX CreateCheckBox(string name, string text, int tabIndex)
+        {
+            CheckBoxX box = new CheckBoxX();
+            box.AutoSize = true;
+            box.Name = name;
+            box.TabIndex = tabIndex;
+            box.Text = text;
+            return box;
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.layoutTable = new TableLayoutPanel();
+            this.printerLabel = CreateLabel("printerLabel", "Printer:");
+            this.printerEditor = CreateEditor("printerEditor", 0);
+            this.propertiesPanel = new ItemPanel();
+            this.buttonItem = new ButtonItem();
+            this.printersLabel = CreateLabel("printersLabel", string.Empty);
+            this.actionLabel = CreateLabel("actionLabel", "Copies:");
+            this.copiesEditor = CreateEditor("copiesEditor", 1);
+            this.fileNameLabel = CreateLabel("fileNameLabel", "Paper size:");
+            this.rangeEditor = CreateEditor("rangeEditor", 2);
+            this.rotatePagesCheckBox = CreateCheckBox("rotatePagesCheckBox", "Rotate pages to fit the paper", 3);
+            this.fitPagesCheckBox = CreateCheckBox("fitPagesCheckBox", "Scale pages to the paper", 4);
+            this.centerOnPageCheckBox = CreateCheckBox("centerOnPageCheckBox", "Center pages on the paper", 5);
+            this.toolTip = new ToolTip(this.components);
+            this.layoutTable.SuspendLayout();
+            this.SuspendLayout();
+            this.buttonItem.Name = "buttonItem";
+            this.buttonItem.Text = "...";
+            this.buttonItem.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(OnPrinterPopupOpen);
+            this.buttonItem.SubItems.Add(new ButtonItem());
+            this.propertiesPanel.Dock = DockStyle.Fill;
+            this.propertiesPanel.GripStyle = ToolStripGripStyle.Hidden;
+            this.propertiesPanel.Items.Add(this.buttonItem);
+            this.propertiesPanel.Name = "propertiesPanel";
+            this.toolTip.SetToolTip(this.printerEditor, "The printer's name; empty for the default printer");
+            this.rotatePagesCheckBox.CheckedChanged += new EventHandler(OnRotatePagesChanged);
+            this.fitPagesCheckBox.CheckedChanged += new EventHandler(OnFitPagesChanged);
+            this.centerOnPageCheckBox.CheckedChanged += new EventHandler(OnCenterOnPageChanged);
+            this.layoutTable.AutoSize = true;
+            this.layoutTable.ColumnCount = 3;
+            this.layoutTable.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            this.layoutTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.layoutTable.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            this.layoutTable.Controls.Add(this.printerLabel, 0, 0);
+            this.layoutTable.Controls.Add(this.printerEditor, 1, 0);
+            this.layoutTable.Controls.Add(this.propertiesPanel, 2, 0);
+            this.layoutTable.Controls.Add(this.actionLabel, 0, 1);
+            this.layoutTable.Controls.Add(this.copiesEditor, 1, 1);
+            this.layoutTable.Controls.Add(this.fileNameLabel, 0, 2);
+            this.layoutTable.Controls.Add(this.rangeEditor, 1, 2);
+            this.layoutTable.Controls.Add(this.rotatePagesCheckBox, 1, 3);
+            this.layoutTable.Controls.Add(this.fitPagesCheckBox, 1, 4);
+            this.layoutTable.Controls.Add(this.centerOnPageCheckBox, 1, 5);
+            this.layoutTable.Controls.Add(this.printersLabel, 1, 6);
+            this.layoutTable.Dock = DockStyle.Top;
+            this.layoutTable.Name = "layoutTable";
+            this.layoutTable.RowCount = 7;
+            for (int i = 0; i < 7; i++)
+            {
+                this.layoutTable.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            }
+            this.Controls.Add(this.layoutTable);
+            this.Name = "PrintingOptionsPanel";
+            this.Size = new System.Drawing.Size(360, 200);
+            this.printerBinder = new ExpressionBinder(this.printerEditor);
+            this.copiesBinder = new ExpressionBinder(this.copiesEditor);
+            this.paperSizeBinder = new ExpressionBinder(this.rangeEditor);
+            this.printerEditor.Closing += new CancelEventHandler(OnEditorClosing);
+            this.copiesEditor.Closing += new CancelEventHandler(OnEditorClosing);
+            this.rangeEditor.Closing += new CancelEventHandler(OnEditorClosing);
+            this.layoutTable.ResumeLayout(false);
+            this.layoutTable.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            App.Support.LayoutHelper.FitTable(this, layoutTable);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Handlers
+{
+    /// <summary>
+    /// The arguments of <see cref="ItemSelectedHandler"/>.
+    /// </summary>
+    public class ItemSelectedEventArgs : EventArgs
+    {
+    }
+}
