@@ -116,8 +116,9 @@ namespace Tests
             Data data = ProjectCommands.GetData(project);
             data.DataSource = DataSource.CreateFromDataFile(DataFile("people.csv"));
             SourcePageHost host = Show(data);
-            ComboBox kinds = Field<ComboBox>(Field<SourceTypeSelector>(host, "selector"), "dataSourceComboBox");
-            kinds.SelectedIndex = 0;
+            TypeListControl kinds = Field<TypeListControl>(Field<EditionSelector>(host, "selector"), "typeList");
+            System.Windows.Forms.TableLayoutPanel options = (System.Windows.Forms.TableLayoutPanel)typeof(CheckOptionGroup).GetField("layoutPanel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kinds);
+            ((System.Windows.Forms.CheckBox)options.GetControlFromPosition(0, 0)).Checked = true;
 
             Assert.IsType<XLSDataSource>(data.DataSource);
             Assert.IsType<XlsSourceHostPage>(host.Page);

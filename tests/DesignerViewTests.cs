@@ -89,6 +89,32 @@ namespace Tests
         }
 
         [Fact]
+        public void DrawnBoxSnapsToTheEdgeOfAnotherBoxOnlyWithSnapToFields()
+        {
+            try
+            {
+                using (App.Controls.DesignSurface view = new App.Controls.DesignSurface())
+                {
+                    view.SetActiveModel(new ProjectStatus(project));
+                    System.Drawing.Rectangle name = view.Canvas.Children.GetBounds(view.Canvas.Children[0]);
+
+                    view.AddField(MergeNode.Create<CoreTextBox>(), false);
+                    Drag(view, name.Left + 3, 400, name.Left + 103, 430);
+                    App.Editors.ViewOptions.Instance.ShowImages = false;
+                    view.AddField(MergeNode.Create<CoreTextBox>(), false);
+                    Drag(view, name.Left + 3, 500, name.Left + 103, 530);
+
+                    Assert.Equal(new float[] { name.Left, name.Left + 3 },
+                        new[] { ((Field)view.CurrentPage.Children[2]).Widgets[0].X, ((Field)view.CurrentPage.Children[3]).Widgets[0].X });
+                }
+            }
+            finally
+            {
+                App.Editors.ViewOptions.Instance.ShowImages = true;
+            }
+        }
+
+        [Fact]
         public void PasteOnThePageAddsTheCopiedFieldUnderANewName()
         {
             using (App.Controls.DesignSurface view = new App.Controls.DesignSurface())
@@ -151,6 +177,8 @@ namespace Tests
 
                 view.BeginEdit(true);
                 name.Name = "FullName";
+                // The tree shows the new name while the edit is still held back.
+                Assert.Equal("FullName", view.Tree.Nodes[1].Nodes[0].Nodes[0].Text);
                 view.CancelEdit();
 
                 Assert.True(ended);

@@ -16,7 +16,7 @@ namespace DataSourceControls
 	{
 		private readonly Dictionary<Type, OptionGroupBase> pages = new Dictionary<Type, OptionGroupBase>();
 		private TableLayoutPanel layoutPanel;
-		private SourceTypeSelector selector;
+		private EditionSelector selector;
 		private Panel pagePanel;
 		private Label columnsLabel;
 		private System.Windows.Forms.ListBox columnsList;
@@ -26,12 +26,15 @@ namespace DataSourceControls
 		public SourcePageHost()
 		{
 			layoutPanel = new TableLayoutPanel();
-			selector = new SourceTypeSelector();
+			selector = new EditionSelector();
 			pagePanel = new Panel();
 			columnsLabel = new Label();
 			columnsList = new System.Windows.Forms.ListBox();
 			layoutPanel.SuspendLayout();
 			SuspendLayout();
+			// The Database edition's selector names its kinds with hidden strings (empty here); the
+			// XML edition's type list names them plainly, so that one is shown.
+			selector.Edition = Edition.XML;
 			selector.Dock = DockStyle.Fill;
 			selector.Name = "selector";
 			selector.TabIndex = 0;
@@ -103,7 +106,7 @@ namespace DataSourceControls
 		{
 			DataSource source = data == null ? null : data.DataSource;
 			selector.Enabled = data != null;
-			selector.SelectType(source == null ? null : source.GetType());
+			selector.ApplySourceType(source == null ? null : source.GetType());
 			OptionGroupBase next = source == null ? null : GetPage(source.GetType());
 			using (new App.Forms.Wrappers.LayoutSuspender(this, layoutPanel, pagePanel))
 			{

@@ -9,7 +9,8 @@ using GarbeNo.PDFMergician.Core;
 namespace FieldEditors
 {
     /// <summary>
-    /// Edits a page: its name and the expression of its template file's path.
+    /// Edits a page: its name, the expression of its template file's path and how the names of
+    /// the documents made from it are kept.
     /// </summary>
     public sealed class PageEditor : MergeNodeControl
     {
@@ -19,6 +20,8 @@ namespace FieldEditors
         private CaptionEditor nameEditor;
         private FieldLabel pathLabel;
         private CaptionEditor pathEditor;
+        private FieldLabel preserveLabel;
+        private App.Exporting.Events.PreserveBehaviorPanel preservePanel;
         private Page page;
         private NameBinder nameBinder;
         private ExpressionBinder pathBinder;
@@ -40,6 +43,10 @@ namespace FieldEditors
                 page = value as Page;
                 nameBinder.Node = page;
                 pathBinder.Expression = page == null ? null : page.Path;
+                if (page != null)
+                {
+                    preservePanel.Node = page;
+                }
             }
         }
 
@@ -65,6 +72,8 @@ namespace FieldEditors
             this.nameEditor = new CaptionEditor();
             this.pathLabel = new FieldLabel();
             this.pathEditor = new CaptionEditor();
+            this.preserveLabel = new FieldLabel();
+            this.preservePanel = new App.Exporting.Events.PreserveBehaviorPanel();
             this.table.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -77,9 +86,13 @@ namespace FieldEditors
             this.table.Controls.Add(this.nameEditor, 0, 1);
             this.table.Controls.Add(this.pathLabel, 0, 2);
             this.table.Controls.Add(this.pathEditor, 0, 3);
+            this.table.Controls.Add(this.preserveLabel, 0, 4);
+            this.table.Controls.Add(this.preservePanel, 0, 5);
             this.table.Dock = DockStyle.Top;
             this.table.Name = "table";
-            this.table.RowCount = 4;
+            this.table.RowCount = 6;
+            this.table.RowStyles.Add(new RowStyle());
+            this.table.RowStyles.Add(new RowStyle());
             this.table.RowStyles.Add(new RowStyle());
             this.table.RowStyles.Add(new RowStyle());
             this.table.RowStyles.Add(new RowStyle());
@@ -112,6 +125,19 @@ namespace FieldEditors
             this.pathEditor.Dock = DockStyle.Top;
             this.pathEditor.Name = "pathEditor";
             this.pathEditor.TabIndex = 3;
+            // 
+            // preserveLabel
+            // 
+            this.preserveLabel.Dock = DockStyle.Top;
+            this.preserveLabel.Name = "preserveLabel";
+            this.preserveLabel.TabIndex = 4;
+            this.preserveLabel.Text = "File names";
+            // 
+            // preservePanel
+            // 
+            this.preservePanel.Dock = DockStyle.Top;
+            this.preservePanel.Name = "preservePanel";
+            this.preservePanel.TabIndex = 5;
             this.nameBinder = new NameBinder(this.nameEditor);
             this.pathBinder = new ExpressionBinder(this.pathEditor);
             // 

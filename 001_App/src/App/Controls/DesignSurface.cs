@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using App.Editors;
 using App.Exporting.Events;
 using App.Exporting.Paths;
 using App.Forms.Pickers;
@@ -83,6 +84,7 @@ namespace App.Controls
 			canvas.PointerTool.BoxActivated += delegate { Raise(editFieldsRequested); };
 			canvas.KeyDown += OnCanvasKeyDown;
 			pageHost.MouseUp += OnPageHostMouseUp;
+			ViewOptions.Instance.AddChangedHandler(OnViewOptionsChanged);
 
 			Controls.Add(pageHost);
 			Controls.Add(stripHost);
@@ -152,6 +154,8 @@ namespace App.Controls
 		{
 			if (project != null)
 			{
+				// The template is read again too.
+				shownKey = null;
 				LoadPages();
 			}
 		}
@@ -198,6 +202,18 @@ namespace App.Controls
 		internal ControlHost PageHost
 		{
 			get { return pageHost; }
+		}
+
+		/// <summary>
+		/// Gets the field whose box is selected, or null.
+		/// </summary>
+		internal Field SelectedField
+		{
+			get
+			{
+				FieldBox box = canvas.PointerTool.Selected;
+				return box != null ? box.Field : null;
+			}
 		}
 
 		internal PageThumbnailStrip Strip
@@ -325,6 +341,8 @@ namespace App.Controls
 			}
 			canvas.Template = null;
 			canvas.Template = page;
+			// Without a page there is nothing to show; dropping a PDF adds pages.
+			canvas.Visible = page != null;
 			canvas.PointerTool.Selected = FindBox(selectedPath);
 			string key = page != null ? NodePath(page) + "|" + page.Path.Text + "|" + page.PageIndex : null;
 			if (page != null && (key != shownKey || canvas.Page == null))
@@ -342,7 +360,11 @@ namespace App.Controls
 			{
 				shownKey = null;
 				canvas.Page = null;
-				pageHost.PageImage = null;
+				if (pageHost.PageImage != null)
+				{
+					pageHost.PageImage.Dispose();
+					pageHost.PageImage = null;
+				}
 				canvas.Refresh();
 			}
 		}
@@ -453,6 +475,15 @@ namespace App.Controls
 			AddNodeCommands(menu, field);
 		}
 
+		/// <summary>
+		/// Drawing the fields' alignment is a view option: the page is painted again when it
+		/// changes.
+		/// </summary>
+		private void OnViewOptionsChanged(object sender, EventArgs e)
+		{
+			pageHost.Invalidate();
+		}
+
 		private void UpdateStripSize()
 		{
 			strip.Size = new Size(24, Math.Max(0, stripHost.ClientSize.Height - 2 * ControlHost.Gap));
@@ -509,6 +540,7 @@ namespace App.Controls
 		{
 			if (disposing)
 			{
+				ViewOptions.Instance.RemoveChangedHandler(OnViewOptionsChanged);
 				if (project != null)
 				{
 					project.Dirty -= OnProjectDirty;

@@ -32,6 +32,7 @@ namespace App.Controls
 		private MergeNodeControl editor;
 		private EventHandler editingEnded;
 		private DotNetBarManager menuManager;
+		private readonly System.Collections.Generic.List<MergeNode> shownNodes = new System.Collections.Generic.List<MergeNode>();
 
 		#endregion
 
@@ -49,8 +50,10 @@ namespace App.Controls
 			editorPane.Dock = DockStyle.Fill;
 			editorPane.AutoScroll = true;
 			split = new SplitContainer();
-			split.Dock = DockStyle.Fill;
+			split.Size = new System.Drawing.Size(800, 400);
+			split.FixedPanel = FixedPanel.Panel1;
 			split.SplitterDistance = 250;
+			split.Dock = DockStyle.Fill;
 			split.Panel1.Controls.Add(tree);
 			split.Panel2.Controls.Add(editorPane);
 			Controls.Add(split);
@@ -85,6 +88,7 @@ namespace App.Controls
 			{
 				return;
 			}
+			SelectHomeViewField();
 			editing = true;
 			this.extended = extended;
 			xmlBeforeEdit = project.GetXmlString();
@@ -150,6 +154,31 @@ namespace App.Controls
 				}
 			}
 			LoadTree();
+			SelectHomeViewField();
+		}
+
+		/// <summary>
+		/// The field selected on the page in the document view beside this one is selected here
+		/// too, so the fields are edited starting with it.
+		/// </summary>
+		private void SelectHomeViewField()
+		{
+			if (Parent == null)
+			{
+				return;
+			}
+			foreach (Control control in Parent.Controls)
+			{
+				DesignSurface home = control as DesignSurface;
+				if (home != null && home.SelectedField != null)
+				{
+					TreeNode item = Find(tree.Nodes, home.SelectedField);
+					if (item != null)
+					{
+						tree.SelectedNode = item;
+					}
+				}
+			}
 		}
 
 		internal override IDisposable CreateUpdateScope()
@@ -204,6 +233,7 @@ namespace App.Controls
 			try
 			{
 				tree.Nodes.Clear();
+				ForgetShownNodes();
 				if (project != null)
 				{
 					AddChildren(tree.Nodes, project);
@@ -231,6 +261,8 @@ namespace App.Controls
 					TreeNode item = new TreeNode(child.Name);
 					item.Tag = child;
 					items.Add(item);
+					child.NameChanged += OnNodeNameChanged;
+					shownNodes.Add(child);
 					AddChildren(item.Nodes, child);
 				}
 				else
@@ -238,6 +270,28 @@ namespace App.Controls
 					AddChildren(items, child);
 				}
 			}
+		}
+
+		/// <summary>
+		/// A node renamed (in its editor, too, while the changes are held back as one update)
+		/// shows its new name at once.
+		/// </summary>
+		private void OnNodeNameChanged(object sender, NameChangedEventArgs e)
+		{
+			TreeNode item = Find(tree.Nodes, (MergeNode)sender);
+			if (item != null && !item.IsEditing)
+			{
+				item.Text = e.Name;
+			}
+		}
+
+		private void ForgetShownNodes()
+		{
+			foreach (MergeNode node in shownNodes)
+			{
+				node.NameChanged -= OnNodeNameChanged;
+			}
+			shownNodes.Clear();
 		}
 
 		private static TreeNode Find(TreeNodeCollection items, MergeNode node)
@@ -327,9 +381,26 @@ namespace App.Controls
 		{
 			if (editor != null && editor.Node == node)
 			{
-				editor.Node = null;
+				// A node holder takes a node again only after another (null); the other editors
+				// load whatever node they are given and throw on null.
+				if (IsNodeHolder(editor.GetType()))
+				{
+					editor.Node = null;
+				}
 				editor.Node = node;
 			}
+		}
+
+		private static bool IsNodeHolder(Type type)
+		{
+			for (; type != null; type = type.BaseType)
+			{
+				if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(MergeNodeHolder<>))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -378,6 +449,7 @@ namespace App.Controls
 				{
 					project.Dirty -= OnProjectDirty;
 				}
+				ForgetShownNodes();
 				if (menuManager != null)
 				{
 					menuManager.Dispose();

@@ -57,7 +57,8 @@ namespace App.Exporting.Panels
             this.folderEditor.Name = "folderEditor";
             this.folderEditor.TabIndex = 0;
             this.folderEditor.Leave += new EventHandler(OnFolderLeave);
-            this.folderEditor.Validating += new CancelEventHandler(OnFolderValidating);
+            // The caption editor ends its edit (focus leaving or Enter) through Closing.
+            this.folderEditor.Closing += new CancelEventHandler(OnFolderValidating);
             this.fileNameLabel.AutoSize = true;
             this.fileNameLabel.Margin = new Padding(3, 7, 3, 0);
             this.fileNameLabel.Name = "fileNameLabel";

@@ -54,7 +54,7 @@ namespace GarbeNo.PDFMergician.Core
 			double barsHeight = embedded ? widget.Height : widget.Height - textHeight;
 			Shape bars = CreateShape(value, templateField, widget.Width, barsHeight);
 			bars.X = 0;
-			bars.Y = location == TextLocation.Below ? textHeight : 0;
+			bars.Y = text != null && !embedded && location != TextLocation.Above ? textHeight : 0;
 			box.Add(bars);
 
 			if (text != null)

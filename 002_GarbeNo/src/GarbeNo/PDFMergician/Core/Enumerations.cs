@@ -57,7 +57,13 @@ namespace GarbeNo.PDFMergician.Core
         /// <summary>
         /// Return the checkbox's value as specified
         /// </summary>
-        Option
+        Option,
+
+        Radio = Option,
+
+        Text = Boolean,
+
+        Widget = Unspecified
     }
 
     /// <summary>
@@ -174,7 +180,17 @@ namespace GarbeNo.PDFMergician.Core
         /// <summary>
         /// Both JavaScript and Actions are preserved.
         /// </summary>
-        Default = Actions | JavaScript
+        Default = Actions | JavaScript,
+
+        /// <summary>
+        /// The document keeps the file name of its template.
+        /// </summary>
+        OriginalDocumentNames = 0x4,
+
+        /// <summary>
+        /// The document gets a generic file name.
+        /// </summary>
+        ModifiedDocumentNames = 0x8
     }
 
     /// <summary>
@@ -188,7 +204,11 @@ namespace GarbeNo.PDFMergician.Core
 
         PDFMergicianExpress,
 
-        Express = PDFMergicianExpress
+        Express = PDFMergicianExpress,
+
+        XML,
+
+        Database
     }
 
     /// <summary>
@@ -401,7 +421,15 @@ namespace GarbeNo.PDFMergician.Core
 
         AboveEmbedded,
 
-        BelowEmbedded
+        BelowEmbedded,
+
+        Top = Above,
+
+        Bottom = Below,
+
+        Left,
+
+        Right
     }
 
     /// <summary>

@@ -30,6 +30,7 @@ namespace GarbeNo.PDFMergician.Core
 		private double firstLineIndentation;
 		private double hangIndentation;
 		private bool justified;
+		private HorizontalAlignment alignment;
 
 		/// <summary>
 		/// The field that holds this widget; changes mark it dirty.
@@ -300,6 +301,23 @@ namespace GarbeNo.PDFMergician.Core
 			}
 		}
 
+		/// <summary>
+		/// How the text lines up between the widget's sides.
+		/// </summary>
+		[DefaultValue(HorizontalAlignment.Left)]
+		public HorizontalAlignment Alignment
+		{
+			get { return alignment; }
+			set
+			{
+				if (alignment != value)
+				{
+					alignment = value;
+					OnChanged();
+				}
+			}
+		}
+
 		[DefaultValue(false)]
 		public bool Justified
 		{
@@ -341,6 +359,7 @@ namespace GarbeNo.PDFMergician.Core
 			firstLineIndentation = source.firstLineIndentation;
 			hangIndentation = source.hangIndentation;
 			justified = source.justified;
+			alignment = source.alignment;
 		}
 
 		private void OnChanged()
