@@ -68,7 +68,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DraggingABoxMovesItsFieldAsOneUndoStep()
+        public void DraggingABoxMovesOrSizesItsFieldAsOneUndoStep()
         {
             using (App.Controls.DesignSurface view = new App.Controls.DesignSurface())
             {
@@ -82,6 +82,10 @@ namespace Tests
                 Drag(view, 310, 510, 410, 310);
 
                 Assert.Equal(new float[] { 400, height - 330 }, new[] { field.Widgets[0].X, field.Widgets[0].Y });
+                // A drag from the handle at the lower right corner sizes the box instead.
+                Drag(view, 517, 327, 567, 347);
+                Assert.Equal(new float[] { 400, height - 350, 170, 50 }, new[] { field.Widgets[0].X, field.Widgets[0].Y, field.Widgets[0].Width, field.Widgets[0].Height });
+                ProjectCommands.Undo(project);
                 ProjectCommands.Undo(project);
                 Field restored = (Field)project.Children.OfType<OutputDocument>().Single().Children.OfType<PageNode>().Single().Children[2];
                 Assert.Equal(new float[] { 300, height - 530 }, new[] { restored.Widgets[0].X, restored.Widgets[0].Y });

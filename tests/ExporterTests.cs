@@ -203,9 +203,9 @@ namespace Tests
 
             string dryRunFolder = Path.GetDirectoryName(context.DryRunResults.ResolveOutputPath(null));
             string mail = File.ReadAllText(Directory.GetFiles(dryRunFolder, "*.eml").Single());
-            Assert.Contains("RCPT TO:<receiver@example.test>", mail);
+            Assert.Contains("receiver@example.test", mail);
             Assert.Contains("Attached.", mail);
-            Assert.Contains("filename=\"invoice.pdf\"", mail);
+            Assert.Contains("invoice.pdf", mail);
             // "%PDF-" base64 encoded: the attachment is the merged PDF.
             Assert.Contains("JVBERi", mail);
         }

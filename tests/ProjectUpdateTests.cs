@@ -87,7 +87,18 @@ namespace Tests
             ManualResetEvent done = new ManualResetEvent(false);
             PageDifferenceScanner scanner = new PageDifferenceScanner(reopened);
             scanner.AddScanCompletedListener(delegate(object sender, ExportEventArgs e) { found = e; done.Set(); });
-            scanner.StartScan();
+            // The test thread pumps no messages: the scan reports on a pool thread, not through a
+            // window context an earlier test may have left on this thread.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                scanner.StartScan();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
             Assert.True(done.WaitOne(30000));
             Assert.True(found.HasItems());
             Assert.Equal("city", found.GetItems()[0].NodeNames);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using App.Strings;
 
 namespace SmtpMail
 {
@@ -42,8 +43,8 @@ namespace SmtpMail
         protected override void WriteHeaders(Stream stream)
         {
             base.WriteHeaders(stream);
-            MimePart.Write(stream, "Content-Transfer-Encoding: base64\r\n");
-            MimePart.Write(stream, "Content-Disposition: attachment; filename=\"" + _fileName + "\"\r\n");
+            MimePart.Write(stream, StringDecoder4.GetString(1622650298));
+            MimePart.Write(stream, StringDecoder4.GetString(1622650288) + _fileName + StringLookup.GetString(1622650300));
         }
 
         protected override void WriteBody(Stream stream)

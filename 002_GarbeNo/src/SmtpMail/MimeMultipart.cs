@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using App.Strings;
 
 namespace SmtpMail
 {
@@ -19,7 +20,7 @@ namespace SmtpMail
         public MimeMultipart(string subtype)
         {
             _boundary = "----=_Part_" + Guid.NewGuid().ToString("N");
-            base.Type = "multipart/" + subtype;
+            base.Type = "multipart/" + subtype + "; boundary=\"" + _boundary + "\"";
         }
 
         /// <summary>
@@ -30,20 +31,15 @@ namespace SmtpMail
             _parts.Add(part);
         }
 
-        protected override void WriteHeaders(Stream stream)
-        {
-            MimePart.Write(stream, "Content-Type: " + this.Type + "; boundary=\"" + _boundary + "\"\r\n");
-        }
-
         protected override void WriteBody(Stream stream)
         {
             foreach (MimePart part in _parts)
             {
-                MimePart.Write(stream, "--" + _boundary + "\r\n");
+                MimePart.Write(stream, "--" + _boundary + StringDecoder5.Decode(1622650297));
                 this.WriteSignedBody(stream, part);
-                MimePart.Write(stream, "\r\n");
+                MimePart.Write(stream, StringDecoder5.Decode(1622650297));
             }
-            MimePart.Write(stream, "--" + _boundary + "--\r\n");
+            MimePart.Write(stream, "--" + _boundary + "--" + StringDecoder5.Decode(1622650297));
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text;
+using App.Strings;
 
 namespace SmtpMail
 {
@@ -30,7 +31,7 @@ namespace SmtpMail
         public void WriteMessage(Stream stream)
         {
             this.WriteHeaders(stream);
-            MimePart.Write(stream, "\r\n");
+            MimePart.Write(stream, StringDecoder5.Decode(1622650297));
             this.WriteBody(stream);
         }
 
@@ -39,7 +40,7 @@ namespace SmtpMail
         /// </summary>
         protected virtual void WriteHeaders(Stream stream)
         {
-            MimePart.Write(stream, "Content-Type: " + this.Type + "\r\n");
+            MimePart.Write(stream, "Content-Type: " + this.Type + StringDecoder5.Decode(1622650297));
         }
 
         /// <summary>

@@ -310,7 +310,7 @@ namespace SmtpMail
         /// <param name="stream">Stream containing the message.</param>
         /// <param name="address">Address of the receiver.</param>
         /// <param name="type">Kind of the receiver.</param>
-        private void SendTO(NetworkStream stream, string address, string type)
+        private void SendTO(Stream stream, string address, string type)
         {
             // Makes sure the address line ends with the expected terminator before it is sent.
             if (!address.EndsWith(StringDecryptor2.DecryptString(1622650296)))
@@ -375,7 +375,7 @@ namespace SmtpMail
         /// <p>Writes RCPT command to SMTP server.</p>
         /// </summary>
         /// <param name="stream">Stream containing the message.</param>
-        private void SendRCPT(NetworkStream stream)
+        private void SendRCPT(Stream stream)
         {
             MimePart.Write(stream, StringDecoder5.Decode(1622650292));
         }

@@ -6,7 +6,8 @@ namespace SmtpMail
     public partial class SmtpSender
     {
         /// <summary>
-        /// <p>Names each recipient to the server with RCPT TO; each must be accepted.</p>
+        /// <p>Names each recipient to the server through <see cref="SendTO(Stream, string, string)"/>;
+        /// each must be accepted.</p>
         /// </summary>
         /// <param name="stream">Stream containing the message.</param>
         /// <param name="addresses">Recipients, in RFC 2822 format or bare.</param>
@@ -15,7 +16,7 @@ namespace SmtpMail
         {
             foreach (string address in addresses)
             {
-                MimePart.Write(stream, "RCPT TO:<" + GetAddress(address) + ">\r\n");
+                this.SendTO(stream, GetAddress(address), null);
 
                 if (!writetodisk)
                 {

@@ -46,6 +46,7 @@ namespace App.Controls
 			tree.BeforeLabelEdit += OnTreeBeforeLabelEdit;
 			tree.AfterLabelEdit += OnTreeAfterLabelEdit;
 			tree.NodeMouseClick += OnTreeNodeMouseClick;
+			tree.KeyDown += OnTreeKeyDown;
 			editorPane = new Panel();
 			editorPane.Dock = DockStyle.Fill;
 			editorPane.AutoScroll = true;
@@ -260,6 +261,7 @@ namespace App.Controls
 				{
 					TreeNode item = new TreeNode(child.Name);
 					item.Tag = child;
+					SetImages(item, child);
 					items.Add(item);
 					child.NameChanged += OnNodeNameChanged;
 					shownNodes.Add(child);
@@ -271,6 +273,11 @@ namespace App.Controls
 				}
 			}
 		}
+
+		/// <summary>
+		/// Gives the tree item the pictures of its node, plain and selected.
+		/// </summary>
+		partial void SetImages(TreeNode item, MergeNode node);
 
 		/// <summary>
 		/// A node renamed (in its editor, too, while the changes are held back as one update)
@@ -412,6 +419,18 @@ namespace App.Controls
 		/// Gives the editor control of the node's definition in the field registry.
 		/// </summary>
 		partial void FindEditor(MergeNode node, ref MergeNodeControl editor);
+
+		/// <summary>
+		/// F2 renames the selected node, as long as renaming is allowed.
+		/// </summary>
+		private void OnTreeKeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.F2 && tree.LabelEdit && tree.SelectedNode != null && !tree.SelectedNode.IsEditing)
+			{
+				tree.SelectedNode.BeginEdit();
+				e.Handled = true;
+			}
+		}
 
 		private void OnTreeBeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
 		{

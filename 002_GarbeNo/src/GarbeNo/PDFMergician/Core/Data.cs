@@ -83,5 +83,41 @@ namespace GarbeNo.PDFMergician.Core
             }
             return base.ResolveQuery(query, context);
         }
+
+        private RecordCursor cursor;
+
+        /// <summary>
+        /// Opens the source's records, before the first; false when there is no configured source.
+        /// </summary>
+        internal bool BeginMerge()
+        {
+            EndMerge();
+            if (dataSource == null || !dataSource.IsConfigured)
+            {
+                return false;
+            }
+            cursor = dataSource.OpenCursor();
+            return true;
+        }
+
+        /// <summary>
+        /// Moves to the next record; false after the last.
+        /// </summary>
+        internal bool MoveNext()
+        {
+            return cursor != null && cursor.MoveNext();
+        }
+
+        /// <summary>
+        /// Closes the records; the node answers no query until the next merge.
+        /// </summary>
+        internal void EndMerge()
+        {
+            if (cursor != null)
+            {
+                cursor.Close();
+                cursor = null;
+            }
+        }
     }
 }

@@ -219,9 +219,10 @@ namespace GarbeNo.PDFMergician.Core
 			DataTable table = FindTable(tables, match.Groups["table"].Value);
 			DataView view = new DataView(table);
 			int next = 0;
+			int count = table.Columns.Count;
 			if (match.Groups["where"].Success)
 			{
-				view.RowFilter = FillValues(match.Groups["where"].Value, values, ref next);
+				view.RowFilter = FillValues(match.Groups["where"].Value, values, ref next, table);
 			}
 			if (match.Groups["order"].Success)
 			{
@@ -247,18 +248,19 @@ namespace GarbeNo.PDFMergician.Core
 			}
 			else
 			{
-				foreach (DataColumn column in table.Columns)
+				for (int i = 0; i < count; i++)
 				{
-					names.Add(column.ColumnName);
+					names.Add(table.Columns[i].ColumnName);
 				}
 			}
 			return view.ToTable(table.TableName, match.Groups["distinct"].Success, names.ToArray());
 		}
 
 		/// <summary>
-		/// Puts the values in place of the ? marks outside quoted text, as literals of the filter.
+		/// Puts a column holding each value in place of the ? marks outside quoted text, so no
+		/// value enters the filter text.
 		/// </summary>
-		private static string FillValues(string condition, List<object> values, ref int next)
+		private static string FillValues(string condition, List<object> values, ref int next, DataTable table)
 		{
 			StringBuilder result = new StringBuilder();
 			char quote = '\0';
@@ -279,7 +281,11 @@ namespace GarbeNo.PDFMergician.Core
 				}
 				else if (c == '?' && next < values.Count)
 				{
-					result.Append(FormatValue(values[next++]));
+					object value = values[next];
+					DataColumn column = new DataColumn("__p" + next++, value == null || value is DBNull ? typeof(object) : value.GetType());
+					column.DefaultValue = value ?? DBNull.Value;
+					table.Columns.Add(column);
+					result.Append("[" + column.ColumnName + "]");
 				}
 				else
 				{
@@ -287,27 +293,6 @@ namespace GarbeNo.PDFMergician.Core
 				}
 			}
 			return result.ToString();
-		}
-
-		private static string FormatValue(object value)
-		{
-			if (value == null || value is DBNull)
-			{
-				return "NULL";
-			}
-			if (value is System.DateTime)
-			{
-				return "#" + ((System.DateTime)value).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
-			}
-			if (value is bool)
-			{
-				return (bool)value ? "true" : "false";
-			}
-			if (value is string || value is char)
-			{
-				return "'" + value.ToString().Replace("'", "''") + "'";
-			}
-			return Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 	}
 }

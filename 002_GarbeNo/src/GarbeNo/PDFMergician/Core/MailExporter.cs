@@ -1,5 +1,6 @@
 using System.IO;
 using System.Net.Mail;
+using GarbeNo.LanguageProvider;
 using GarbeNo.PDFMergician.Expressions;
 using App.TextFitting;
 using SmtpMail;
@@ -128,15 +129,15 @@ namespace GarbeNo.PDFMergician.Core
 			{
 				exportData.ApplySecurity( context, SupportsSecurity ? outputDocument as OutputDocument : null );
 
-				evaluatedServer = evaluate( SmtpServer, outputDocument, true, "SMTP server" );
-				string user = evaluate( SmtpUser, outputDocument, false, "SMTP user" );
-				string password = evaluate( SmtpPassword, outputDocument, false, "SMTP password" );
-				evaluatedFrom = evaluate( From, outputDocument, true, "From" );
-				evaluatedTo = evaluate( To, outputDocument, true, "To" );
-				evaluatedCc = evaluate( Cc, outputDocument, false, "Cc" );
-				evaluatedBcc = evaluate( Bcc, outputDocument, false, "Bcc" );
-				evaluatedSubject = evaluate( Subject, outputDocument, false, "Subject" );
-				evaluatedBody = evaluate( Body, outputDocument, false, "Body" );
+				evaluatedServer = evaluate( SmtpServer, outputDocument, true, Resource.SmtpServer );
+				string user = evaluate( SmtpUser, outputDocument, false, Resource.SmtpUser );
+				string password = evaluate( SmtpPassword, outputDocument, false, Resource.SmtpPassword );
+				evaluatedFrom = evaluate( From, outputDocument, true, Resource.From );
+				evaluatedTo = evaluate( To, outputDocument, true, Resource.To );
+				evaluatedCc = evaluate( Cc, outputDocument, false, Resource.Cc );
+				evaluatedBcc = evaluate( Bcc, outputDocument, false, Resource.Bcc );
+				evaluatedSubject = evaluate( Subject, outputDocument, false, Resource.Subject );
+				evaluatedBody = evaluate( Body, outputDocument, false, Resource.Body );
 
 				MailMessage message = new MailMessage();
 				message.From = MailAddressParser.ToMailAddress( evaluatedFrom );
@@ -153,7 +154,7 @@ namespace GarbeNo.PDFMergician.Core
 				string[] attachments = new string[0];
 				if( HasAttachment )
 				{
-					fileName = evaluate( Attachment, outputDocument, false, "Attachment" );
+					fileName = evaluate( Attachment, outputDocument, false, Resource.Attachment );
 					if( fileName.Length == 0 )
 					{
 						fileName = outputDocument.Name;
@@ -188,7 +189,7 @@ namespace GarbeNo.PDFMergician.Core
 				{
 					sender.Send( message, attachments, null, false, null );
 					outputDocument.Log( Severity.Diagnostics, 
-						string.Format( "Document {0} sent to {1} through {2}.", outputDocument.Name, evaluatedTo, evaluatedServer ) );
+						string.Format( Resource.DocumentSent, outputDocument.Name, evaluatedTo, evaluatedServer ) );
 				}
 
 				NotifyExported( outputDocument, new ExportedDocument( true, pageCount, fileName, evaluatedServer, 
@@ -417,16 +418,16 @@ namespace GarbeNo.PDFMergician.Core
 
 		public override void VisitExpressions<T>( IExpressionVisitor<T> visitor, T data )
 		{
-			visitor.Invoke( SmtpServer, "SMTP server", ExpressionFlags.None, data );
-			visitor.Invoke( SmtpUser, "SMTP user", ExpressionFlags.None, data );
-			visitor.Invoke( SmtpPassword, "SMTP password", ExpressionFlags.None, data );
-			visitor.Invoke( From, "From", ExpressionFlags.None, data );
-			visitor.Invoke( To, "To", ExpressionFlags.None, data );
-			visitor.Invoke( Cc, "Cc", ExpressionFlags.None, data );
-			visitor.Invoke( Bcc, "Bcc", ExpressionFlags.None, data );
-			visitor.Invoke( Subject, "Subject", ExpressionFlags.None, data );
-			visitor.Invoke( Body, "Body", ExpressionFlags.None, data );
-			visitor.Invoke( Attachment, "Attachment", ExpressionFlags.None, data );
+			visitor.Invoke( SmtpServer, Resource.SmtpServer, ExpressionFlags.None, data );
+			visitor.Invoke( SmtpUser, Resource.SmtpUser, ExpressionFlags.None, data );
+			visitor.Invoke( SmtpPassword, Resource.SmtpPassword, ExpressionFlags.None, data );
+			visitor.Invoke( From, Resource.From, ExpressionFlags.None, data );
+			visitor.Invoke( To, Resource.To, ExpressionFlags.None, data );
+			visitor.Invoke( Cc, Resource.Cc, ExpressionFlags.None, data );
+			visitor.Invoke( Bcc, Resource.Bcc, ExpressionFlags.None, data );
+			visitor.Invoke( Subject, Resource.Subject, ExpressionFlags.None, data );
+			visitor.Invoke( Body, Resource.Body, ExpressionFlags.None, data );
+			visitor.Invoke( Attachment, Resource.Attachment, ExpressionFlags.None, data );
 		}
 	}
 }

@@ -1,53 +1,9 @@
 using System;
 
-using App.Layout;
 using GarbeNo.PDFMergician.Expressions;
 
 namespace GarbeNo.PDFMergician.Core
 {
-    /// <summary>
-    /// The data node during a merge: its source's records are read one at a time, and the
-    /// current one answers the node's queries.
-    /// </summary>
-    public sealed partial class Data
-    {
-        private RecordCursor cursor;
-
-        /// <summary>
-        /// Opens the source's records, before the first; false when there is no configured source.
-        /// </summary>
-        internal bool BeginMerge()
-        {
-            EndMerge();
-            if (dataSource == null || !dataSource.IsConfigured)
-            {
-                return false;
-            }
-            cursor = dataSource.OpenCursor();
-            return true;
-        }
-
-        /// <summary>
-        /// Moves to the next record; false after the last.
-        /// </summary>
-        internal bool MoveNext()
-        {
-            return cursor != null && cursor.MoveNext();
-        }
-
-        /// <summary>
-        /// Closes the records; the node answers no query until the next merge.
-        /// </summary>
-        internal void EndMerge()
-        {
-            if (cursor != null)
-            {
-                cursor.Close();
-                cursor = null;
-            }
-        }
-    }
-
     /// <summary>
     /// A node that holds data-specific children and passes decisions about which children are
     /// allowed up to its ancestors.

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using App.Strings;
+using GarbeNo.LanguageProvider;
 using GarbeNo.PDFMergician.Expressions;
 
 namespace GarbeNo.PDFMergician.Core
@@ -268,12 +270,12 @@ namespace GarbeNo.PDFMergician.Core
 		protected virtual void InitializeDocumentPrinter( MergeContext context, MergeNode resolver, 
 			IDocumentPrinter docPrinter )
 		{
-			docPrinter.Printer = evaluate( Printer, resolver, false, "Printer" );
-			docPrinter.Copies = evaluate( Copies, false, "Copies", 1 );
-			docPrinter.PaperSize = evaluate( PaperSize, resolver, false, "Paper size" );
-			docPrinter.AutoRotate = evaluate( AutoRotate, false, "Auto rotate", true );
-			docPrinter.ScaleToFit = evaluate( ScaleToFit, false, "Scale to fit", true );
-			docPrinter.CenterOnPage = evaluate( CenterOnPage, false, "Center on page", true );
+			docPrinter.Printer = evaluate( Printer, resolver, false, Resource.Printer );
+			docPrinter.Copies = evaluate( Copies, false, Resource.Copies, 1 );
+			docPrinter.PaperSize = evaluate( PaperSize, resolver, false, Resource.PaperSize );
+			docPrinter.AutoRotate = evaluate( AutoRotate, false, Resource.AutoRotate, true );
+			docPrinter.ScaleToFit = evaluate( ScaleToFit, false, Resource.ScaleToFit, true );
+			docPrinter.CenterOnPage = evaluate( CenterOnPage, false, Resource.CenterOnPage, true );
 		}
 
 		/// <summary>
@@ -286,11 +288,11 @@ namespace GarbeNo.PDFMergician.Core
 		{
 			if( success )
 			{
-				resolver.Log( Severity.Diagnostics, string.Format( "Document {0} printed on {1}.", resolver.Name, printer ) );
+				resolver.Log( Severity.Diagnostics, string.Format( StringDecoder.DecodeString(1622650355), resolver.Name, printer ) );
 			}
 			else
 			{
-				resolver.Log( Severity.Error, string.Format( "Document {0} could not be printed on {1}.", resolver.Name, printer ) );
+				resolver.Log( Severity.Error, string.Format( StringDecoder.DecodeString(1622650356), resolver.Name, printer ) );
 			}
 		}
 
@@ -328,12 +330,12 @@ namespace GarbeNo.PDFMergician.Core
 
 		public override void VisitExpressions<T>( IExpressionVisitor<T> visitor, T data )
 		{
-			visitor.Invoke( Printer, "Printer", ExpressionFlags.None, data );
-			visitor.Invoke( Copies, "Copies", ExpressionFlags.None, data );
-			visitor.Invoke( PaperSize, "Paper size", ExpressionFlags.None, data );
-			visitor.Invoke( AutoRotate, "Auto rotate", ExpressionFlags.None, data );
-			visitor.Invoke( ScaleToFit, "Scale to fit", ExpressionFlags.None, data );
-			visitor.Invoke( CenterOnPage, "Center on page", ExpressionFlags.None, data );
+			visitor.Invoke( Printer, Resource.Printer, ExpressionFlags.None, data );
+			visitor.Invoke( Copies, Resource.Copies, ExpressionFlags.None, data );
+			visitor.Invoke( PaperSize, Resource.PaperSize, ExpressionFlags.None, data );
+			visitor.Invoke( AutoRotate, Resource.AutoRotate, ExpressionFlags.None, data );
+			visitor.Invoke( ScaleToFit, Resource.ScaleToFit, ExpressionFlags.None, data );
+			visitor.Invoke( CenterOnPage, Resource.CenterOnPage, ExpressionFlags.None, data );
 		}
 	}
 
