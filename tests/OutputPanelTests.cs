@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using App.Controls;
 using App.Exporting.Controls;
 using App.Exporting.Panels;
 using App.Forms.Editors;
 using App.Forms.Pickers;
 using GarbeNo.PDFMergician.Core;
+using PageMaps;
 using Xunit;
 using BindingFlags = System.Reflection.BindingFlags;
 using ComboBox = System.Windows.Forms.ComboBox;
@@ -73,6 +75,56 @@ namespace Tests
             Assert.Equal("Office", reopened.Author.Text);
             Assert.Equal(SecurityMode.Aes, reopened.Security.SecurityMode);
             Assert.Equal("secret", reopened.Security.UserPassword.Text);
+        }
+        /// <summary>
+        /// The output document's context menu: Export, then a format, sets the document's
+        /// exporter to that format and refreshes the document's editor.
+        /// </summary>
+        [Fact]
+        public void ExportMenuSetsTheDocumentsFormat()
+        {
+            Project project = ProjectCommands.CreateProject("Menu");
+            OutputDocument document = ProjectCommands.GetOutputDocument(project);
+            PopupMenuItem popup = new PopupMenuItem();
+            RecordingContext context = new RecordingContext();
+            FieldRegistry.GetDefinition(document).AddControls(new CommandMenu(popup), context, document);
+
+            Find(popup, "PrintExporter").PerformClick();
+
+            Assert.IsType<PrintExporter>(document.Exporter);
+            Assert.Same(document, context.Updated);
+        }
+
+        private static System.Windows.Forms.ToolStripItem Find(System.Windows.Forms.ToolStripDropDownItem owner, string name)
+        {
+            foreach (System.Windows.Forms.ToolStripItem item in owner.DropDownItems)
+            {
+                if (item.Name == name)
+                {
+                    return item;
+                }
+                System.Windows.Forms.ToolStripDropDownItem parent = item as System.Windows.Forms.ToolStripDropDownItem;
+                System.Windows.Forms.ToolStripItem found = parent == null ? null : Find(parent, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        private sealed class RecordingContext : TMergeContext
+        {
+            internal MergeNode Updated;
+
+            public override void EditField(Field field)
+            {
+            }
+
+            public override void UpdateEditor(MergeNode node)
+            {
+                Updated = node;
+            }
         }
     }
 }

@@ -9,7 +9,6 @@ using GarbeNo.PDFMergician.Expressions;
 using TallComponents.PDF.Forms.Fields;
 using Xunit;
 using Page = GarbeNo.PDFMergician.Core.Page;
-using ExportEventArgs = App.Controls.ExportEventArgs;
 using PdfWidget = TallComponents.PDF.Annotations.Widgets.Widget;
 
 namespace Tests
@@ -62,59 +61,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// A project saved with a page of a template; the template then gets a second field on
-        /// disk. Reopened, the project's template check finds the change, the update dialog lists
-        /// the page, and its OK adds the new field to the page.
-        /// </summary>
-        [Fact]
-        public void TemplateChangedOnDiskBringsTheUpdateDialogWhichAddsTheField()
-        {
-            string template = Path.Combine(folder, "template.pdf");
-            string projectPath = Path.Combine(folder, "update.xml");
-            WriteTemplate(template, "name");
-            Project project = ProjectCommands.CreateProject("Update");
-            Page page = new Page(template);
-            ProjectCommands.GetOutputDocument(project).Children.Add(page);
-            page.InitializeFields(project, 0, false);
-            project.SaveAs(projectPath);
-
-            WriteTemplate(template, "name", "city");
-            File.SetLastWriteTimeUtc(template, System.DateTime.UtcNow.AddMinutes(1));
-            Project reopened = Project.Load(projectPath);
-            Assert.True(ProjectUpdateCheck.HasModifiedTemplates(reopened));
-
-            ExportEventArgs found = null;
-            ManualResetEvent done = new ManualResetEvent(false);
-            PageDifferenceScanner scanner = new PageDifferenceScanner(reopened);
-            scanner.AddScanCompletedListener(delegate(object sender, ExportEventArgs e) { found = e; done.Set(); });
-            // The test thread pumps no messages: the scan reports on a pool thread, not through a
-            // window context an earlier test may have left on this thread.
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                scanner.StartScan();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-            }
-            Assert.True(done.WaitOne(30000));
-            Assert.True(found.HasItems());
-            Assert.Equal("city", found.GetItems()[0].NodeNames);
-
-            using (ProjectUpdateDialog dialog = new ProjectUpdateDialog(found.GetProject(), found.GetItems()))
-            {
-                dialog.Shown += delegate { ((Button)dialog.AcceptButton).PerformClick(); };
-                CloseAfterTimeout(dialog);
-                dialog.ShowDialog();
-            }
-            Page updated = (Page)ProjectCommands.GetOutputDocument(reopened).Children[0];
-            Assert.NotNull(updated.Children.Find("city"));
-            Assert.False(ProjectUpdateCheck.HasModifiedTemplates(reopened));
-        }
-
-        /// <summary>
         /// The evaluation dialog evaluates a file-name expression (relative to the project's
         /// folder) and counts the pages of the PDF it names.
         /// </summary>
@@ -142,6 +88,56 @@ namespace Tests
                 Assert.Equal(DialogResult.OK, dialog.ShowModal());
                 Assert.Equal("two.pdf", dialog.EvaluatedText);
                 Assert.Equal(2, dialog.PageCount);
+            }
+        }
+        /// <summary>
+        /// The designer opening a project whose page's template changed on disk shows the update
+        /// dialog; its OK adds the template's new field to the page.
+        /// </summary>
+        [Fact]
+        public void DesignerOpeningAProjectWithAChangedTemplateOffersTheUpdate()
+        {
+            string template = Path.Combine(folder, "template.pdf");
+            string projectPath = Path.Combine(folder, "designer.xml");
+            WriteTemplate(template, "name");
+            Project project = ProjectCommands.CreateProject("Designer");
+            Page page = new Page(template);
+            ProjectCommands.GetOutputDocument(project).Children.Add(page);
+            page.InitializeFields(project, 0, false);
+            project.SaveAs(projectPath);
+            WriteTemplate(template, "name", "city");
+            File.SetLastWriteTimeUtc(template, System.DateTime.UtcNow.AddMinutes(1));
+
+            bool offered = false;
+            System.Windows.Forms.Timer accept = new System.Windows.Forms.Timer { Interval = 50 };
+            accept.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open is ProjectUpdateDialog && open.Visible)
+                    {
+                        accept.Stop();
+                        offered = true;
+                        ((Button)open.AcceptButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            using (Editor.Shell.MainForm form = new Editor.Shell.MainForm(new string[] { projectPath }, null))
+            {
+                accept.Start();
+                form.Show();
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!offered && watch.ElapsedMilliseconds < 1500)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                accept.Stop();
+                Assert.True(offered);
+                Page shown = (Page)ProjectCommands.GetOutputDocument(form.GetProject()).Children[0];
+                Assert.NotNull(shown.Children.Find("city"));
+                Assert.False(ProjectUpdateCheck.HasModifiedTemplates(form.GetProject()));
             }
         }
     }

@@ -468,6 +468,7 @@ namespace Editor.Shell
                 try
                 {
                     SetProject(Project.Load(fileName));
+                    App.Controls.ProjectUpdateCheck.Start(this, GetProject());
                     if (addToRecent)
                     {
                         recentFiles.AddFile(new RecentFile(fileName));
