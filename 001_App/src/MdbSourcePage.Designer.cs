@@ -26,53 +26,16 @@ namespace DataSourceControls
 
 		private void InitializeComponent()
 		{
-			this.layoutPanel = new TableLayoutPanel();
 			this.mdbGroup = new App.Forms.Wrappers.PaddedGroupPanel();
 			this.mdbPage = new MdbOptionsPage();
 			this.tableGroup = new App.Forms.Wrappers.PaddedGroupPanel();
 			this.tablePage = new TableSourcePage();
-			this.layoutPanel.SuspendLayout();
-			this.SuspendLayout();
-			this.mdbPage.Dock = DockStyle.Top;
-			this.mdbPage.Name = "mdbPage";
-			this.mdbPage.TabIndex = 0;
 			this.mdbPage.Changed += new EventHandler(OnMdbChanged);
 			this.mdbPage.Changed += new EventHandler(OnSourcePartChanged);
-			this.mdbGroup.AutoSize = true;
-			this.mdbGroup.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			this.mdbGroup.Controls.Add(this.mdbPage);
-			this.mdbGroup.Dock = DockStyle.Fill;
-			this.mdbGroup.Name = "mdbGroup";
-			this.mdbGroup.Text = "Access database";
-			this.tablePage.Dock = DockStyle.Top;
-			this.tablePage.Name = "tablePage";
-			this.tablePage.TabIndex = 1;
 			this.tablePage.Changed += new EventHandler(OnTableChanged);
 			this.tablePage.ContentChanged += new EventHandler(OnPropertiesClick);
-			this.tableGroup.AutoSize = true;
-			this.tableGroup.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			this.tableGroup.Controls.Add(this.tablePage);
-			this.tableGroup.Dock = DockStyle.Fill;
-			this.tableGroup.Name = "tableGroup";
-			this.tableGroup.Text = "Records";
-			this.layoutPanel.AutoSize = true;
-			this.layoutPanel.ColumnCount = 1;
-			this.layoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-			this.layoutPanel.Controls.Add(this.mdbGroup, 0, 0);
-			this.layoutPanel.Controls.Add(this.tableGroup, 0, 1);
-			this.layoutPanel.Dock = DockStyle.Top;
-			this.layoutPanel.Name = "layoutPanel";
-			this.layoutPanel.RowCount = 2;
-			this.layoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-			this.layoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-			this.layoutPanel.Size = new System.Drawing.Size(380, 240);
-			this.Controls.Add(this.layoutPanel);
 			this.Name = "MdbSourcePage";
-			this.Size = new System.Drawing.Size(380, 250);
-			this.layoutPanel.ResumeLayout(false);
-			this.layoutPanel.PerformLayout();
-			this.ResumeLayout(false);
-			this.PerformLayout();
+			this.layoutPanel = LayOutGroups(this.mdbGroup, this.mdbPage, "Access database", this.tableGroup, this.tablePage);
 		}
 	}
 }

@@ -26,53 +26,16 @@ namespace DataSourceControls
 
 		private void InitializeComponent()
 		{
-			this.layoutPanel = new TableLayoutPanel();
 			this.xlsGroup = new App.Forms.Wrappers.PaddedGroupPanel();
 			this.xlsPage = new XlsSourcePage();
 			this.tableGroup = new App.Forms.Wrappers.PaddedGroupPanel();
 			this.tablePage = new TableSourcePage();
-			this.layoutPanel.SuspendLayout();
-			this.SuspendLayout();
-			this.xlsPage.Dock = DockStyle.Top;
-			this.xlsPage.Name = "xlsPage";
-			this.xlsPage.TabIndex = 0;
 			this.xlsPage.Changed += new EventHandler(OnXlsChanged);
 			this.xlsPage.Changed += new EventHandler(OnSourcePartChanged);
-			this.xlsGroup.AutoSize = true;
-			this.xlsGroup.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			this.xlsGroup.Controls.Add(this.xlsPage);
-			this.xlsGroup.Dock = DockStyle.Fill;
-			this.xlsGroup.Name = "xlsGroup";
-			this.xlsGroup.Text = "Excel file";
-			this.tablePage.Dock = DockStyle.Top;
-			this.tablePage.Name = "tablePage";
-			this.tablePage.TabIndex = 1;
 			this.tablePage.Changed += new EventHandler(OnTableChanged);
 			this.tablePage.ContentChanged += new EventHandler(OnPropertiesClick);
-			this.tableGroup.AutoSize = true;
-			this.tableGroup.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			this.tableGroup.Controls.Add(this.tablePage);
-			this.tableGroup.Dock = DockStyle.Fill;
-			this.tableGroup.Name = "tableGroup";
-			this.tableGroup.Text = "Records";
-			this.layoutPanel.AutoSize = true;
-			this.layoutPanel.ColumnCount = 1;
-			this.layoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-			this.layoutPanel.Controls.Add(this.xlsGroup, 0, 0);
-			this.layoutPanel.Controls.Add(this.tableGroup, 0, 1);
-			this.layoutPanel.Dock = DockStyle.Top;
-			this.layoutPanel.Name = "layoutPanel";
-			this.layoutPanel.RowCount = 2;
-			this.layoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-			this.layoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-			this.layoutPanel.Size = new System.Drawing.Size(380, 240);
-			this.Controls.Add(this.layoutPanel);
 			this.Name = "XlsSourceHostPage";
-			this.Size = new System.Drawing.Size(380, 250);
-			this.layoutPanel.ResumeLayout(false);
-			this.layoutPanel.PerformLayout();
-			this.ResumeLayout(false);
-			this.PerformLayout();
+			this.layoutPanel = LayOutGroups(this.xlsGroup, this.xlsPage, "Excel file", this.tableGroup, this.tablePage);
 		}
 	}
 }

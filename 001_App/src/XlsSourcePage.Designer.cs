@@ -34,14 +34,7 @@ namespace DataSourceControls
 				return;
 			}
 			dataSource.FileName = fileEditor.ItemPath;
-			if (dataSource.QueryMethod == QueryMethod.Table && !string.IsNullOrEmpty(dataSource.FileName))
-			{
-				string[] tables = dataSource.GetTables();
-				if (tables.Length > 0 && Array.IndexOf(tables, dataSource.Table) < 0)
-				{
-					dataSource.Table = tables[0];
-				}
-			}
+			PageMaps.OptionGroupBase.SelectTableOfFile(dataSource, dataSource.FileName);
 		}
 
 		private void InitializeComponent()
