@@ -57,5 +57,40 @@ namespace App.Support
         {
             AdjustLayout(owner, table);
         }
+
+        /// <summary>
+        /// Stacks <paramref name="rows"/> top to bottom, in their tab order, in a one-column table
+        /// that <paramref name="owner"/> shows at its top.
+        /// </summary>
+        /// <returns>The table that holds the rows.</returns>
+        internal static TableLayoutPanel StackRows(Control owner, params Control[] rows)
+        {
+            TableLayoutPanel table = new TableLayoutPanel();
+            table.SuspendLayout();
+            owner.SuspendLayout();
+            table.AutoSize = true;
+            table.ColumnCount = 1;
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            table.RowCount = rows.Length;
+            for (int i = 0; i < rows.Length; i++)
+            {
+                rows[i].Dock = DockStyle.Top;
+                rows[i].TabIndex = i;
+                table.Controls.Add(rows[i], 0, i);
+                table.RowStyles.Add(new RowStyle());
+            }
+            table.Dock = DockStyle.Top;
+            table.Name = "table";
+            table.Size = new System.Drawing.Size(360, 200);
+            table.TabIndex = 0;
+            owner.AutoSize = true;
+            owner.Controls.Add(table);
+            owner.Size = new System.Drawing.Size(360, 200);
+            table.ResumeLayout(false);
+            table.PerformLayout();
+            owner.ResumeLayout(false);
+            owner.PerformLayout();
+            return table;
+        }
     }
 }
