@@ -88,11 +88,7 @@ namespace GarbeNo.PDFMergician.Core
 				{
 					return;
 				}
-				ProjectBase project = TopProjectNode;
-				if (!System.IO.Path.IsPathRooted(file) && project != null && !string.IsNullOrEmpty(project.Path))
-				{
-					file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(project.Path), file);
-				}
+				file = ProjectBase.ResolveFile(TopProjectNode, file);
 				if (!System.IO.File.Exists(file))
 				{
 					Log(Severity.Error, string.Format(ResourceStrings.ImageNotFound, Name, file));

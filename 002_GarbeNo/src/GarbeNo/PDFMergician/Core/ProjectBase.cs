@@ -44,6 +44,19 @@ namespace GarbeNo.PDFMergician.Core
             protected set { path = value; }
         }
 
+        /// <summary>
+        /// Makes a relative <paramref name="file"/> relative to the folder of
+        /// <paramref name="project"/>'s file; with no project file it stays as it is.
+        /// </summary>
+        internal static string ResolveFile(ProjectBase project, string file)
+        {
+            if (project != null && !string.IsNullOrEmpty(project.Path) && !System.IO.Path.IsPathRooted(file))
+            {
+                return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(project.Path), file);
+            }
+            return file;
+        }
+
         public bool IsDirty
         {
             get { return dirty; }

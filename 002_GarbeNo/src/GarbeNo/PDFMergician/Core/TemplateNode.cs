@@ -156,11 +156,7 @@ namespace GarbeNo.PDFMergician.Core
 
 		private static string GetFullPath(ProjectBase project, string path)
 		{
-			if (project != null && project.Path != null && !System.IO.Path.IsPathRooted(path))
-			{
-				path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(project.Path), path);
-			}
-			return System.IO.Path.GetFullPath(path);
+			return System.IO.Path.GetFullPath(ProjectBase.ResolveFile(project, path));
 		}
 
 		/// <summary>

@@ -53,11 +53,7 @@ namespace GarbeNo.PDFMergician.Expressions
             }
             MergeNode node = ExpressionResolver as MergeNode;
             ProjectBase project = node == null ? null : node.TopProjectNode;
-            if (project != null && project.Path != null && !Path.IsPathRooted(path))
-            {
-                path = Path.Combine(Path.GetDirectoryName(project.Path), path);
-            }
-            return new X509Certificate2(path, password);
+            return new X509Certificate2(ProjectBase.ResolveFile(project, path), password);
         }
     }
 }
