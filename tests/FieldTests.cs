@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using GarbeNo.PDFMergician.Core;
 using iTextSharp.text.pdf;
+using Barcode = GarbeNo.PDFMergician.Core.Barcode;
 using Barcode128 = GarbeNo.PDFMergician.Core.Barcode128;
 using Xunit;
 using PdfDocument = TallComponents.PDF.Document;
@@ -63,39 +64,54 @@ namespace Tests
         /// </summary>
         private string Merge(bool flattenText)
         {
+            TextBox name = new TextBox("Name");
+            name.Text.Text = "Alice";
+            name.Flatten = flattenText;
+            name.ReadOnlyMode = ReadOnlyMode.ReadOnly;
+
+            CheckBox agree = new CheckBox("Agree");
+            agree.BooleanExpression.Text = "true";
+
+            return Merge("out.pdf", name, agree, AddBarcode(new Barcode128("Code"), "ABC123", 500));
+        }
+
+        /// <summary>
+        /// Merges one record of a page on the template with the fields into the file.
+        /// </summary>
+        private string Merge(string file, params MergeNode[] fields)
+        {
             Project project = ProjectCommands.CreateProject("Fields");
             project.Message += (sender, e) => messages.Add(e.Message.Severity + ": " + e.Message.Text);
             OutputDocument output = ProjectCommands.GetOutputDocument(project);
             DiskExporter exporter = new DiskExporter();
             exporter.Folder.Text = folder;
-            exporter.File.Text = "out.pdf";
+            exporter.File.Text = file;
             exporter.OverwriteExistingFiles = true;
             output.Exporter = exporter;
 
             Page page = new Page(MakeTemplate());
             output.Children.Add(page);
-
-            TextBox name = new TextBox("Name");
-            name.Text.Text = "Alice";
-            name.Flatten = flattenText;
-            name.ReadOnlyMode = ReadOnlyMode.ReadOnly;
-            page.Children.Add(name);
-
-            CheckBox agree = new CheckBox("Agree");
-            agree.BooleanExpression.Text = "true";
-            page.Children.Add(agree);
-
-            Barcode128 code = new Barcode128("Code");
-            code.Data.Text = "ABC123";
-            Widget widget = code.AddWidget(72, 500);
-            widget.Width = 200;
-            widget.Height = 50;
-            page.Children.Add(code);
+            foreach (MergeNode field in fields)
+            {
+                page.Children.Add(field);
+            }
 
             project.Merge();
-            string path = Path.Combine(folder, "out.pdf");
+            string path = Path.Combine(folder, file);
             Assert.True(File.Exists(path), string.Join("\n", messages));
             return path;
+        }
+
+        /// <summary>
+        /// The barcode with the data and a widget of 200 by 50 points at 72, bottom.
+        /// </summary>
+        private static Barcode AddBarcode(Barcode barcode, string data, double bottom)
+        {
+            barcode.Data.Text = data;
+            Widget widget = barcode.AddWidget(72, (float)bottom);
+            widget.Width = 200;
+            widget.Height = 50;
+            return barcode;
         }
 
         [Fact]
@@ -114,7 +130,63 @@ namespace Tests
             Assert.Equal(TallComponents.PDF.Forms.Fields.CheckState.On, agree.CheckBoxValue);
 
             // The bars drawn on the page are those of Code 128 for the data, scaled into the widget.
-            Assert.Equal(ExpectedBars("ABC123"), ReadBars(path, 72, 500, 200, 50));
+            Assert.Equal(ExpectedBars("ABC123"), ReadBars(ReadShapes(path, null), 72, 500, 200, 50));
+        }
+
+        /// <summary>
+        /// Barcode text on the left or the right stands beside the bars, centred in the box's
+        /// height, and the bars keep their pattern in the width that is left; text on top stays
+        /// above the bars.
+        /// </summary>
+        [Fact]
+        public void BarcodeTextLeftOrRightStandsBesideTheBars()
+        {
+            Barcode left = AddBarcode(new Barcode128("Left"), "ABC123", 500);
+            left.TextLocation = TextLocation.Left;
+            Barcode right = AddBarcode(new Barcode128("Right"), "ABC123", 400);
+            right.TextLocation = TextLocation.Right;
+            Barcode top = AddBarcode(new Barcode128("Top"), "ABC123", 300);
+            top.TextLocation = TextLocation.Top;
+            string path = Merge("beside.pdf", left, right, top);
+
+            List<double[]> texts = new List<double[]>();
+            List<double[]> shapes = ReadShapes(path, texts);
+            foreach (Barcode barcode in new[] { left, right, top })
+            {
+                double bottom = barcode.Widgets[0].Y;
+                double[] text = Assert.Single(texts, t => t[1] > bottom && t[1] < bottom + 50.5);
+                List<double[]> bars = shapes.Where(b => b[2] >= bottom - 0.5 && b[2] + b[3] <= bottom + 50.5 && b[1] < 10).ToList();
+                if (barcode == top)
+                {
+                    Assert.Equal(bottom + 50, text[1], 1);
+                    Assert.Equal(72, bars.Min(b => b[0]), 1);
+                }
+                else
+                {
+                    Assert.InRange(text[1] - bottom, 25, 35);
+                    Assert.True(barcode == left ? text[0] < 72.5 && bars.Min(b => b[0]) > 82 : text[0] > bars.Max(b => b[0] + b[1]));
+                }
+                Assert.Equal(ExpectedBars("ABC123"), ReadBars(bars, 72, bottom, 200, 50));
+            }
+        }
+
+        /// <summary>
+        /// A OneCode barcode draws the 65 bars of its tracking and routing code; one whose code
+        /// cannot be encoded is logged as a warning against its name, and the document is made.
+        /// </summary>
+        [Fact]
+        public void OneCodeDrawsItsBarsAndWarnsOfCodesItCannotEncode()
+        {
+            Barcode code = AddBarcode(new BarcodeOneCode("Mail"), "0123456709498765432101234567891", 500);
+            Barcode shortCode = AddBarcode(new BarcodeOneCode("Short"), "01234", 400);
+            string path = Merge("onecode.pdf", code, shortCode);
+
+            List<double[]> bars = ReadShapes(path, null).Where(b => b[2] >= 499.5 && b[2] + b[3] <= 550.5 && b[1] < 10).OrderBy(b => b[0]).ToList();
+            // Full, ascender, descender or tracker by where each bar starts and ends in the box.
+            string pattern = string.Concat(bars.Select(b => b[2] < 510 ? (b[2] + b[3] > 540 ? 'F' : 'D') : (b[2] + b[3] > 540 ? 'A' : 'T')));
+            Assert.Equal("AADTFFDFTDADTAADAATFDTDDAAADDTDTTDAFADADDDTFFFDDTTTADFAAADFTDAADA", pattern);
+            Assert.Contains("Warning: The data of barcode field Short cannot be drawn as this barcode type.", messages);
+            Assert.Empty(ReadShapes(path, null).Where(b => b[2] >= 399.5 && b[2] + b[3] <= 450.5 && b[1] < 10));
         }
 
         [Fact]
@@ -198,27 +270,14 @@ namespace Tests
         public void SignatureSignsWithItsCertificate()
         {
             string certificate = MakeCertificate("secret");
-            Project project = ProjectCommands.CreateProject("Signed");
-            project.Message += (sender, e) => messages.Add(e.Message.Severity + ": " + e.Message.Text);
-            OutputDocument output = ProjectCommands.GetOutputDocument(project);
-            DiskExporter exporter = new DiskExporter();
-            exporter.Folder.Text = folder;
-            exporter.File.Text = "signed.pdf";
-            output.Exporter = exporter;
-            Page page = new Page(MakeTemplate());
-            output.Children.Add(page);
             Signature signature = new Signature("Approval");
             signature.Sign.Text = "true";
             signature.KeyStore.Text = certificate;
             signature.KeyStorePassword.Text = "secret";
             signature.Reason.Text = "Approved";
             signature.AddWidget(72, 400);
-            page.Children.Add(signature);
 
-            project.Merge();
-
-            string path = Path.Combine(folder, "signed.pdf");
-            Assert.True(File.Exists(path), string.Join("\n", messages));
+            string path = Merge("signed.pdf", signature);
             AcroFields fields = new PdfReader(path).AcroFields;
             Assert.Equal(new[] { "Approval" }, fields.GetSignatureNames().Cast<string>().ToArray());
             PdfPkcs7 pkcs7 = fields.VerifySignature("Approval");
@@ -363,35 +422,46 @@ namespace Tests
         }
 
         /// <summary>
-        /// Reads the filled rectangles drawn in the box and turns them into bar and space widths in
-        /// modules (the narrowest bar is one module).
+        /// The filled rectangles of the first page (left, width, bottom, height), and where each
+        /// text is shown (left, top of its line) when texts is given.
         /// </summary>
-        private static List<int> ReadBars(string path, double left, double bottom, double width, double height)
+        private static List<double[]> ReadShapes(string path, List<double[]> texts)
         {
             PdfReader reader = new PdfReader(path);
-            List<KeyValuePair<double, double>> bars = new List<KeyValuePair<double, double>>();
+            List<double[]> shapes = new List<double[]>();
             PdfDictionary page = reader.GetPageN(1);
-            ReadContent(reader.GetPageContent(1), page.GetAsDict(PdfName.Resources), new[] { 1d, 0d, 0d, 1d, 0d, 0d }, bars);
-            bars = bars.Where(b => b.Value > 0 && b.Key >= left - 0.5 && b.Key + b.Value <= left + width + 0.5).OrderBy(b => b.Key).ToList();
+            ReadContent(reader.GetPageContent(1), page.GetAsDict(PdfName.Resources), new[] { 1d, 0d, 0d, 1d, 0d, 0d }, shapes, texts ?? new List<double[]>());
+            return shapes;
+        }
+
+        /// <summary>
+        /// Turns the filled rectangles in the box into bar and space widths in modules (the
+        /// narrowest bar is one module).
+        /// </summary>
+        private static List<int> ReadBars(List<double[]> shapes, double left, double bottom, double width, double height)
+        {
+            List<double[]> bars = shapes.Where(b => b[1] > 0 && b[0] >= left - 0.5 && b[0] + b[1] <= left + width + 0.5
+                && b[2] >= bottom - 0.5 && b[2] + b[3] <= bottom + height + 0.5).OrderBy(b => b[0]).ToList();
             Assert.NotEmpty(bars);
-            double module = bars.Min(b => b.Value);
+            double module = bars.Min(b => b[1]);
             List<int> widths = new List<int>();
             for (int i = 0; i < bars.Count; i++)
             {
                 if (i > 0)
                 {
-                    widths.Add((int)Math.Round((bars[i].Key - bars[i - 1].Key - bars[i - 1].Value) / module));
+                    widths.Add((int)Math.Round((bars[i][0] - bars[i - 1][0] - bars[i - 1][1]) / module));
                 }
-                widths.Add((int)Math.Round(bars[i].Value / module));
+                widths.Add((int)Math.Round(bars[i][1] / module));
             }
             return widths;
         }
 
         /// <summary>
         /// Follows q/Q/cm and form XObjects (Do) and notes each filled rectangle (re ... f) as its
-        /// left edge and width on the page; the drawing is only scaled and moved.
+        /// left edge, width, bottom and height on the page, and each text shown (Tj) as the origin
+        /// its drawing was moved to; the drawing is only scaled and moved.
         /// </summary>
-        private static void ReadContent(byte[] content, PdfDictionary resources, double[] start, List<KeyValuePair<double, double>> bars)
+        private static void ReadContent(byte[] content, PdfDictionary resources, double[] start, List<double[]> bars, List<double[]> texts)
         {
             PdfContentParser parser = new PdfContentParser(new PrTokeniser(content));
             List<PdfObject> operands = new List<PdfObject>();
@@ -416,21 +486,21 @@ namespace Tests
                             e * ctm[0] + f * ctm[2] + ctm[4], e * ctm[1] + f * ctm[3] + ctm[5] };
                         break;
                     case "re":
-                        rects.Add(new[] { ctm[0] * n(0) + ctm[4], ctm[0] * n(2) });
+                        rects.Add(new[] { ctm[0] * n(0) + ctm[4], ctm[0] * n(2), ctm[3] * n(1) + ctm[5], ctm[3] * n(3) });
                         break;
                     case "f":
                     case "F":
                     case "f*":
-                        foreach (double[] rect in rects)
-                        {
-                            bars.Add(new KeyValuePair<double, double>(rect[0], rect[1]));
-                        }
+                        bars.AddRange(rects);
                         rects.Clear();
                         break;
                     case "n":
                     case "S":
                     case "W":
                         rects.Clear();
+                        break;
+                    case "Tj":
+                        texts.Add(new[] { ctm[4], ctm[5] });
                         break;
                     case "Do":
                         PdfDictionary xobjects = resources == null ? null : resources.GetAsDict(PdfName.Xobject);
@@ -444,7 +514,7 @@ namespace Tests
                                 double ma = matrix.GetAsNumber(0).DoubleValue, md = matrix.GetAsNumber(3).DoubleValue;
                                 inner = new[] { ma * ctm[0], 0d, 0d, md * ctm[3], matrix.GetAsNumber(4).DoubleValue * ctm[0] + ctm[4], matrix.GetAsNumber(5).DoubleValue * ctm[3] + ctm[5] };
                             }
-                            ReadContent(PdfReader.GetStreamBytes(form), form.GetAsDict(PdfName.Resources) ?? resources, inner, bars);
+                            ReadContent(PdfReader.GetStreamBytes(form), form.GetAsDict(PdfName.Resources) ?? resources, inner, bars, texts);
                         }
                         break;
                 }

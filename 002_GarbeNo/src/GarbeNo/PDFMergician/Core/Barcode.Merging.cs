@@ -25,7 +25,7 @@ namespace GarbeNo.PDFMergician.Core
 
 		/// <summary>
 		/// Draws the barcode of the value into the widget's box on the layer: the bars, the text
-		/// above or below them when <see cref="TextLocation"/> asks for it, and the border.
+		/// above, below, left or right of them when <see cref="TextLocation"/> asks for it, and the border.
 		/// </summary>
 		private void AddBarcode(IFieldLayer layer, BarcodeWidget widget, BarcodeField templateField, string value)
 		{
@@ -51,16 +51,24 @@ namespace GarbeNo.PDFMergician.Core
 			}
 
 			bool embedded = location == TextLocation.AboveEmbedded || location == TextLocation.BelowEmbedded;
-			double barsHeight = embedded ? widget.Height : widget.Height - textHeight;
-			Shape bars = CreateShape(value, templateField, widget.Width, barsHeight);
-			bars.X = 0;
-			bars.Y = text != null && !embedded && location != TextLocation.Above ? textHeight : 0;
+			// Left and right text stands beside the bars, centred in the box's height.
+			bool beside = location == TextLocation.Left || location == TextLocation.Right;
+			double textWidth = beside ? text.MeasuredWidth : 0;
+			double barsHeight = embedded || beside ? widget.Height : widget.Height - textHeight;
+			Shape bars = CreateShape(value, templateField, widget.Width - textWidth, barsHeight);
+			bars.X = location == TextLocation.Left ? textWidth : 0;
+			bars.Y = text != null && !embedded && !beside && location != TextLocation.Above ? textHeight : 0;
 			box.Add(bars);
 
 			if (text != null)
 			{
 				bool above = location == TextLocation.Above || location == TextLocation.AboveEmbedded;
 				text.Y = above ? widget.Height : textHeight;
+				if (beside)
+				{
+					text.X = location == TextLocation.Left ? 0 : widget.Width - textWidth;
+					text.Y = (widget.Height + textHeight) / 2d;
+				}
 				if (embedded)
 				{
 					// The text is set on a white band cut out of the bars.

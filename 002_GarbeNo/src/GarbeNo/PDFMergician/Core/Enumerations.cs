@@ -423,13 +423,13 @@ namespace GarbeNo.PDFMergician.Core
 
         BelowEmbedded,
 
-        Top = Above,
-
-        Bottom = Below,
-
         Left,
 
-        Right
+        Right,
+
+        Top = Above,
+
+        Bottom = Below
     }
 
     /// <summary>
