@@ -12,7 +12,7 @@ namespace Tests
 {
     /// <summary>
     /// The field commands of the Home view's context menu (FieldRegistry), on the library's
-    /// example project. Waits in /work/pending until App/Controls/FieldRegistry.cs is in the build.
+    /// example project.
     /// </summary>
     public class DesignerMenuTests : IDisposable
     {
@@ -63,8 +63,8 @@ namespace Tests
                 view.DropTarget.DropDown(pageMenu);
                 ((ToolStripItem)pageMenu.SubItems[0]).PerformClick();
 
+                Assert.Equal(new[] { "Name", "Member", "Name1" }, view.CurrentPage.Children.Select(n => n.Name).ToArray());
                 Field copy = (Field)view.CurrentPage.Children[2];
-                Assert.Equal("Name1", copy.Name);
                 Assert.Equal(new float[] { 100, 700 }, new[] { copy.Widgets[0].X, copy.Widgets[0].Y });
             }
         }

@@ -119,22 +119,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PasteOnThePageAddsTheCopiedFieldUnderANewName()
-        {
-            using (App.Controls.DesignSurface view = new App.Controls.DesignSurface())
-            {
-                view.SetActiveModel(new ProjectStatus(project));
-                App.Editors.NodeClipboard.CopyNode(view.CurrentPage.Children[0]);
-                App.Forms.Pickers.PopupMenuItem menu = new App.Forms.Pickers.PopupMenuItem();
-
-                view.DropTarget.DropDown(menu);
-                ((ToolStripItem)menu.SubItems[0]).PerformClick();
-
-                Assert.Equal(new[] { "Name", "Member", "Name1" }, view.CurrentPage.Children.Select(n => n.Name).ToArray());
-            }
-        }
-
-        [Fact]
         public void DroppedPdfFilesBecomePagesOfTheProjectOnTheStrip()
         {
             using (App.Controls.DesignSurface view = new App.Controls.DesignSurface())

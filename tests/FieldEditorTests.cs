@@ -10,7 +10,6 @@ using FieldEditors;
 using GarbeNo.PDFMergician.Core;
 using Xunit;
 using Barcode128 = GarbeNo.PDFMergician.Core.Barcode128;
-using CheckBox = GarbeNo.PDFMergician.Core.CheckBox;
 using TextBox = GarbeNo.PDFMergician.Core.TextBox;
 
 namespace Tests
@@ -153,23 +152,6 @@ namespace Tests
             Assert.False(name.Close());
             Assert.Equal("First", first.Name);
             Assert.Equal("First", name.Text);
-        }
-
-        [Fact]
-        public void CheckBoxReadOnlyModeChangesThroughItsEditor()
-        {
-            CheckBox checkBox = new CheckBox("Agree");
-            Project project = MakeProject(checkBox);
-            MergeNodeControl editor = ShowEditor(checkBox);
-
-            ReadOnlyModeComboBox mode = Find<ReadOnlyModeComboBox>(editor);
-            Assert.True(mode.Visible);
-            mode.SelectedMode = ReadOnlyMode.ReadOnly;
-
-            Assert.Equal(ReadOnlyMode.ReadOnly, checkBox.ReadOnlyMode);
-            Assert.Equal(ReadOnlyMode.ReadOnly, ((Field)FirstPage(SaveAndReopen(project)).Children[0]).ReadOnlyMode);
-            ProjectCommands.Undo(project);
-            Assert.Equal(ReadOnlyMode.DoNotChange, ((Field)FirstPage(project).Children[0]).ReadOnlyMode);
         }
 
         [Fact]

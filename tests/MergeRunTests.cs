@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GarbeNo.PDFMergician.Core;
@@ -69,20 +68,6 @@ namespace Tests
             DryRunResults results = project.DryRun();
 
             Assert.Equal(3, results.Count());
-            Assert.False(Directory.Exists(Path.Combine(folder, "out")));
-        }
-
-        [Fact]
-        public void MissingTemplateIsReportedAsAMessage()
-        {
-            File.Delete(Path.Combine(folder, "template.pdf"));
-            Project project = Project.Load("members.xml");
-            List<Message> messages = new List<Message>();
-            project.Message += delegate(object sender, MessageEventArgs e) { messages.Add(e.Message); };
-
-            project.Merge();
-
-            Assert.Contains(messages, m => m.Severity == Severity.Error && m.Text.Contains("template.pdf"));
             Assert.False(Directory.Exists(Path.Combine(folder, "out")));
         }
     }

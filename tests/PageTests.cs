@@ -123,7 +123,9 @@ namespace Tests
 
             project.Merge();
 
-            Assert.Same(output.Children[1], Assert.Single(errors).MergeNode);
+            Message error = Assert.Single(errors);
+            Assert.Same(output.Children[1], error.MergeNode);
+            Assert.Contains("missing.pdf", error.Text);
             Assert.False(File.Exists(Path.Combine(folder, "out.pdf")));
         }
 

@@ -354,6 +354,9 @@ namespace FieldEditors
 			m_readOnlyPanel.Visible = visibleState;
 			mReadOnlyModeList.Visible = visibleState;
 			mReadOnlyModeList.Enabled = visibleState;
+
+		    m_readOnlyPanel.Visible = false;
+		    mReadOnlyModeList.Visible = false;
 		}
 
 		#endregion
@@ -403,10 +406,6 @@ namespace FieldEditors
 
         private void mReadOnlyModeList_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (mNode != null)
-            {
-                mNode.ReadOnlyMode = mReadOnlyModeList.SelectedMode;
-            }
         }
 
 	    #endregion
