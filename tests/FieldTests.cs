@@ -155,7 +155,7 @@ namespace Tests
             {
                 double bottom = barcode.Widgets[0].Y;
                 double[] text = Assert.Single(texts, t => t[1] > bottom && t[1] < bottom + 50.5);
-                List<double[]> bars = shapes.Where(b => b[2] >= bottom - 0.5 && b[2] + b[3] <= bottom + 50.5 && b[1] < 10).ToList();
+                List<double[]> bars = BarsIn(shapes, bottom);
                 if (barcode == top)
                 {
                     Assert.Equal(bottom + 50, text[1], 1);
@@ -181,12 +181,13 @@ namespace Tests
             Barcode shortCode = AddBarcode(new BarcodeOneCode("Short"), "01234", 400);
             string path = Merge("onecode.pdf", code, shortCode);
 
-            List<double[]> bars = ReadShapes(path, null).Where(b => b[2] >= 499.5 && b[2] + b[3] <= 550.5 && b[1] < 10).OrderBy(b => b[0]).ToList();
+            List<double[]> shapes = ReadShapes(path, null);
+            List<double[]> bars = BarsIn(shapes, 500);
             // Full, ascender, descender or tracker by where each bar starts and ends in the box.
             string pattern = string.Concat(bars.Select(b => b[2] < 510 ? (b[2] + b[3] > 540 ? 'F' : 'D') : (b[2] + b[3] > 540 ? 'A' : 'T')));
             Assert.Equal("AADTFFDFTDADTAADAATFDTDDAAADDTDTTDAFADADDDTFFFDDTTTADFAAADFTDAADA", pattern);
             Assert.Contains("Warning: The data of barcode field Short cannot be drawn as this barcode type.", messages);
-            Assert.Empty(ReadShapes(path, null).Where(b => b[2] >= 399.5 && b[2] + b[3] <= 450.5 && b[1] < 10));
+            Assert.Empty(BarsIn(shapes, 400));
         }
 
         [Fact]
@@ -432,6 +433,15 @@ namespace Tests
             PdfDictionary page = reader.GetPageN(1);
             ReadContent(reader.GetPageContent(1), page.GetAsDict(PdfName.Resources), new[] { 1d, 0d, 0d, 1d, 0d, 0d }, shapes, texts ?? new List<double[]>());
             return shapes;
+        }
+
+        /// <summary>
+        /// The narrow filled rectangles (bars) inside a barcode box of 50 points' height at bottom,
+        /// left to right.
+        /// </summary>
+        private static List<double[]> BarsIn(List<double[]> shapes, double bottom)
+        {
+            return shapes.Where(b => b[2] >= bottom - 0.5 && b[2] + b[3] <= bottom + 50.5 && b[1] < 10).OrderBy(b => b[0]).ToList();
         }
 
         /// <summary>
