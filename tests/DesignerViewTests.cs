@@ -133,7 +133,7 @@ namespace Tests
                 // The second button shows the new page.
                 view.Strip.DispatchMouseDown(Left(5, 24 + 5));
                 Assert.Same(view.Pages[1], view.CurrentPage);
-                Assert.Equal(0, view.CurrentPage.Children.Count);
+                Assert.Equal(new[] { "Name", "Member" }, view.CurrentPage.Children.Select(n => n.Name).ToArray());
             }
         }
 

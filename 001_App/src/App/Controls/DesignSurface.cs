@@ -523,6 +523,7 @@ namespace App.Controls
 						GarbeNo.PDFMergician.Core.Page page = new GarbeNo.PDFMergician.Core.Page(file);
 						page.PageIndex = index;
 						container.Children.Add(page);
+						page.InitializeFields(project, container.Children.Count - 1, false);
 					}
 				}
 			}
