@@ -91,8 +91,8 @@ namespace App.Controls
 		{
 			try
 			{
-				// CancelAsync only sets a request flag. OnDoWork never checks it, so the scan runs
-				// to the end and only the completed event is suppressed.
+				// CancelAsync only sets a request flag. OnDoWork checks it between sources and
+				// marks the run cancelled, so the completed event is suppressed.
 				worker.CancelAsync();
 			}
 			catch
@@ -113,9 +113,17 @@ namespace App.Controls
 		{
 			// All three sources add to one shared list, so each problem keeps its source name to
 			// show where it came from.
+			this.problems.Clear();
 			this.Analyze(ProjectCommands.GetTemplatePages(project), SourceNames.GetTemplateName(), this.problems);
-			this.Analyze(ProjectCommands.GetOutputPages(project), SourceNames.GetOutputName(), this.problems);
-			this.Analyze(ProjectCommands.GetDataPages(project), SourceNames.GetDataName(), this.problems);
+			if (!worker.CancellationPending)
+			{
+				this.Analyze(ProjectCommands.GetOutputPages(project), SourceNames.GetOutputName(), this.problems);
+			}
+			if (!worker.CancellationPending)
+			{
+				this.Analyze(ProjectCommands.GetDataPages(project), SourceNames.GetDataName(), this.problems);
+			}
+			args.Cancel = worker.CancellationPending;
 		}
 
 		/// <summary>
