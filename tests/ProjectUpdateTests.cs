@@ -109,6 +109,7 @@ namespace Tests
             File.SetLastWriteTimeUtc(template, System.DateTime.UtcNow.AddMinutes(1));
 
             bool offered = false;
+            bool openWhileWorking = false;
             System.Windows.Forms.Timer accept = new System.Windows.Forms.Timer { Interval = 50 };
             accept.Tick += delegate
             {
@@ -119,6 +120,8 @@ namespace Tests
                         accept.Stop();
                         offered = true;
                         ((Button)open.AcceptButton).PerformClick();
+                        // OK starts the update; the dialog closes only when it is done.
+                        openWhileWorking = open.DialogResult == DialogResult.None;
                         return;
                     }
                 }
@@ -135,6 +138,7 @@ namespace Tests
                 }
                 accept.Stop();
                 Assert.True(offered);
+                Assert.True(openWhileWorking);
                 Page shown = (Page)ProjectCommands.GetOutputDocument(form.GetProject()).Children[0];
                 Assert.NotNull(shown.Children.Find("city"));
                 Assert.False(ProjectUpdateCheck.HasModifiedTemplates(form.GetProject()));

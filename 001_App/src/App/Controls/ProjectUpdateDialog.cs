@@ -79,8 +79,8 @@ namespace App.Controls
 
         private void DialogFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Only user-initiated closes are blocked during work; the Close call from
-            // WorkerCompleted is not a user close, so it still goes through.
+            // Closes are blocked while the work runs; WorkerCompleted enables Cancel again before
+            // it closes the dialog.
             if (this.cancelButton.Enabled == false && e.CloseReason == System.Windows.Forms.CloseReason.UserClosing)
             {
                 e.Cancel = true;
@@ -114,6 +114,8 @@ namespace App.Controls
         /// </summary>
         private void WorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            this.cancelButton.Enabled = true;
+            this.DialogResult = e.Error != null ? System.Windows.Forms.DialogResult.Abort : System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
 
@@ -193,7 +195,7 @@ namespace App.Controls
             // 
             this.okButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.okButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.okButton.Location = new System.Drawing.Point(314, 288);
             this.okButton.Name = App.Resources.StringTable3.GetString(664850659);
             this.okButton.Size = new System.Drawing.Size(75, 23);
