@@ -225,7 +225,7 @@ namespace App.Support
         private bool InsertItem(TItem item)
         {
             // Search for same item and remove it
-            bool changedList = !RemoveItem(item.Key);
+            bool changedList = RemoveItem(item.Key);
 
             // Remove bottom-most item:
             if (items.Count == maxItems)
