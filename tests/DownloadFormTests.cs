@@ -27,6 +27,9 @@ namespace Tests
                 {
                     form.UriValue = "http://127.0.0.1:" + port + "/setup.exe";
                     form.DownloadLocation = Path.Combine(folder, "down", "setup.exe");
+                    // An earlier download's file is replaced.
+                    Directory.CreateDirectory(Path.Combine(folder, "down"));
+                    File.WriteAllText(form.DownloadLocation, "old");
                     bool completed = false;
                     form.Completed += delegate { completed = true; };
                     Assert.Equal(DialogResult.OK, form.ShowDialog());

@@ -110,6 +110,7 @@ namespace Downloader
                 return;
             }
 
+            File.Delete(mDownloadLocation);
             File.Move(tmpFile, mDownloadLocation);
         }
 
