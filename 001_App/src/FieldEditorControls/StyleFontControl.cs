@@ -27,6 +27,7 @@ namespace FieldEditorControls
 		private IntegerInput angleInput;
 		private StandardField field;
 		private bool customEnabled;
+		private bool settingField;
 
 		/// <summary>
 		/// Combo box item order: index i maps to Orientations[i], so the first four items added in
@@ -162,7 +163,9 @@ namespace FieldEditorControls
 						Widget widget = value.Widgets[0];
 						// An angle outside the fixed four, such as 45, selects the custom entry
 						// (index 4) when custom is enabled and falls back to index 0 otherwise.
+						settingField = true;
 						orientationComboBox.SelectedIndex = IndexOfOrientation(widget.Orientation, customEnabled ? 4 : 0);
+						settingField = false;
 						angleInput.Value = widget.Orientation;
 						UpdateAngleVisibility();
 					}
@@ -210,7 +213,7 @@ namespace FieldEditorControls
 
 		private void OnOrientationSelected(object sender, System.EventArgs e)
 		{
-			if (field != null)
+			if (field != null && !settingField)
 			{
 				using (new LayoutSuspender(new Control[] { this, table }))
 				{
