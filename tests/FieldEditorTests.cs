@@ -175,6 +175,15 @@ namespace Tests
             ProjectCommands.Undo(project);
             ProjectCommands.Undo(project);
             Assert.Equal(TextLocation.None, ((Barcode128)FirstPage(project).Children[0]).TextLocation);
+
+            // Showing a barcode keeps its border width, whatever the border box showed before.
+            Find<BorderCheckBox>(editor).Checked = false;
+            Barcode128 framed = new Barcode128("Framed");
+            framed.AddWidget(72, 600);
+            framed.Widgets[0].BorderWidth = 3;
+            FirstPage(project).Children.Add(framed);
+            ShowEditor(framed);
+            Assert.Equal(3d, framed.Widgets[0].BorderWidth);
         }
 
         [Fact]

@@ -57,7 +57,9 @@ namespace FieldEditors
                 Widget widget = m_field.Widgets[0];
                 // Any positive border width shows as checked; the exact width is not kept when the
                 // box is toggled.
+                m_borderCheck.CheckedChanged -= new EventHandler(this.m_borderCheck_CheckedChanged);
                 m_borderCheck.Checked = widget.BorderWidth > 0;
+                m_borderCheck.CheckedChanged += new EventHandler(this.m_borderCheck_CheckedChanged);
 
                 m_colorEdit.Color = widget.BorderColor;
 
