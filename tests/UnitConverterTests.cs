@@ -15,6 +15,7 @@ namespace Tests
             Assert.Equal(Unit.Inch, unit);
             Assert.Equal(28.3464566, UnitConverter.Parse("10 mm", Unit.Point), 6);
             Assert.Equal(0.5, UnitConverter.Parse("50 %", Unit.Point), 6);
+            Assert.Equal(2.8346457, UnitConverter.Parse("1000 µm", Unit.Point), 6);
         }
 
         [Fact]
@@ -27,7 +28,7 @@ namespace Tests
         [Fact]
         public void PointsRoundTripThroughEachLengthUnit()
         {
-            foreach (Unit unit in new[] { Unit.Meter, Unit.Centimeter, Unit.Millimeter, Unit.Micrometer, Unit.Pica, Unit.Inch, Unit.Foot, Unit.Yard })
+            foreach (Unit unit in new[] { Unit.Meter, Unit.Centimeter, Unit.Millimeter, Unit.Micrometer, Unit.Pica, Unit.Inch, Unit.Foot, Unit.Yard, Unit.Percent })
             {
                 Assert.Equal(123.25, UnitConverter.ToPoints(UnitConverter.FromPoints(123.25, unit), unit), 6);
             }

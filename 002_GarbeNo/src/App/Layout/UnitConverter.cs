@@ -73,7 +73,7 @@ namespace App.Layout
 
 			if (match.Groups["units"] != null && match.Groups["units"].Success)
 			{
-				// "µm" matches the pattern but has no case here, so it keeps the caller's unit.
+				// Each recognised suffix sets the unit used for the conversion.
 				switch(match.Groups["units"].Value.ToLower())
 				{
 					case "pt":
@@ -92,6 +92,7 @@ namespace App.Layout
 						measurement = Unit.Millimeter;
 						break;
 					case "um":
+					case "µm":
 						measurement = Unit.Micrometer;
 						break;
 					case "in":
@@ -225,7 +226,7 @@ namespace App.Layout
 		/// <returns>The converted value in the given unit.</returns>
 		public static double FromPoints(double value, Unit measurement)
 		{
-			// Percent has no case and yields 0 here, so it does not round-trip with ToPoints.
+			// Unknown units yield 0.
 			double result = 0.0;
 			switch (measurement)
 			{
@@ -255,6 +256,9 @@ namespace App.Layout
 					break;
 				case Unit.Yard:
 					result = value / PointsPerYard;
+					break;
+				case Unit.Percent:
+					result = value * 100;
 					break;
 			}
 			
