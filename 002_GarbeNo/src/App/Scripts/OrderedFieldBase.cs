@@ -80,7 +80,7 @@ namespace App.Scripts
             {
                 RunUtility.ForEachRun<TaggedBox<T>, object>(runs, delegate(TaggedBox<T> first, TaggedBox<T> current)
                     { return ((first.Flag >= i) == (current.Flag >= i)); }, delegate(TaggedBox<T>[] array, Int32 firstIndex, Int32 lastIndex, Object runData)
-                    { Array.Reverse(array, firstIndex, lastIndex - firstIndex + 1); }, null);
+                    { if (array[firstIndex].Flag >= i) { Array.Reverse(array, firstIndex, lastIndex - firstIndex + 1); } }, null);
             }
         }
 
