@@ -71,7 +71,7 @@ namespace App.Scripts
 					previous = kind;
 				}
 			}
-			BidiCode lastStrong = sos;
+			BidiCode lastStrong = BidiCode.Code08;
 			// This pass must run before Code04 is rewritten to Code03 below, because it tells
 			// Code04 apart from Code00/Code03.
 			for (int k = start; k < end; k++)
@@ -149,7 +149,7 @@ namespace App.Scripts
 					this.glyphs[num2].Kind = BidiCode.Code18;
 				}
 			}
-			BidiCode lastStrong2 = sos;
+			BidiCode lastStrong2 = (sos == BidiCode.Code00) ? BidiCode.Code00 : BidiCode.Code08;
 			for (int num3 = start; num3 < end; num3++)
 			{
 				if (this.glyphs[num3].Kind == BidiCode.Code03)
