@@ -293,7 +293,8 @@ namespace App.TextFitting {
                 // Searches the directory of the project, then of each parent project in turn, and
                 // uses the first directory that contains the font file.
                 while (project != null) {
-                    string directory = System.IO.Path.GetDirectoryName(project.Path);
+                    string directory = GetDirectory(project);
+                    if (directory == null) break;
                     string fontPath = System.IO.Path.Combine(directory, FontFile);
                     if (System.IO.File.Exists(fontPath)) {
                         // Only files whose lower-cased path ends with this suffix are loaded
@@ -413,7 +414,7 @@ namespace Bindings {
         }
 
         private static byte[] ReadAllBytes(string path) {
-            using (var stream = new System.IO.FileStream(path, System.IO.FileMode.Open)) {
+            using (var stream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read)) {
                 // The cast limits files to int.MaxValue bytes. A single Read call is relied on to
                 // fill the buffer.
                 var buffer = new byte[(int)stream.Length];
