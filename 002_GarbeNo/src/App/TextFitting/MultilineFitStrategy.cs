@@ -13,7 +13,8 @@ namespace App.TextFitting
 			double low = 12d;
 			SetFontSize(shapes, low);
 			double height = GetTotalHeight(shapes);
-			if (height == maxHeight)
+			// A zero height means there is no text to measure, so no size can be bracketed.
+			if (height == maxHeight || height == 0d)
 			{
 				return;
 			}
