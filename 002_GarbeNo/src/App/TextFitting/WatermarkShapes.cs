@@ -142,7 +142,7 @@ namespace App.TextFitting
 		/// <returns></returns>
 		public override Int32 GetHashCode ( )
 			{
-				return base.GetHashCode ( );
+				return this.enabled.GetHashCode ( );
 			}
 		
 		/// <summary>
