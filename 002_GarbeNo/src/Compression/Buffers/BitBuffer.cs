@@ -41,6 +41,7 @@ namespace Compression.Buffers
             // Rewinding both positions makes the whole buffer reusable. Already written bytes are
             // simply overwritten later.
             readPosition = writePosition = pendingBitCount = 0;
+            pendingBits = 0;
         }
 
         // Fast write(byte) call with no type checking.
