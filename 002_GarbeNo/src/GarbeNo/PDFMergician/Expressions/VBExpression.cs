@@ -211,7 +211,7 @@ namespace GarbeNo.PDFMergician.Expressions
 
             // Errors returned in the results are checked apart from exceptions, since the compiler
             // reports them without throwing.
-            if (results.Errors.Count > 0)
+            if (results.Errors.HasErrors)
                 throw new CompileException(caption, results);
 
             return new EvaluatorActivator(results.CompiledAssembly.GetType(StringLookup.GetString(1622650315)));
