@@ -90,7 +90,7 @@ namespace GarbeNo.PDFMergician.Native {
         }
 
         public Boolean HasEncryption {
-            get { return (_state & EntryFlags.Checksum) != 0; }
+            get { return _encryptFlags != 0; }
         }
 
         public Boolean AttrChanged {
