@@ -229,12 +229,21 @@ namespace SmtpMail
                 if (!stream.DataAvailable)
                     throw new MailSendException(StringLookup.GetString(1622650303));
 
-                // Reads only what has arrived so far, capped at 1024 bytes; a reply split across
-                // packets or longer than the buffer is returned cut short.
-                while (length < buffer.Length && stream.DataAvailable)
+                // Reads until the last line of the reply (code not followed by '-') has arrived,
+                // capped at 1024 bytes; a reply longer than the buffer is returned cut short.
+                int lineStart = 0;
+                while (length < buffer.Length)
                 {
                     read = stream.ReadByte();
+                    if (read < 0)
+                        break;
                     buffer[length++] = (byte)read;
+                    if (read == '\n')
+                    {
+                        if (length - lineStart < 4 || buffer[lineStart + 3] != (byte)'-')
+                            break;
+                        lineStart = length;
+                    }
                 }
             }
             catch (IOException)
