@@ -251,7 +251,15 @@ namespace Compression
 			var fileName = GetSettingsFilePath();
 			if (File.Exists(fileName))
 			{
-				doc.Load(fileName);
+				try
+				{
+					doc.Load(fileName);
+				}
+				catch (Exception)
+				{
+					// An unreadable file is treated as absent, so defaults apply
+					doc = new XmlDocument();
+				}
 			}
 
 			// With no file, DocumentElement is null and every property is returned without a
