@@ -66,7 +66,7 @@ namespace Tests
             UpdateItem item = new UpdateItem(checker, new InstalledProduct("Demo", "http://127.0.0.1:" + port + "/update.xml", app), queue);
             using (new UpdateServer.Server(port, served))
             {
-                item.MarkForInstall();
+                item.MarkForCheck();
                 queue.Start();
                 for (int i = 0; i < 300 && !queue.IsIdle(); i++)
                 {
@@ -77,7 +77,7 @@ namespace Tests
             Assert.Equal(ItemStatus.NotAvailable, item.GetState());
             Assert.Equal(CheckStatus.Failed, item.GetInfo().GetStatus());
             Assert.Empty(checker.TakePending(true));
-            item.MarkForRemoval();
+            item.MarkForInstall();
             Assert.Equal(ItemStatus.NotAvailable, item.GetState());
 
             // An install interrupted after its download resumes from the state file next to the

@@ -342,7 +342,7 @@ namespace App.Detection
             // Entries are only queued after every in-use check has passed.
             foreach (UpdateItem entry in items)
             {
-                entry.MarkForRemoval();
+                entry.MarkForInstall();
             }
         }
 
@@ -387,7 +387,7 @@ namespace App.Detection
                     // The chosen product is set on the source before the entry is queued again, so
                     // the new check uses the new edition.
                     entry.GetSource().SetKind(program.SelectedProduct);
-                    entry.MarkForInstall();
+                    entry.MarkForCheck();
                 }
             }
         }

@@ -154,7 +154,7 @@ namespace App.Detection
             return WorkStatus.Completed;
         }
 
-        internal void MarkForInstall()
+        internal void MarkForCheck()
         {
             SetStatus(ItemStatus.Checking);
             this._Queue.Enqueue(this);
@@ -164,7 +164,7 @@ namespace App.Detection
         /// Only entries that are Available are queued for install. Calls in any other state are
         /// ignored.
         /// </summary>
-        internal void MarkForRemoval()
+        internal void MarkForInstall()
         {
             if (this.GetState() == ItemStatus.Available)
             {

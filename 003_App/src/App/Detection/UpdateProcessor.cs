@@ -60,7 +60,7 @@ namespace App.Detection
                 {
                     UpdateItem item = new UpdateItem(this, ue, queue);
                     items.Add(item);
-                    item.MarkForInstall();
+                    item.MarkForCheck();
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace App.Detection
             }
             foreach (UpdateItem queueItem in items) 
             {
-                queueItem.MarkForInstall();
+                queueItem.MarkForCheck();
             }
         }
 
