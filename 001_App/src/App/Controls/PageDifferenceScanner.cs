@@ -162,7 +162,7 @@ namespace App.Controls
 					{
 						// Each page is compared with a newly scanned node of itself. The lists are
 						// created per page, so results never mix between pages.
-						Page page = (Page)(object)node;
+						Page page = (Page)node;
 
 						// create lists for results
 						List<MergeNode> misses = new List<MergeNode>();
@@ -170,7 +170,7 @@ namespace App.Controls
 						List<MergeNode> positionProblems = new List<MergeNode>();
 
 						// create a scanned page
-						Page scannedPage = (Page)(object)((TemplateNode)page).CreateScannedNode();
+						Page scannedPage = (Page)page.CreateScannedNode();
 
 						// compare with the scanned page
 						((ISynchronizableFieldContainerNode)page).Compare(((ISynchronizableFieldContainerNode)scannedPage), misses, surpluses, positionProblems);

@@ -102,10 +102,9 @@ namespace App.Support
         /// </summary>
         internal IRecentItemSink<TItem> GetSink()
         {
-            // The double cast compiles for any form type. It throws InvalidCastException at run
-            // time if the attached form does not implement IRecentItemSink, and it returns null
-            // before Attach.
-            return (IRecentItemSink<TItem>) (object) form;
+            // The cast throws InvalidCastException if the attached form does not implement
+            // IRecentItemSink, and it returns null before Attach.
+            return (IRecentItemSink<TItem>) form;
         }
 
         /// <summary>
