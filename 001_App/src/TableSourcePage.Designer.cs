@@ -44,11 +44,11 @@ namespace DataSourceControls
 			this.tableRadioButton = new DevComponents.DotNetBar.Controls.CheckBoxX();
 			this.queryRadioButton = new DevComponents.DotNetBar.Controls.CheckBoxX();
 			this.tablePanel = new FlowLayoutPanel();
-			this.tableLabel = new Label();
+			this.tableLabel = App.Support.LayoutHelper.CreateLabel("tableLabel", "Table:");
 			this.tableComboBox = new App.Forms.Options.DefaultComboBox();
 			this.refreshButton = new App.Forms.Options.ActionButton();
 			this.queryPanel = new FlowLayoutPanel();
-			this.queryLabel = new Label();
+			this.queryLabel = App.Support.LayoutHelper.CreateLabel("queryLabel", "SQL:");
 			this.queryEditor = new App.Forms.Editors.CaptionEditor();
 			this.buttonPanel = new FlowLayoutPanel();
 			this.label = new Label();
@@ -76,10 +76,6 @@ namespace DataSourceControls
 			this.panel.Name = "panel";
 			this.panel.Size = new System.Drawing.Size(360, 26);
 			this.panel.TabIndex = 0;
-			this.tableLabel.AutoSize = true;
-			this.tableLabel.Margin = new Padding(3, 7, 3, 0);
-			this.tableLabel.Name = "tableLabel";
-			this.tableLabel.Text = "Table:";
 			this.tableComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.tableComboBox.Name = "tableComboBox";
 			this.tableComboBox.Size = new System.Drawing.Size(200, 21);
@@ -97,10 +93,6 @@ namespace DataSourceControls
 			this.tablePanel.Controls.Add(this.refreshButton);
 			this.tablePanel.Dock = DockStyle.Fill;
 			this.tablePanel.Name = "tablePanel";
-			this.queryLabel.AutoSize = true;
-			this.queryLabel.Margin = new Padding(3, 7, 3, 0);
-			this.queryLabel.Name = "queryLabel";
-			this.queryLabel.Text = "SQL:";
 			this.queryEditor.Name = "queryEditor";
 			this.queryEditor.Size = new System.Drawing.Size(300, 20);
 			this.queryEditor.TabIndex = 4;

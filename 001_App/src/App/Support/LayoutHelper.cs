@@ -1,4 +1,6 @@
 using System.Windows.Forms;
+using App.Forms.Editors;
+using DevComponents.DotNetBar.Controls;
 
 namespace App.Support
 {
@@ -86,6 +88,82 @@ namespace App.Support
             owner.AutoSize = true;
             owner.Controls.Add(table);
             owner.Size = new System.Drawing.Size(360, 200);
+            table.ResumeLayout(false);
+            table.PerformLayout();
+            owner.ResumeLayout(false);
+            owner.PerformLayout();
+            return table;
+        }
+        /// <summary>
+        /// The label that heads a row of a settings table, its text level with the box beside it.
+        /// </summary>
+        internal static Label CreateLabel(string name, string text)
+        {
+            Label label = new Label();
+            label.AutoSize = true;
+            label.Margin = new Padding(3, 7, 3, 0);
+            label.Name = name;
+            label.Text = text;
+            return label;
+        }
+
+        /// <summary>
+        /// An editor that fills its cell of a settings table.
+        /// </summary>
+        internal static CaptionEditor CreateEditor(string name, int tabIndex)
+        {
+            CaptionEditor editor = new CaptionEditor();
+            editor.Dock = DockStyle.Fill;
+            editor.Name = name;
+            editor.TabIndex = tabIndex;
+            return editor;
+        }
+
+        /// <summary>
+        /// A check box as wide as its text.
+        /// </summary>
+        internal static CheckBoxX CreateCheckBox(string name, string text, int tabIndex)
+        {
+            CheckBoxX box = new CheckBoxX();
+            box.AutoSize = true;
+            box.Name = name;
+            box.TabIndex = tabIndex;
+            box.Text = text;
+            return box;
+        }
+
+        /// <summary>
+        /// Lays out the page of a data file: <paramref name="fileLabel"/> beside
+        /// <paramref name="fileEditor"/>, and <paramref name="below"/>, where given, under the
+        /// editor, in a two-column table that <paramref name="owner"/> shows at its top.
+        /// </summary>
+        /// <returns>The table that holds the rows.</returns>
+        internal static TableLayoutPanel FileRows(Control owner, Label fileLabel, Control fileEditor, Control below)
+        {
+            TableLayoutPanel table = new TableLayoutPanel();
+            table.SuspendLayout();
+            owner.SuspendLayout();
+            fileEditor.Dock = DockStyle.Fill;
+            fileEditor.Name = "fileEditor";
+            fileEditor.TabIndex = 0;
+            table.AutoSize = true;
+            table.ColumnCount = 2;
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            table.Controls.Add(fileLabel, 0, 0);
+            table.Controls.Add(fileEditor, 1, 0);
+            if (below != null)
+            {
+                table.Controls.Add(below, 1, 1);
+            }
+            table.Dock = DockStyle.Top;
+            table.Name = "layoutPanel";
+            table.RowCount = 2;
+            table.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
+            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            table.Size = new System.Drawing.Size(366, 60);
+            owner.Controls.Add(table);
+            owner.Size = new System.Drawing.Size(366, 64);
             table.ResumeLayout(false);
             table.PerformLayout();
             owner.ResumeLayout(false);

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using App.Forms.Editors;
+using App.Support;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using GarbeNo.PDFMergician.Core;
@@ -57,51 +58,22 @@ namespace App.Exporting.Controls
             RaiseChanged();
         }
 
-        private static Label CreateLabel(string name, string text)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Margin = new Padding(3, 7, 3, 0);
-            label.Name = name;
-            label.Text = text;
-            return label;
-        }
-
-        private static CaptionEditor CreateEditor(string name, int tabIndex)
-        {
-            CaptionEditor editor = new CaptionEditor();
-            editor.Dock = DockStyle.Fill;
-            editor.Name = name;
-            editor.TabIndex = tabIndex;
-            return editor;
-        }
-
-        private static CheckBoxX CreateCheckBox(string name, string text, int tabIndex)
-        {
-            CheckBoxX box = new CheckBoxX();
-            box.AutoSize = true;
-            box.Name = name;
-            box.TabIndex = tabIndex;
-            box.Text = text;
-            return box;
-        }
-
         private void InitializeComponent()
         {
             this.components = new Container();
             this.layoutTable = new TableLayoutPanel();
-            this.printerLabel = CreateLabel("printerLabel", "Printer:");
-            this.printerEditor = CreateEditor("printerEditor", 0);
+            this.printerLabel = LayoutHelper.CreateLabel("printerLabel", "Printer:");
+            this.printerEditor = LayoutHelper.CreateEditor("printerEditor", 0);
             this.propertiesPanel = new ItemPanel();
             this.buttonItem = new ButtonItem();
-            this.printersLabel = CreateLabel("printersLabel", string.Empty);
-            this.actionLabel = CreateLabel("actionLabel", "Copies:");
-            this.copiesEditor = CreateEditor("copiesEditor", 1);
-            this.fileNameLabel = CreateLabel("fileNameLabel", "Paper size:");
-            this.rangeEditor = CreateEditor("rangeEditor", 2);
-            this.rotatePagesCheckBox = CreateCheckBox("rotatePagesCheckBox", "Rotate pages to fit the paper", 3);
-            this.fitPagesCheckBox = CreateCheckBox("fitPagesCheckBox", "Scale pages to the paper", 4);
-            this.centerOnPageCheckBox = CreateCheckBox("centerOnPageCheckBox", "Center pages on the paper", 5);
+            this.printersLabel = LayoutHelper.CreateLabel("printersLabel", string.Empty);
+            this.actionLabel = LayoutHelper.CreateLabel("actionLabel", "Copies:");
+            this.copiesEditor = LayoutHelper.CreateEditor("copiesEditor", 1);
+            this.fileNameLabel = LayoutHelper.CreateLabel("fileNameLabel", "Paper size:");
+            this.rangeEditor = LayoutHelper.CreateEditor("rangeEditor", 2);
+            this.rotatePagesCheckBox = LayoutHelper.CreateCheckBox("rotatePagesCheckBox", "Rotate pages to fit the paper", 3);
+            this.fitPagesCheckBox = LayoutHelper.CreateCheckBox("fitPagesCheckBox", "Scale pages to the paper", 4);
+            this.centerOnPageCheckBox = LayoutHelper.CreateCheckBox("centerOnPageCheckBox", "Center pages on the paper", 5);
             this.toolTip = new ToolTip(this.components);
             this.layoutTable.SuspendLayout();
             this.SuspendLayout();

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using App.Forms.Editors;
 using App.Forms.Options;
 using App.Forms.Pickers;
+using App.Support;
 using GarbeNo.PDFMergician.Core;
 
 namespace App.Exporting.Panels
@@ -41,28 +42,17 @@ namespace App.Exporting.Panels
         private void InitializeComponent()
         {
             this.layoutTable = new TableLayoutPanel();
-            this.folderLabel = new Label();
-            this.folderEditor = new CaptionEditor();
-            this.fileNameLabel = new Label();
+            this.folderLabel = LayoutHelper.CreateLabel("folderLabel", "Folder:");
+            this.folderEditor = LayoutHelper.CreateEditor("folderEditor", 0);
+            this.fileNameLabel = LayoutHelper.CreateLabel("fileNameLabel", "File name:");
             this.fileNamePicker = new ChoicePicker();
             this.createFolderCheckBox = new BorderCheckBox();
             this.overwriteCheckBox = new BorderCheckBox();
             this.layoutTable.SuspendLayout();
             this.SuspendLayout();
-            this.folderLabel.AutoSize = true;
-            this.folderLabel.Margin = new Padding(3, 7, 3, 0);
-            this.folderLabel.Name = "folderLabel";
-            this.folderLabel.Text = "Folder:";
-            this.folderEditor.Dock = DockStyle.Fill;
-            this.folderEditor.Name = "folderEditor";
-            this.folderEditor.TabIndex = 0;
             this.folderEditor.Leave += new EventHandler(OnFolderLeave);
             // The caption editor ends its edit (focus leaving or Enter) through Closing.
             this.folderEditor.Closing += new CancelEventHandler(OnFolderValidating);
-            this.fileNameLabel.AutoSize = true;
-            this.fileNameLabel.Margin = new Padding(3, 7, 3, 0);
-            this.fileNameLabel.Name = "fileNameLabel";
-            this.fileNameLabel.Text = "File name:";
             this.fileNamePicker.Dock = DockStyle.Fill;
             this.fileNamePicker.Name = "fileNamePicker";
             this.fileNamePicker.TabIndex = 1;

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using App.Forms.Editors;
+using App.Support;
 using GarbeNo.PDFMergician.Core;
 
 namespace App.Exporting.Panels
@@ -30,36 +31,17 @@ namespace App.Exporting.Panels
             RaiseChanged();
         }
 
-        private static Label CreateLabel(string name, string text)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Margin = new Padding(3, 7, 3, 0);
-            label.Name = name;
-            label.Text = text;
-            return label;
-        }
-
-        private static CaptionEditor CreateEditor(string name, int tabIndex)
-        {
-            CaptionEditor editor = new CaptionEditor();
-            editor.Dock = DockStyle.Fill;
-            editor.Name = name;
-            editor.TabIndex = tabIndex;
-            return editor;
-        }
-
         private void InitializeComponent()
         {
             this.layoutTable = new TableLayoutPanel();
-            this.titleLabel = CreateLabel("titleLabel", "Title:");
-            this.authorLabel = CreateLabel("authorLabel", "Author:");
-            this.subjectLabel = CreateLabel("subjectLabel", "Subject:");
-            this.keywordsLabel = CreateLabel("keywordsLabel", "Keywords:");
-            this.titleEditor = CreateEditor("titleEditor", 0);
-            this.authorEditor = CreateEditor("authorEditor", 1);
-            this.subjectEditor = CreateEditor("subjectEditor", 2);
-            this.keywordsEditor = CreateEditor("keywordsEditor", 3);
+            this.titleLabel = LayoutHelper.CreateLabel("titleLabel", "Title:");
+            this.authorLabel = LayoutHelper.CreateLabel("authorLabel", "Author:");
+            this.subjectLabel = LayoutHelper.CreateLabel("subjectLabel", "Subject:");
+            this.keywordsLabel = LayoutHelper.CreateLabel("keywordsLabel", "Keywords:");
+            this.titleEditor = LayoutHelper.CreateEditor("titleEditor", 0);
+            this.authorEditor = LayoutHelper.CreateEditor("authorEditor", 1);
+            this.subjectEditor = LayoutHelper.CreateEditor("subjectEditor", 2);
+            this.keywordsEditor = LayoutHelper.CreateEditor("keywordsEditor", 3);
             this.layoutTable.SuspendLayout();
             this.SuspendLayout();
             this.layoutTable.AutoSize = true;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using App.Exporting.Controls;
 using App.Forms.Editors;
+using App.Support;
 using GarbeNo.PDFMergician.Core;
 
 namespace App.Exporting.Panels
@@ -33,27 +34,13 @@ namespace App.Exporting.Panels
         private void InitializeComponent()
         {
             this.statusTable = new TableLayoutPanel();
-            this.documentNameLabel = new Label();
-            this.documentNameEditor = new CaptionEditor();
-            this.statusLabel = new Label();
-            this.statusEditor = new CaptionEditor();
+            this.documentNameLabel = LayoutHelper.CreateLabel("documentNameLabel", "Recipient:");
+            this.documentNameEditor = LayoutHelper.CreateEditor("documentNameEditor", 0);
+            this.statusLabel = LayoutHelper.CreateLabel("statusLabel", "Fax number:");
+            this.statusEditor = LayoutHelper.CreateEditor("statusEditor", 1);
             this.statusTable.SuspendLayout();
             this.SuspendLayout();
-            this.documentNameLabel.AutoSize = true;
-            this.documentNameLabel.Margin = new Padding(3, 7, 3, 0);
-            this.documentNameLabel.Name = "documentNameLabel";
-            this.documentNameLabel.Text = "Recipient:";
-            this.documentNameEditor.Dock = DockStyle.Fill;
-            this.documentNameEditor.Name = "documentNameEditor";
-            this.documentNameEditor.TabIndex = 0;
             this.documentNameEditor.Closing += new CancelEventHandler(OnRecipientClosing);
-            this.statusLabel.AutoSize = true;
-            this.statusLabel.Margin = new Padding(3, 7, 3, 0);
-            this.statusLabel.Name = "statusLabel";
-            this.statusLabel.Text = "Fax number:";
-            this.statusEditor.Dock = DockStyle.Fill;
-            this.statusEditor.Name = "statusEditor";
-            this.statusEditor.TabIndex = 1;
             this.statusEditor.Closing += new CancelEventHandler(OnRecipientClosing);
             this.statusTable.AutoSize = true;
             this.statusTable.ColumnCount = 2;

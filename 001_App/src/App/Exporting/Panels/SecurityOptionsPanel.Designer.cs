@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using App.Forms.Editors;
+using App.Support;
 using App.Forms.Options;
 using App.Forms.Wrappers;
 using GarbeNo.PDFMergician.Core;
@@ -58,16 +59,6 @@ namespace App.Exporting.Panels
             }
         }
 
-        private static Label CreateLabel(string name, string text)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Margin = new Padding(3, 7, 3, 0);
-            label.Name = name;
-            label.Text = text;
-            return label;
-        }
-
         private static BorderCheckBox CreateCheckBox(string name, string text, int tabIndex)
         {
             BorderCheckBox box = new BorderCheckBox();
@@ -82,14 +73,14 @@ namespace App.Exporting.Panels
             this.layoutTable = new TableLayoutPanel();
             this.permissionsTable = new TableLayoutPanel();
             this.securityCheckBox = CreateCheckBox("securityCheckBox", "Encrypt the document", 0);
-            this.ownerPasswordLabel = CreateLabel("ownerPasswordLabel", "Owner password:");
+            this.ownerPasswordLabel = LayoutHelper.CreateLabel("ownerPasswordLabel", "Owner password:");
             this.ownerPasswordEditor = new CaptionEditor();
-            this.userPasswordLabel = CreateLabel("userPasswordLabel", "User password:");
+            this.userPasswordLabel = LayoutHelper.CreateLabel("userPasswordLabel", "User password:");
             this.userPasswordEditor = new CaptionEditor();
-            this.encryptionLabel = CreateLabel("encryptionLabel", "Encryption:");
+            this.encryptionLabel = LayoutHelper.CreateLabel("encryptionLabel", "Encryption:");
             this.aesCheckBox = new StyledCheckBox();
             this.rc4CheckBox = new StyledCheckBox();
-            this.permissionsLabel = CreateLabel("permissionsLabel", "Permissions:");
+            this.permissionsLabel = LayoutHelper.CreateLabel("permissionsLabel", "Permissions:");
             this.allowPrintingCheckBox = CreateCheckBox("allowPrintingCheckBox", "Printing", 5);
             this.allowFormFillCheckBox = CreateCheckBox("allowFormFillCheckBox", "Filling in forms", 6);
             this.allowContentExtractionCheckBox = CreateCheckBox("allowContentExtractionCheckBox", "Copying content", 7);
