@@ -19,25 +19,20 @@ namespace App.Controls
             {
                 parent.AddItems(new CommandItem[]
                 {
-                    CreateExporterButton(menu, context, document, typeof(DiskExporter), Title(LocalizedResources.DiskExportTitle, "Save to disk"), LocalizedResources.DiskExportImage),
-                    CreateExporterButton(menu, context, document, typeof(PrintExporter), "Print", null),
-                    CreateExporterButton(menu, context, document, typeof(FaxExporter), "Fax", null),
-                    CreateExporterButton(menu, context, document, typeof(MailExporter), Title(LocalizedResources.MailExportTitle, "Send by mail"), LocalizedResources.MailExportImage)
+                    CreateExporterButton(menu, context, document, typeof(DiskExporter), LocalizedResources.DiskExportImage),
+                    CreateExporterButton(menu, context, document, typeof(PrintExporter), null),
+                    CreateExporterButton(menu, context, document, typeof(FaxExporter), null),
+                    CreateExporterButton(menu, context, document, typeof(MailExporter), LocalizedResources.MailExportImage)
                 });
             }
 
-            private static CommandItem CreateExporterButton(CommandMenu menu, TMergeContext context, OutputDocument document, Type exporterType, string text, Image image)
+            private static CommandItem CreateExporterButton(CommandMenu menu, TMergeContext context, OutputDocument document, Type exporterType, Image image)
             {
-                return menu.CreateButton(exporterType.Name, text, image, delegate(object sender, EventArgs e)
+                return menu.CreateButton(exporterType.Name, App.Exporting.Controls.ExporterPicker.Caption(exporterType), image, delegate(object sender, EventArgs e)
                 {
                     SetExporter(document, exporterType);
                     context.UpdateEditor(document);
                 });
-            }
-
-            private static string Title(string resource, string plain)
-            {
-                return string.IsNullOrEmpty(resource) ? plain : resource;
             }
         }
     }

@@ -24,10 +24,10 @@ namespace App.Exporting.Controls
             exporterComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             exporterComboBox.Name = "exporterComboBox";
             exporterComboBox.TabIndex = 0;
-            exporterComboBox.Items.Add(new ExporterItem(Title(LocalizedResources.DiskExportTitle, "Save to disk"), typeof(DiskExporter)));
-            exporterComboBox.Items.Add(new ExporterItem("Print", typeof(PrintExporter)));
-            exporterComboBox.Items.Add(new ExporterItem("Fax", typeof(FaxExporter)));
-            exporterComboBox.Items.Add(new ExporterItem(Title(LocalizedResources.MailExportTitle, "Send by mail"), typeof(MailExporter)));
+            foreach (Type exporterType in new Type[] { typeof(DiskExporter), typeof(PrintExporter), typeof(FaxExporter), typeof(MailExporter) })
+            {
+                exporterComboBox.Items.Add(new ExporterItem(Caption(exporterType), exporterType));
+            }
             exporterComboBox.SelectedIndexChanged += new EventHandler(OnSelectedIndexChanged);
             Controls.Add(exporterComboBox);
             Name = "ExporterPicker";
@@ -76,6 +76,22 @@ namespace App.Exporting.Controls
             {
                 selecting = false;
             }
+        }
+
+        /// <summary>
+        /// The name an exporter type is offered under, here and in the output document's menu.
+        /// </summary>
+        internal static string Caption(Type exporterType)
+        {
+            if (exporterType == typeof(DiskExporter))
+            {
+                return Title(LocalizedResources.DiskExportTitle, "Save to disk");
+            }
+            if (exporterType == typeof(MailExporter))
+            {
+                return Title(LocalizedResources.MailExportTitle, "Send by mail");
+            }
+            return exporterType == typeof(FaxExporter) ? "Fax" : "Print";
         }
 
         private static string Title(string resource, string plain)
