@@ -56,6 +56,20 @@ namespace Tests
         }
 
         [Fact]
+        public void NewProjectHoldsTheDataAndOutputDocumentThatTheStartGives()
+        {
+            using (MainForm form = new MainForm(new string[0], null))
+            {
+                form.Show();
+                Project first = form.GetProject();
+                Click(form, "NewProjectMenuButton_Click");
+                Assert.NotSame(first, form.GetProject());
+                Assert.NotNull(ProjectCommands.GetData(form.GetProject()));
+                Assert.NotNull(ProjectCommands.GetOutputDocument(form.GetProject()));
+            }
+        }
+
+        [Fact]
         public void SaveWritesTheChangedProjectBackToItsFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), "designer-start-" + Guid.NewGuid().ToString("N"));

@@ -132,7 +132,9 @@ namespace Tests
                 Assert.Equal(2, view.Strip.Children.Count);
                 // The second button shows the new page.
                 view.Strip.DispatchMouseDown(Left(5, 24 + 5));
+                view.Strip.DispatchMouseUp(Left(5, 24 + 5));
                 Assert.Same(view.Pages[1], view.CurrentPage);
+                Assert.False(((Handlers.ToggleButtonItem)view.Strip.Children[1]).Pressed);
                 Assert.Equal(new[] { "Name", "Member" }, view.CurrentPage.Children.Select(n => n.Name).ToArray());
             }
         }

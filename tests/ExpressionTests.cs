@@ -68,6 +68,16 @@ namespace Tests
         }
 
         [Fact]
+        public void LoneDollarSignStaysTextAndTheLenientPathCoercesLikeTheStrictOne()
+        {
+            Assert.Equal("5$ or $5", ((App.Support.LiteralText)App.Support.ExpressionParser2.ParseTemplate("5$ or $5")[0]).Text);
+            MergeNode letter = CreateLetter();
+            Bindings.DataReference active = new Bindings.DataReference("Customer", "Active", null, App.Support.CoercionTarget.Bool, null);
+            Assert.Equal(true, active.EvaluateOrThrow(letter, EvaluationFlags.None, null));
+            Assert.Equal(true, active.Evaluate(letter, EvaluationFlags.None, null));
+        }
+
+        [Fact]
         public void UnitExpressionsEvaluateToPointsAndOnlyRelativeOnesTakePercent()
         {
             Unit unit;

@@ -219,7 +219,7 @@ namespace Controls
                 {
                     if (mObserver != null)
                     {
-                        mObserver.OnDoubleClick(this, EventArgs.Empty);
+                        mObserver.OnDragLeave(this, EventArgs.Empty);
                     }
 
                     mObserver = value;

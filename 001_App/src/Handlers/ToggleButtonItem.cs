@@ -320,7 +320,10 @@ namespace Handlers
 
 			public override bool HandleMouseUp(ControlBase item, MouseEventInfo e)
 			{
-				button.Pressed = !base.HandleMouseUp(item, e);
+				if(!base.HandleMouseUp(item, e))
+				{
+					button.Pressed = false;
+				}
 				return true;
 			}
 

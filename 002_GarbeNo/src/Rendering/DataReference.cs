@@ -55,6 +55,10 @@ namespace Bindings
                 try
                 {
                     object value = node.ResolveQuery(Query, context);
+                    if (coercionTarget != CoercionTarget.None)
+                    {
+                        value = ValueCoercion.Coerce(value, coercionTarget, coercionArgument);
+                    }
                     return DataReferenceFormatter.Format(value, FormatString);
                 }
                 catch

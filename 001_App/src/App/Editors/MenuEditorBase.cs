@@ -207,6 +207,7 @@ namespace App.Editors
 
         protected void ClearItemClick(object sender, EventArgs e)
         {
+            SetItem(null);
             // Modified handlers run before Changed handlers.
             OnModified();
             OnChanged();

@@ -38,12 +38,7 @@ namespace App.Support
             this.third = third;
         }
 
-        /// <summary>
-        /// This hides GetFirst with "new", so the result depends on the static type. Called through
-        /// a Triple reference it returns the third value. Called through a Pair reference it
-        /// returns the first.
-        /// </summary>
-        internal new TThird GetFirst()
+        internal TThird GetThird()
         {
             return third;
         }

@@ -671,7 +671,9 @@ namespace Editor.Shell
         {
             if (ConfirmDiscardChanges())
             {
-                if (undoButton.Checked)
+                // Nothing checks the undo button, so New gives the project with the data and output
+                // document nodes that the start gives.
+                if (!undoButton.Checked)
                 {
                     SetProject(ProjectCommands.CreateProject(ShellResources.UntitledProjectName()));
                 }

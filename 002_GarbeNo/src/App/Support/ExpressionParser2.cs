@@ -53,6 +53,10 @@ namespace App.Support
                                     isPdfmExpression = true;
                                     numExpressions = 1;
                                     break;
+                                default:
+                                    // a lone '$' is literal text
+                                    expressionBuilder.Append(c);
+                                    break;
                             }
                         }
                         else
